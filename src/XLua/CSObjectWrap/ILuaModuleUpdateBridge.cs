@@ -1,0 +1,50 @@
+using XLua;
+using LuaAPI = XLua.LuaDLL.Lua;
+
+namespace XLua.CSObjectWrap
+{
+    public class ILuaModuleUpdateBridge : LuaBase, ILuaModuleUpdate
+    {
+        public ILuaModuleUpdateBridge(int reference, LuaEnv luaenv) : base(reference, luaenv)
+        {
+
+        }
+
+        public static LuaBase __Create(int reference, LuaEnv luaenv)
+        {
+            return new ILuaModuleUpdateBridge(reference, luaenv);
+        }
+
+        public void Update(float elapse_second, float real_elapse_second)
+        {
+            var L = luaEnv.L;
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
+
+#if THREAD_SAFT || HOTFIX_ENABLE
+            lock (luaEnv.luaEnvLock)
+            {
+#endif
+    LuaAPI.lua_getref(L, luaReference);
+			LuaAPI.xlua_pushasciistring(L, "Update");
+			if (LuaAPI.xlua_pgettable(L, -2) != 0)
+				luaEnv.ThrowExceptionFromError(errFunc - 1);
+            if (!LuaAPI.lua_isfunction(L, -1))
+			{
+				LuaAPI.xlua_pushasciistring(L, "no such function Update");
+                luaEnv.ThrowExceptionFromError(errFunc - 1);
+            }
+            LuaAPI.lua_pushvalue(L, -2);
+			LuaAPI.lua_remove(L, -3);
+            LuaAPI.lua_pushnumber(L, elapse_second);
+            LuaAPI.lua_pushnumber(L, real_elapse_second);
+			int __gen_error = LuaAPI.lua_pcall(L, 3, 0, errFunc);
+			if (__gen_error != 0)
+                luaEnv.ThrowExceptionFromError(errFunc - 1);
+
+            LuaAPI.lua_settop(L, errFunc - 1);
+#if THREAD_SAFT || HOTFIX_ENABLE
+            }
+#endif
+        }
+    }
+}

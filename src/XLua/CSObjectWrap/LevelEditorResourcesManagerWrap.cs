@@ -1,0 +1,863 @@
+namespace XLua.CSObjectWrap
+{
+    using System;
+
+    public class LevelEditorResourcesManagerWrap
+    {
+        public LevelEditorResourcesManagerWrap()
+        {
+        }
+
+        public static void __Register(IntPtr L)
+        {
+            ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+            Type type = typeof(LevelEditor.ResourcesManager);
+            // The counts 20, 7 and 6 must equal the method, getter and setter registrations that
+            // follow. Adding or removing a RegisterFunc call below means changing the matching
+            // count here too.
+            Utils.BeginObjectRegister(type, L, objectTranslator, 0, 20, 7, 6, 
+                -1);
+            // In the order shown, index -3 takes instance methods, -2 field getters and -1 field
+            // setters. A name registered under the wrong index would reach scripts in the wrong
+            // role, for example as a property instead of a callable method.
+            Utils.RegisterFunc(L, -3, "getFontRes", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_getFontRes));
+            Utils.RegisterFunc(L, -3, "InitWeaponCategory", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_InitWeaponCategory));
+            Utils.RegisterFunc(L, -3, "RecordWeaponPrefixId", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponPrefixId));
+            Utils.RegisterFunc(L, -3, "RecordWeaponCanUse", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponCanUse));
+            Utils.RegisterFunc(L, -3, "RecordWeaponRecoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponRecoil));
+            Utils.RegisterFunc(L, -3, "LoadPrefabs", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_LoadPrefabs));
+            Utils.RegisterFunc(L, -3, "Destruct", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_Destruct));
+            Utils.RegisterFunc(L, -3, "GetNumberOfThemes", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetNumberOfThemes));
+            Utils.RegisterFunc(L, -3, "GetThemeName", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetThemeName));
+            Utils.RegisterFunc(L, -3, "GetThemeMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetThemeMaterial));
+            Utils.RegisterFunc(L, -3, "AddNewGround", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_AddNewGround));
+            Utils.RegisterFunc(L, -3, "UpdateGroundMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_UpdateGroundMaterial));
+            Utils.RegisterFunc(L, -3, "UpdateThemeMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_UpdateThemeMaterial));
+            Utils.RegisterFunc(L, -3, "GetRandomVegetationProps", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetRandomVegetationProps));
+            Utils.RegisterFunc(L, -3, "GetGroundObject", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetGroundObject));
+            Utils.RegisterFunc(L, -3, "GetBackground", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetBackground));
+            Utils.RegisterFunc(L, -3, "GetObjectByName", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetObjectByName));
+            Utils.RegisterFunc(L, -3, "GetObjectById", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetObjectById));
+            Utils.RegisterFunc(L, -3, "GetBossObjectById", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetBossObjectById));
+            Utils.RegisterFunc(L, -3, "GenerateRandomThemeProps", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GenerateRandomThemeProps));
+            // NetworkSpawnableObjects is registered only as a getter, with no setter below, so
+            // scripts can read it but not assign it. The other six fields have both a getter and a
+            // setter.
+            Utils.RegisterFunc(L, -2, "NetworkSpawnableObjects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_NetworkSpawnableObjects));
+            Utils.RegisterFunc(L, -2, "Place_objects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_Place_objects));
+            Utils.RegisterFunc(L, -2, "allWeaponList", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_allWeaponList));
+            Utils.RegisterFunc(L, -2, "resInited", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_resInited));
+            Utils.RegisterFunc(L, -2, "weapon_path_to_prefix_id", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_path_to_prefix_id));
+            Utils.RegisterFunc(L, -2, "weapon_can_use", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_can_use));
+            Utils.RegisterFunc(L, -2, "weapon_recoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_recoil));
+            Utils.RegisterFunc(L, -1, "Place_objects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_Place_objects));
+            Utils.RegisterFunc(L, -1, "allWeaponList", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_allWeaponList));
+            Utils.RegisterFunc(L, -1, "resInited", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_resInited));
+            Utils.RegisterFunc(L, -1, "weapon_path_to_prefix_id", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_path_to_prefix_id));
+            Utils.RegisterFunc(L, -1, "weapon_can_use", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_can_use));
+            Utils.RegisterFunc(L, -1, "weapon_recoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_recoil));
+            Utils.EndObjectRegister(type, L, objectTranslator, null, null, 
+                null, null, null);
+            // The class-level counts are one field, one static getter and no static setters. They
+            // match the single Instance registration below, which leaves Instance read-only from
+            // scripts.
+            Utils.BeginClassRegister(type, L, new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap.__CreateInstance), 1, 1, 0);
+            Utils.RegisterFunc(L, -2, "Instance", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_Instance));
+            Utils.EndClassRegister(type, L, objectTranslator);
+        }
+
+        /// <summary>
+        /// Constructor entry point for scripts. The class table itself arrives as the only stack
+        /// value, so a count of 1 means no user arguments. ResourcesManager() succeeds, while
+        /// ResourcesManager(x) falls through to the invalid-arguments error.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int __CreateInstance(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                if (LuaDLL.Lua.lua_gettop(L) == 1)
+                {
+                    LevelEditor.ResourcesManager obj = new LevelEditor.ResourcesManager();
+                    objectTranslator.Push(L, obj);
+                    return 1;
+                }
+            }
+            catch (Exception exception)
+            {
+                // An exception thrown during construction reaches the script as a Lua error
+                // carrying the exception text. Because the text comes from the exception's
+                // ToString, it includes the .NET stack trace.
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager constructor!");
+        }
+
+        /// <summary>
+        /// Scripts must call this with colon syntax so that the instance sits in slot 1. Slot 2 is
+        /// the font name and slot 3 is a function converted to an Action&lt;object&gt; callback.
+        /// Nothing checks the count or types here, so mismatched arguments surface only as whatever
+        /// the conversion or call throws, reported as a Lua error.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_getFontRes(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                // A slot-1 value that is not a ResourcesManager fails this cast, and the catch
+                // turns that into a script error.
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                string text = LuaDLL.Lua.lua_tostring(L, 2);
+                Action<object> @delegate = objectTranslator.GetDelegate<Action<object>>(L, 3);
+                fastGetCSObj.getFontRes(text, @delegate);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// Slot 2 is the category number and slot 3 a list of strings. Neither slot is type-checked
+        /// before conversion, so a bad value shows up only as a conversion or cast failure.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_InitWeaponCategory(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int num = LuaDLL.Lua.xlua_tointeger(L, 2);
+                System.Collections.Generic.List<string> list = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 3, typeof(System.Collections.Generic.List<string>));
+                fastGetCSObj.InitWeaponCategory(num, list);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// Each Record method hands one dictionary from slot 2 to the instance. The prefix-id and
+        /// can-use tables hold int values, while the recoil table holds float values.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_RecordWeaponPrefixId(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                System.Collections.Generic.Dictionary<string, int> dictionary = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+                fastGetCSObj.RecordWeaponPrefixId(dictionary);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_RecordWeaponCanUse(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                System.Collections.Generic.Dictionary<string, int> dictionary = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+                fastGetCSObj.RecordWeaponCanUse(dictionary);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_RecordWeaponRecoil(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                System.Collections.Generic.Dictionary<string, float> dictionary = (System.Collections.Generic.Dictionary<string, float>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, float>));
+                fastGetCSObj.RecordWeaponRecoil(dictionary);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// LoadPrefabs is chosen by argument count, with self included in the count. A count of 3
+        /// means (list, callback), 2 means (list) with no callback, and 5 means (name, dir,
+        /// per-object callback, finished callback). Any other count, or a failed type check, ends
+        /// in the invalid-arguments error, so a call with a count of 4 is always rejected.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_LoadPrefabs(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int cOUNT = LuaDLL.Lua.lua_gettop(L);
+                if (cOUNT == 3 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2) && objectTranslator.Assignable<Action>(L, 3))
+                {
+                    System.Collections.Generic.List<string> list = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.List<string>));
+                    Action action = objectTranslator.GetDelegate<Action>(L, 3);
+                    resourcesManager.LoadPrefabs(list, action);
+                    return 0;
+                }
+
+                if (cOUNT == 2 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2))
+                {
+                    System.Collections.Generic.List<string> list2 = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.List<string>));
+                    // Passing null here is how the list-only form tells LoadPrefabs that no
+                    // completion callback was given.
+                    resourcesManager.LoadPrefabs(list2, null);
+                    return 0;
+                }
+
+                // Nil is accepted in both string slots, and lua_tostring then gives null. Name and
+                // dir can therefore reach LoadPrefabs as null, and that case is left to
+                // LoadPrefabs to handle.
+                if (cOUNT == 5 && 
+                    (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && 
+                    (LuaDLL.Lua.lua_isnil(L, 3) || LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TSTRING) && 
+                    (objectTranslator.Assignable<Action<UnityEngine.GameObject>>(L, 4) && objectTranslator.Assignable<Action>(L, 5)))
+                {
+                    string name = LuaDLL.Lua.lua_tostring(L, 2);
+                    string dir = LuaDLL.Lua.lua_tostring(L, 3);
+                    Action<UnityEngine.GameObject> loaded = objectTranslator.GetDelegate<Action<UnityEngine.GameObject>>(L, 4);
+                    Action finished = objectTranslator.GetDelegate<Action>(L, 5);
+                    resourcesManager.LoadPrefabs(name, dir, loaded, finished);
+                    return 0;
+                }
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            // This line is reached only when no overload matched. An exception thrown inside a
+            // matched branch is reported by the catch above instead, with a different message.
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager.LoadPrefabs!");
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_Destruct(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                fastGetCSObj.Destruct();
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetNumberOfThemes(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int numberOfThemes = fastGetCSObj.GetNumberOfThemes();
+                LuaDLL.Lua.xlua_pushinteger(L, numberOfThemes);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetThemeName(IntPtr L)
+        {
+            try
+            {
+
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                // The index is passed through as given, and no range check happens at this layer.
+                // An out-of-range index is left to GetThemeName.
+                int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
+                string value = fastGetCSObj.GetThemeName(idx);
+                LuaDLL.Lua.lua_pushstring(L, value);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// With only the instance on the stack, the index passed on is -1. When an index is given,
+        /// its Lua type must be number, so a numeric string such as "2" is rejected even though Lua
+        /// could convert it.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetThemeMaterial(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int cOUNT = LuaDLL.Lua.lua_gettop(L);
+                if (cOUNT == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
+                {
+                    int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
+                    UnityEngine.Material value = fastGetCSObj.GetThemeMaterial(idx);
+                    objectTranslator.Push(L, value);
+                    return 1;
+                }
+                if (cOUNT == 1)
+                {
+                    // -1 is the value the no-index form hands to GetThemeMaterial. Any change to
+                    // what GetThemeMaterial does with -1 changes what this form returns.
+                    UnityEngine.Material value2 = fastGetCSObj.GetThemeMaterial(-1);
+                    objectTranslator.Push(L, value2);
+                    return 1;
+                }
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager.GetThemeMaterial!");
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_AddNewGround(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                // GetObject converts slot 2 to a GameObject. A value of some other type fails the
+                // cast and becomes a script error, not a call with a wrong object.
+                UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                UnityEngine.GameObject value = fastGetCSObj.AddNewGround(go);
+                objectTranslator.Push(L, value);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_UpdateGroundMaterial(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                fastGetCSObj.UpdateGroundMaterial(go);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_UpdateThemeMaterial(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                fastGetCSObj.UpdateThemeMaterial(go);
+                return 0;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// This follows the same rule as GetThemeMaterial: no count argument means -1 is passed,
+        /// and a given count must be a Lua number. The resulting array is pushed back as a single
+        /// value.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetRandomVegetationProps(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int cOUNT = LuaDLL.Lua.lua_gettop(L);
+                if (cOUNT == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
+                {
+                    int num = LuaDLL.Lua.xlua_tointeger(L, 2);
+                    UnityEngine.GameObject[] randomVegetationProps = fastGetCSObj.GetRandomVegetationProps(num);
+                    objectTranslator.Push(L, randomVegetationProps);
+                    return 1;
+                }
+
+                if (cOUNT == 1)
+                {
+                    UnityEngine.GameObject[] randomVegetationProps2 = fastGetCSObj.GetRandomVegetationProps(-1);
+                    objectTranslator.Push(L, randomVegetationProps2);
+                    return 1;
+                }
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager.GetRandomVegetationProps!");
+        }
+
+        /// <summary>
+        /// Only self is read, so extra arguments from the script are ignored rather than rejected.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetGroundObject(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                UnityEngine.GameObject groundObject = fastGetCSObj.GetGroundObject();
+                objectTranslator.Push(L, groundObject);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// Unlike the counted methods above, slot 2 is read without a type or count check before
+        /// being used as the index.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetBackground(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
+                UnityEngine.GameObject background = fastGetCSObj.GetBackground(idx);
+                objectTranslator.Push(L, background);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// The fromBoss flag defaults to false when the script leaves it out, and when given it
+        /// must be a real Lua boolean. obj:GetObjectByName("a", nil) makes the count 3 with a
+        /// non-boolean third slot, so it matches neither branch and raises the invalid-arguments
+        /// error.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetObjectByName(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int cOUNT = LuaDLL.Lua.lua_gettop(L);
+                if (cOUNT == 3 && 
+                    (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && 
+                    LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN)
+                {
+                    string path = LuaDLL.Lua.lua_tostring(L, 2);
+                    bool fromBoss = LuaDLL.Lua.lua_toboolean(L, 3);
+                    UnityEngine.GameObject objectByName = fastGetCSObj.GetObjectByName(path, fromBoss);
+                    objectTranslator.Push(L, objectByName);
+                    return 1;
+                }
+
+                if (cOUNT == 2 && (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING))
+                {
+                    string path2 = LuaDLL.Lua.lua_tostring(L, 2);
+                    UnityEngine.GameObject objectByName2 = fastGetCSObj.GetObjectByName(path2, false);
+                    objectTranslator.Push(L, objectByName2);
+                    return 1;
+                }
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager.GetObjectByName!");
+        }
+
+        /// <summary>
+        /// The id comes from slot 2 without a type check. The object returned for it is pushed back
+        /// as the single result.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetObjectById(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
+                UnityEngine.GameObject objectById = fastGetCSObj.GetObjectById(idx);
+                objectTranslator.Push(L, objectById);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// This takes the same argument shape as GetObjectById but asks the instance for a boss
+        /// object.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GetBossObjectById(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
+                UnityEngine.GameObject bossObjectById = fastGetCSObj.GetBossObjectById(idx);
+                objectTranslator.Push(L, bossObjectById);
+                return 1;
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+        }
+
+        /// <summary>
+        /// The first slot after self must be assignable to GameObject and the rest must be Lua
+        /// numbers. With four values the last one is themduration, and with three values
+        /// themduration is -1.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _m_GenerateRandomThemeProps(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int cOUNT = LuaDLL.Lua.lua_gettop(L);
+                if (cOUNT == 4 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && 
+                    LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && LuaDLL.Lua.lua_type(L, 4) == LuaTypes.LUA_TNUMBER)
+                {
+                    UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                    int n = LuaDLL.Lua.xlua_tointeger(L, 3);
+                    int themduration = LuaDLL.Lua.xlua_tointeger(L, 4);
+                    UnityEngine.GameObject[] value = fastGetCSObj.GenerateRandomThemeProps(go, n, themduration);
+                    objectTranslator.Push(L, value);
+                    return 1;
+                }
+
+                if (cOUNT == 3 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)
+                {
+                    UnityEngine.GameObject go2 = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                    int n2 = LuaDLL.Lua.xlua_tointeger(L, 3);
+                    // -1 is what the three-value form passes for themduration, so omitting the
+                    // argument and passing -1 explicitly behave the same.
+                    UnityEngine.GameObject[] value2 = fastGetCSObj.GenerateRandomThemeProps(go2, n2, -1);
+                    objectTranslator.Push(L, value2);
+                    return 1;
+                }
+
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return LuaDLL.Lua.luaL_error(L, "invalid arguments to LevelEditor.ResourcesManager.GenerateRandomThemeProps!");
+        }
+
+        /// <summary>
+        /// Field getters push the current value and always report one result on success. On failure
+        /// the catch returns the error result instead.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_NetworkSpawnableObjects(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.NetworkSpawnableObjects);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        /// <summary>
+        /// Instance is static, so unlike the other getters this one reads no self value from the
+        /// stack.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_Instance(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                objectTranslator.Push(L, LevelEditor.ResourcesManager.Instance);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_Place_objects(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.Place_objects);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_allWeaponList(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.allWeaponList);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_resInited(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                // resInited is pushed as a Lua boolean rather than through the object translator.
+                LuaDLL.Lua.lua_pushboolean(L, fastGetCSObj.resInited);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_weapon_path_to_prefix_id(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.weapon_path_to_prefix_id);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_weapon_can_use(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.weapon_can_use);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _g_get_weapon_recoil(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, fastGetCSObj.weapon_recoil);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 1;
+        }
+
+        /// <summary>
+        /// Setters take the new value from slot 2, replace the whole field with the converted
+        /// object, and report no results.
+        /// </summary>
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_Place_objects(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                fastGetCSObj.Place_objects = (System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>));
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_allWeaponList(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                // The value must convert to a dictionary from int to a list of strings. Anything
+                // else fails the cast and leaves the field unchanged.
+                fastGetCSObj.allWeaponList = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>));
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_resInited(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                // Lua truthiness applies here: only nil and false give false. A script that
+                // assigns 0 to resInited therefore sets it to true.
+                fastGetCSObj.resInited = LuaDLL.Lua.lua_toboolean(L, 2);
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_weapon_path_to_prefix_id(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                fastGetCSObj.weapon_path_to_prefix_id = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_weapon_can_use(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                fastGetCSObj.weapon_can_use = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+
+        [MonoPInvokeCallback(typeof(LuaDLL.lua_CSFunction))]
+        private static int _s_set_weapon_recoil(IntPtr L)
+        {
+            try
+            {
+                ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
+                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                fastGetCSObj.weapon_recoil = (System.Collections.Generic.Dictionary<string, float>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, float>));
+            }
+            catch (Exception exception)
+            {
+                return LuaDLL.Lua.luaL_error(L, "c# exception:" + exception);
+            }
+
+            return 0;
+        }
+    }
+}
