@@ -12,6 +12,7 @@ using Network;
 namespace Lua
 {
     using Lua = XLua.LuaDLL.Lua;
+    using LuaDLL = XLua.LuaDLL;
 
     /// <summary>
     /// Bridges script tables to binary RPC messages. Outgoing calls pack their arguments from a

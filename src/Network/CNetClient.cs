@@ -4,7 +4,6 @@ using System.Net.Sockets;
 
 using UnityEngine;
 
-using NorsaTor;
 using MiroLin;
 using XLua;
 
@@ -65,7 +64,7 @@ namespace Network
             {
                 Debug.LogError(string.Format("[Network] Connect Error: {0}", e.NativeErrorCode));
 
-                XLuaSys sys = GameEntry.Lua;
+                GameRuntime.LuaComponent sys = GameEntry.Lua;
                 IGac2GasConnMgr connMgr = sys.GetLuaEnv().Global.Get<IGac2GasConnMgr>("Gac2GasConnection");
                 connMgr.OnConnectFailed(e.NativeErrorCode);
 
@@ -74,7 +73,7 @@ namespace Network
 
             Debug.Log(string.Format("[Network] Connected: {0}:{1}", ip, port));
 
-            XLuaSys sys_ = GameEntry.Lua;
+            GameRuntime.LuaComponent sys_ = GameEntry.Lua;
             IGac2GasConnMgr connMgr_ = sys_.GetLuaEnv().Global.Get<IGac2GasConnMgr>("Gac2GasConnection");
             connMgr_.OnConnected();
 
@@ -195,7 +194,7 @@ namespace Network
                     socket_.Close();
                     socket_ = null;
 
-                    XLuaSys sys = GameEntry.Lua;
+                    GameRuntime.LuaComponent sys = GameEntry.Lua;
                     IGac2GasConnMgr connMgr = sys.GetLuaEnv().Global.Get<IGac2GasConnMgr>("Gac2GasConnection");
                     connMgr.OnDisConnected();
                 }

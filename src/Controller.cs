@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A fighter's controller.
+/// </summary>
+public class Controller : MonoBehaviour
+{
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+using XLua;
+
+/// <summary>
+/// Starts LuaBehaviour's own mode, where no GameEntry exists: it creates the Lua environment
+/// that every LuaBehaviour runs in and reads their scripts, "name.lua.bytes", from the Lua bundle
+/// in the streaming assets. It must wake before them.
+/// </summary>
+public class GameRoot : MonoBehaviour
+{
+    public static GameRoot Instance { get; private set; }
+
+    public string lua_bundle_path = "game/lua/lua.dat";
+
+    void Awake()
+    {
+        Instance = this;
+        LuaBehaviour.SetLuaEnv(new LuaEnv());
+    }
+
+    public byte[] LoadLuaFile(string name)
+    {
+        byte[] bytes;
+        if (!LuaBehaviour.mCacheFiles.TryGetValue(name, out bytes))
+        {
+            if (LuaBehaviour.mCacheAb == null)
+            {
+                LuaBehaviour.mCacheAb = AssetBundle.LoadFromFile(Utility.Path.GetCombinePath(Application.streamingAssetsPath, lua_bundle_path));
+            }
+            bytes = LuaBehaviour.mCacheAb.LoadAsset<TextAsset>(name + ".lua.bytes").bytes;
+            LuaBehaviour.mCacheFiles.Add(name, bytes);
+        }
+        return bytes;
+    }
+}

@@ -1,0 +1,10 @@
+using GameFramework;
+using UnityEngine;
+
+namespace GameRuntime
+{
+    [DisallowMultipleComponent]
+    public class DownloadComponent : GameComponent
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using GameFramework;
+using GameFramework.Resource;
+using UnityEngine;
+
+namespace GameRuntime
+{
+    /// <summary>
+    /// Loads resources (bundles) and their assets: read-only from the streaming assets, read-write
+    /// under the persistent data path.
+    /// </summary>
+    [DisallowMultipleComponent]
+    public class ResourceComponent : GameComponent
+    {
+        private IResourceManager resource_manager_ = null;
+
+        public string ReadOnlyPath
+        {
+            get { return resource_manager_.ReadOnlyPath; }
+        }
+
+        public string ReadWritePath
+        {
+            get { return resource_manager_.ReadWritePath; }
+        }
+
+        void Awake()
+        {
+            resource_manager_ = GameModuleManager.GetModule<IResourceManager>();
+            resource_manager_.SetReadOnlyPath(Application.streamingAssetsPath);
+            resource_manager_.SetReadWritePath(Application.persistentDataPath);
+        }
+
+        public void AddResourceInfo(string resource_name, string variant, string[] dependency_asset_names, int length, int hash_code, bool storage_in_read_only)
+        {
+            resource_manager_.AddResourceInfo(resource_name, variant, dependency_asset_names, length, hash_code, storage_in_read_only);
+        }
+
+        public void RemoveResourceInfo(string resource_name, string variant)
+        {
+            resource_manager_.RemoveResourceInfo(resource_name, variant);
+        }
+
+        public void LoadResource(string resource_name, int priority, LoadResourceCallbacks load_resource_callbacks, object user_data = null)
+        {
+            resource_manager_.LoadResource(resource_name, priority, load_resource_callbacks, user_data);
+        }
+
+        public object LoadAssetSync(string asset_name)
+        {
+            return resource_manager_.LoadAssetSync(asset_name);
+        }
+
+        public void UnloadAsset(object asset)
+        {
+            resource_manager_.UnloadAsset(asset);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Names a map to load.
+/// </summary>
+public class MapWrapper
+{
+}

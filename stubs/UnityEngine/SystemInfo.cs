@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine: facts about the device.
+using System;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace UnityEngine
+{
+    public static class SystemInfo
+    {
+        /// <summary>A stable id: a SHA-1 of the machine name, in hex.</summary>
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName));
+                return Convert.ToHexString(hash).ToLowerInvariant();
+            }
+        }
+    }
+}

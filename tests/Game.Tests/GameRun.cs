@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the host does, on data made by the test, and keeps the log.
+/// </summary>
+static class GameRun
+{
+    public static readonly List<string> Log = new List<string>();
+
+    static GameRun()
+    {
+        Application.logMessageReceived += (condition, stackTrace, type) =>
+        {
+            lock (Log)
+            {
+                Log.Add(condition);
+            }
+        };
+    }
+
+    public static bool Logged(string text)
+    {
+        lock (Log)
+        {
+            return Log.Exists(line => line.Contains(text));
+        }
+    }
+
+    public static string NewFolder()
+    {
+        return Directory.CreateTempSubdirectory("game-test").FullName;
+    }
+
+    /// <summary>A bundle file of Lua modules, each the asset the start's search path names.</summary>
+    public static byte[] LuaBundle(Dictionary<string, string> modules, string prefix = "Assets/game/lua/")
+    {
+        MemoryStream stream = new MemoryStream();
+        using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
+        {
+            foreach (KeyValuePair<string, string> module in modules)
+            {
+                using (Stream entry = zip.CreateEntry(prefix + module.Key.Replace('/', '_') + ".lua.bytes").Open())
+                {
+                    byte[] bytes = Encoding.UTF8.GetBytes(module.Value);
+                    entry.Write(bytes, 0, bytes.Length);
+                }
+            }
+        }
+        return stream.ToArray();
+    }
+
+    /// <summary>Writes the patch bundle and its info file into folder/game/lua.</summary>
+    public static void WritePatch(string folder, Dictionary<string, string> modules, string header = null)
+    {
+        string dir = Path.Combine(folder, "game", "lua");
+        Directory.CreateDirectory(dir);
+        byte[] bundle = LuaBundle(modules);
+        File.WriteAllBytes(Path.Combine(dir, "patch.dat"), bundle);
+        header = header ?? bundle.Length + " " + GameFramework.Resource.ResourceManager.GetCrc32(bundle) + " 1";
+        File.WriteAllText(Path.Combine(dir, "patch_bundle_info.txt"), header + "\nAssets/game/lua/patch_patch_main.lua.bytes\n");
+    }
+
+    /// <summary>The start on the read-only folder, with a new persistent data folder.</summary>
+    public static void Start(string readOnlyPath, int frames = 5, string readWritePath = null)
+    {
+        EngineLoop.Reset();
+        lock (Log)
+        {
+            Log.Clear();
+        }
+        EngineLoop.PersistentDataPath = readWritePath ?? NewFolder();
+        GameHost.CreateRoot(readOnlyPath);
+        // The Lua environment lives for the process: earlier runs' modules are required anew.
+        GameEntry.Lua.GetLuaEnv()?.DoString("for k in pairs(package.loaded) do if k:find('/') then package.loaded[k] = nil end end");
+        EngineLoop.Run(frames);
+    }
+
+    public static XLua.LuaEnv Env
+    {
+        get { return GameEntry.Lua.GetLuaEnv(); }
+    }
+}

@@ -1,0 +1,133 @@
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using XLua;
+using Xunit;
+
+public class LuaRuntimeTests
+{
+    [Fact]
+    public void StartGameUpdatesTheLuaModulesEachFrame()
+    {
+        string data = GameRun.NewFolder();
+        GameRun.WritePatch(data, new Dictionary<string, string>
+        {
+            { "patch/patch_main", @"
+                ModuleManager = { frames = 0 }
+                function ModuleManager:Update(dt, real_dt)
+                    self.frames = self.frames + 1
+                    self.dt = dt
+                end
+                CS.GameEntry.Lua:StartGame()" },
+        });
+
+        GameRun.Start(data, 10);
+
+        LuaTable modules = GameRun.Env.Global.Get<LuaTable>("ModuleManager");
+        Assert.InRange(modules.Get<int>("frames"), 5, 9);
+        Assert.Equal(Time.deltaTime, modules.Get<float>("dt"), 4);
+    }
+
+    [Fact]
+    public void LuaLogicForwardsTheLifecycleToItsTable()
+    {
+        string data = GameRun.NewFolder();
+        GameRun.WritePatch(data, new Dictionary<string, string>
+        {
+            { "patch/patch_main", "" },
+            { "logic/door", @"
+                lua_logic_scripts = lua_logic_scripts or {}
+                local door = { calls = {} }
+                for _, name in ipairs({ 'Awake', 'OnEnable', 'Start', 'FixedUpdate', 'Update', 'LateUpdate' }) do
+                    door[name] = function() door.calls[name] = (door.calls[name] or 0) + 1 end
+                end
+                lua_logic_scripts['logic/door'] = door" },
+        });
+        GameRun.Start(data);
+
+        GameObject go = new GameObject("door");
+        go.SetActive(false);
+        go.AddComponent<LuaLogic>().lua_path = "logic/door";
+        go.SetActive(true);
+        EngineLoop.Run(2);
+
+        LuaTable door = GameRun.Env.Global.Get<LuaTable>("lua_logic_scripts").Get<LuaTable>("logic/door");
+        LuaTable calls = door.Get<LuaTable>("calls");
+        Assert.Equal(1, calls.Get<int>("Awake"));
+        Assert.Equal(1, calls.Get<int>("OnEnable"));
+        Assert.Equal(1, calls.Get<int>("Start"));
+        Assert.Equal(2, calls.Get<int>("Update"));
+        Assert.Equal(2, calls.Get<int>("LateUpdate"));
+        Assert.True(calls.Get<int>("FixedUpdate") >= 1);
+        Assert.Same(go.transform, door.Get<Transform>("transform__"));
+    }
+
+    [Fact]
+    public void LuaBehaviourRunsItsScriptInItsOwnEnvironment()
+    {
+        EngineLoop.Reset();
+        string data = GameRun.NewFolder();
+        Directory.CreateDirectory(Path.Combine(data, "game", "lua"));
+        File.WriteAllBytes(Path.Combine(data, "game", "lua", "lua.dat"), GameRun.LuaBundle(new Dictionary<string, string>
+        {
+            { "panel", @"
+                calls = {}
+                function Awake() calls[#calls + 1] = 'Awake ' .. gameObject.name .. ' ' .. button.name .. ' ' .. tostring(behaviour ~= nil) end
+                function Start() calls[#calls + 1] = 'Start' end
+                function Update() calls[#calls + 1] = 'Update' end
+                function OnDestroy() _G.panel_destroyed = #calls end" },
+        }, ""));
+        EngineLoop.StreamingAssetsPath = data;
+        LuaBehaviour.ClearCaches();
+
+        new GameObject("root").AddComponent<GameRoot>();
+        LuaBehaviour.GetLuaEnv().DoString(@"
+            function setfenv(fn, env)
+                local i = 1
+                while true do
+                    local name = debug.getupvalue(fn, i)
+                    if name == '_ENV' then debug.upvaluejoin(fn, i, function() return env end, 1) break end
+                    if not name then break end
+                    i = i + 1
+                end
+                return fn
+            end");
+        GameObject go = new GameObject("panel");
+        go.SetActive(false);
+        LuaBehaviour behaviour = go.AddComponent<LuaBehaviour>();
+        behaviour.luaScriptName = "panel";
+        behaviour.injections = new[] { new Injection { name = "button", value = new GameObject("ok") } };
+        go.SetActive(true);
+        EngineLoop.Run(2);
+        LuaTable calls = LuaBehaviour.GetScriptEnv(go).Get<LuaTable>("calls");
+        Object.Destroy(go);
+        EngineLoop.Run(1);
+
+        Assert.Equal("Awake panel ok true", calls.Get<int, string>(1));
+        Assert.Equal("Start", calls.Get<int, string>(2));
+        Assert.Equal("Update", calls.Get<int, string>(3));
+        Assert.Equal(4, LuaBehaviour.GetLuaEnv().Global.Get<int>("panel_destroyed"));
+        Assert.Null(LuaBehaviour.GetLuaEnv().Global.Get<LuaTable>("calls"));
+    }
+
+    [Fact]
+    public void LuaCallsCSharpAndCatchesItsExceptions()
+    {
+        string data = GameRun.NewFolder();
+        GameRun.WritePatch(data, new Dictionary<string, string>
+        {
+            { "patch/patch_main", @"
+                bundle_name = CS.GameEntry.Lua:GetLuaBundleName()
+                is_android = CS.Lua.GacExport.IsAndroid()
+                parsed, parse_error = pcall(CS.System.Int32.Parse, 'not a number')" },
+        });
+
+        GameRun.Start(data);
+
+        LuaTable global = GameRun.Env.Global;
+        Assert.Equal("game/lua/lua", global.Get<string>("bundle_name"));
+        Assert.True(global.Get<bool>("is_android"));
+        Assert.False(global.Get<bool>("parsed"));
+        Assert.Contains("not a number", global.Get<string>("parse_error"));
+    }
+}
