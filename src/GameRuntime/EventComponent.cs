@@ -27,5 +27,13 @@ namespace GameRuntime
         {
             event_manager_.Unsubscribe(id, handler);
         }
+
+        /// <summary>
+        /// The event reaches its handlers on the next frame.
+        /// </summary>
+        public void Fire(object sender, GameEventArgs e)
+        {
+            event_manager_.Fire(sender, e);
+        }
     }
 }

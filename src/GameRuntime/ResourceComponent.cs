@@ -50,9 +50,33 @@ namespace GameRuntime
             return resource_manager_.LoadAssetSync(asset_name);
         }
 
+        public void LoadAsset(string asset_name, System.Type asset_type, int priority, LoadAssetCallbacks load_asset_callbacks, object user_data)
+        {
+            resource_manager_.LoadAsset(asset_name, asset_type, priority, load_asset_callbacks, user_data);
+        }
+
         public void UnloadAsset(object asset)
         {
             resource_manager_.UnloadAsset(asset);
+        }
+
+        public void LoadScene(string scene_asset_name, int priority, LoadSceneCallbacks load_scene_callbacks, object user_data)
+        {
+            resource_manager_.LoadScene(scene_asset_name, priority, load_scene_callbacks, user_data);
+        }
+
+        public void UnloadScene(string scene_asset_name, UnloadSceneCallbacks unload_scene_callbacks, object user_data)
+        {
+            resource_manager_.UnloadScene(scene_asset_name, unload_scene_callbacks, user_data);
+        }
+
+        /// <summary>
+        /// The scene's name is its asset's file name without ".unity", e.g. "Assets/Scenes/Main.unity"
+        /// gives "Main".
+        /// </summary>
+        public static string GetSceneName(string scene_asset_name)
+        {
+            return System.IO.Path.GetFileNameWithoutExtension(scene_asset_name);
         }
     }
 }

@@ -156,6 +156,7 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
             Time.Reset();
+            SceneManagement.SceneManager.Reset();
             QuitRequested = false;
             Debug.unityLogger.logEnabled = true;
             PlayerPrefs.Unload();

@@ -56,15 +56,22 @@ static class GameRun
         return stream.ToArray();
     }
 
-    /// <summary>Writes the patch bundle and its info file into folder/game/lua.</summary>
+    /// <summary>
+    /// Writes the patch bundle and its info file into folder/game/lua; the info lists the bundle's
+    /// assets.
+    /// </summary>
     public static void WritePatch(string folder, Dictionary<string, string> modules, string header = null)
     {
         string dir = Path.Combine(folder, "game", "lua");
         Directory.CreateDirectory(dir);
         byte[] bundle = LuaBundle(modules);
         File.WriteAllBytes(Path.Combine(dir, "patch.dat"), bundle);
-        header = header ?? bundle.Length + " " + GameFramework.Resource.ResourceManager.GetCrc32(bundle) + " 1";
-        File.WriteAllText(Path.Combine(dir, "patch_bundle_info.txt"), header + "\nAssets/game/lua/patch_patch_main.lua.bytes\n");
+        StringBuilder info = new StringBuilder(header ?? bundle.Length + " " + GameFramework.Resource.ResourceManager.GetCrc32(bundle) + " " + modules.Count);
+        foreach (string module in modules.Keys)
+        {
+            info.Append("\nAssets/game/lua/" + module.Replace('/', '_') + ".lua.bytes");
+        }
+        File.WriteAllText(Path.Combine(dir, "patch_bundle_info.txt"), info.ToString());
     }
 
     /// <summary>The start on the read-only folder, with a new persistent data folder.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the game framework library: the event pool, handlers by event id.
+// Stand-in for the game framework library: the event pool, handlers by event id; a fired event
+// waits for the next update.
 using System;
 using System.Collections.Generic;
 
@@ -7,6 +8,7 @@ namespace GameFramework.Event
     internal sealed class EventManager : GameModule, IEventManager
     {
         private readonly Dictionary<int, List<EventHandler<GameEventArgs>>> m_Handlers = new Dictionary<int, List<EventHandler<GameEventArgs>>>();
+        private readonly Queue<KeyValuePair<object, GameEventArgs>> m_Events = new Queue<KeyValuePair<object, GameEventArgs>>();
 
         public void Subscribe(int id, EventHandler<GameEventArgs> handler)
         {
@@ -31,13 +33,35 @@ namespace GameFramework.Event
             }
         }
 
+        public void Fire(object sender, GameEventArgs e)
+        {
+            m_Events.Enqueue(new KeyValuePair<object, GameEventArgs>(sender, e));
+        }
+
+        private void FireNow(object sender, GameEventArgs e)
+        {
+            if (m_Handlers.TryGetValue(e.ID, out List<EventHandler<GameEventArgs>> handlers))
+            {
+                foreach (EventHandler<GameEventArgs> handler in handlers.ToArray())
+                {
+                    handler(sender, e);
+                }
+            }
+        }
+
         internal override void Update(float elapseSeconds, float realElapseSeconds)
         {
+            while (m_Events.Count > 0)
+            {
+                KeyValuePair<object, GameEventArgs> fired = m_Events.Dequeue();
+                FireNow(fired.Key, fired.Value);
+            }
         }
 
         internal override void Shutdown()
         {
             m_Handlers.Clear();
+            m_Events.Clear();
         }
     }
 }

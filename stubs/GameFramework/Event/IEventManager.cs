@@ -8,5 +8,8 @@ namespace GameFramework.Event
         void Subscribe(int id, EventHandler<GameEventArgs> handler);
 
         void Unsubscribe(int id, EventHandler<GameEventArgs> handler);
+
+        /// <summary>Queues the event; it is handed to its handlers on the next update.</summary>
+        void Fire(object sender, GameEventArgs e);
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the game framework library: the resource manager's interface.
+using System;
+
 namespace GameFramework.Resource
 {
     public interface IResourceManager
@@ -23,8 +25,14 @@ namespace GameFramework.Resource
 
         void LoadResource(string resourceName, int priority, LoadResourceCallbacks loadResourceCallbacks, object userData);
 
+        void LoadAsset(string assetName, Type assetType, int priority, LoadAssetCallbacks loadAssetCallbacks, object userData);
+
         object LoadAssetSync(string assetName);
 
         void UnloadAsset(object asset);
+
+        void LoadScene(string sceneAssetName, int priority, LoadSceneCallbacks loadSceneCallbacks, object userData);
+
+        void UnloadScene(string sceneAssetName, UnloadSceneCallbacks unloadSceneCallbacks, object userData);
     }
 }

@@ -1,12 +1,15 @@
 // Stand-in for the game framework library: the resource manager. A resource is a bundle file
 // "<name>.dat" under the read-write or the read-only path (a zip of its assets, see
 // UnityEngine.AssetBundle); a resource whose info was added is checked against its length and
-// CRC32 hash code before it loads. Loads complete on the next module update.
+// CRC32 hash code before it loads, and its assets depend on the other assets that its info names.
+// An asset is found in a loaded resource, else as a file of that name under the read-write or the
+// read-only path. Loads complete on the next module update.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace GameFramework.Resource
 {
@@ -20,18 +23,15 @@ namespace GameFramework.Resource
             public string[] AssetNames;
         }
 
-        private sealed class LoadResourceTask
+        private sealed class LoadTask
         {
-            public string ResourceName;
             public int Priority;
-            public LoadResourceCallbacks Callbacks;
-            public object UserData;
-            public Stopwatch Watch;
+            public Action Run;
         }
 
         private readonly Dictionary<string, ResourceInfo> m_ResourceInfos = new Dictionary<string, ResourceInfo>();
         private readonly Dictionary<string, AssetBundle> m_LoadedResources = new Dictionary<string, AssetBundle>();
-        private readonly List<LoadResourceTask> m_Tasks = new List<LoadResourceTask>();
+        private readonly List<LoadTask> m_Tasks = new List<LoadTask>();
 
         public string ReadOnlyPath
         {
@@ -73,21 +73,46 @@ namespace GameFramework.Resource
 
         public void LoadResource(string resourceName, int priority, LoadResourceCallbacks loadResourceCallbacks, object userData)
         {
-            LoadResourceTask task = new LoadResourceTask { ResourceName = resourceName, Priority = priority, Callbacks = loadResourceCallbacks, UserData = userData, Watch = Stopwatch.StartNew() };
-            int index = m_Tasks.FindIndex(t => t.Priority < priority);
-            m_Tasks.Insert(index < 0 ? m_Tasks.Count : index, task);
+            AddTask(priority, duration =>
+            {
+                string errorMessage;
+                LoadResourceStatus status = DoLoadResource(resourceName, out errorMessage);
+                if (status == LoadResourceStatus.Success)
+                {
+                    loadResourceCallbacks.LoadResourceSuccessCallback(resourceName, duration, userData);
+                }
+                else if (loadResourceCallbacks.LoadResourceFailureCallback != null)
+                {
+                    loadResourceCallbacks.LoadResourceFailureCallback(resourceName, status, errorMessage, userData);
+                }
+            });
+        }
+
+        public void LoadAsset(string assetName, Type assetType, int priority, LoadAssetCallbacks loadAssetCallbacks, object userData)
+        {
+            AddTask(priority, duration =>
+            {
+                string errorMessage;
+                object asset;
+                LoadResourceStatus status = DoLoadAsset(assetName, assetType, out asset, out errorMessage,
+                    loadAssetCallbacks.LoadAssetUpdateCallback == null ? null : (Action<float>)(progress => loadAssetCallbacks.LoadAssetUpdateCallback(assetName, progress, userData)),
+                    loadAssetCallbacks.LoadAssetDependencyAssetCallback == null ? null : (Action<string, int, int>)((dependency, loaded, total) => loadAssetCallbacks.LoadAssetDependencyAssetCallback(assetName, dependency, loaded, total, userData)));
+                if (status == LoadResourceStatus.Success)
+                {
+                    loadAssetCallbacks.LoadAssetSuccessCallback(assetName, asset, duration, userData);
+                }
+                else if (loadAssetCallbacks.LoadAssetFailureCallback != null)
+                {
+                    loadAssetCallbacks.LoadAssetFailureCallback(assetName, status, errorMessage, userData);
+                }
+            });
         }
 
         public object LoadAssetSync(string assetName)
         {
-            foreach (AssetBundle bundle in m_LoadedResources.Values)
-            {
-                if (bundle.Contains(assetName))
-                {
-                    return bundle.LoadAsset(assetName);
-                }
-            }
-            return null;
+            object asset;
+            string errorMessage;
+            return DoLoadAsset(assetName, null, out asset, out errorMessage, null, null) == LoadResourceStatus.Success ? asset : null;
         }
 
         public void UnloadAsset(object asset)
@@ -95,22 +120,50 @@ namespace GameFramework.Resource
             UnityEngine.Object.Destroy(asset as UnityEngine.Object);
         }
 
-        internal override void Update(float elapseSeconds, float realElapseSeconds)
+        /// <summary>The scene asset must exist as an asset; loading it adds the scene to the loaded ones.</summary>
+        public void LoadScene(string sceneAssetName, int priority, LoadSceneCallbacks loadSceneCallbacks, object userData)
         {
-            LoadResourceTask[] tasks = m_Tasks.ToArray();
-            m_Tasks.Clear();
-            foreach (LoadResourceTask task in tasks)
+            AddTask(priority, duration =>
             {
                 string errorMessage;
-                LoadResourceStatus status = DoLoadResource(task.ResourceName, out errorMessage);
+                object asset;
+                LoadResourceStatus status = DoLoadAsset(sceneAssetName, null, out asset, out errorMessage,
+                    loadSceneCallbacks.LoadSceneUpdateCallback == null ? null : (Action<float>)(progress => loadSceneCallbacks.LoadSceneUpdateCallback(sceneAssetName, progress, userData)),
+                    loadSceneCallbacks.LoadSceneDependencyAssetCallback == null ? null : (Action<string, int, int>)((dependency, loaded, total) => loadSceneCallbacks.LoadSceneDependencyAssetCallback(sceneAssetName, dependency, loaded, total, userData)));
                 if (status == LoadResourceStatus.Success)
                 {
-                    task.Callbacks.LoadResourceSuccessCallback(task.ResourceName, (float)task.Watch.Elapsed.TotalSeconds, task.UserData);
+                    SceneManager.LoadSceneAsync(Path.GetFileNameWithoutExtension(sceneAssetName), LoadSceneMode.Additive);
+                    loadSceneCallbacks.LoadSceneSuccessCallback(sceneAssetName, duration, userData);
                 }
-                else if (task.Callbacks.LoadResourceFailureCallback != null)
+                else if (loadSceneCallbacks.LoadSceneFailureCallback != null)
                 {
-                    task.Callbacks.LoadResourceFailureCallback(task.ResourceName, status, errorMessage, task.UserData);
+                    loadSceneCallbacks.LoadSceneFailureCallback(sceneAssetName, status, errorMessage, userData);
                 }
+            });
+        }
+
+        public void UnloadScene(string sceneAssetName, UnloadSceneCallbacks unloadSceneCallbacks, object userData)
+        {
+            AddTask(0, duration =>
+            {
+                if (SceneManager.UnloadSceneAsync(Path.GetFileNameWithoutExtension(sceneAssetName)) != null)
+                {
+                    unloadSceneCallbacks.UnloadSceneSuccessCallback(sceneAssetName, userData);
+                }
+                else if (unloadSceneCallbacks.UnloadSceneFailureCallback != null)
+                {
+                    unloadSceneCallbacks.UnloadSceneFailureCallback(sceneAssetName, userData);
+                }
+            });
+        }
+
+        internal override void Update(float elapseSeconds, float realElapseSeconds)
+        {
+            LoadTask[] tasks = m_Tasks.ToArray();
+            m_Tasks.Clear();
+            foreach (LoadTask task in tasks)
+            {
+                task.Run();
             }
         }
 
@@ -123,6 +176,15 @@ namespace GameFramework.Resource
             m_LoadedResources.Clear();
             m_ResourceInfos.Clear();
             m_Tasks.Clear();
+        }
+
+        /// <summary>Higher priorities run first; the task gets the time it waited.</summary>
+        private void AddTask(int priority, Action<float> run)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            LoadTask task = new LoadTask { Priority = priority, Run = () => run((float)watch.Elapsed.TotalSeconds) };
+            int index = m_Tasks.FindIndex(t => t.Priority < priority);
+            m_Tasks.Insert(index < 0 ? m_Tasks.Count : index, task);
         }
 
         private LoadResourceStatus DoLoadResource(string resourceName, out string errorMessage)
@@ -170,6 +232,70 @@ namespace GameFramework.Resource
 
             m_LoadedResources.Add(resourceName, bundle);
             return LoadResourceStatus.Success;
+        }
+
+        /// <summary>
+        /// Loads the asset's dependency assets first, reporting each, then the asset; progress goes
+        /// from the first dependency to 1 when the asset is loaded.
+        /// </summary>
+        private LoadResourceStatus DoLoadAsset(string assetName, Type assetType, out object asset, out string errorMessage, Action<float> update, Action<string, int, int> dependencyLoaded)
+        {
+            string[] dependencies;
+            asset = FindAsset(assetName, out dependencies);
+            errorMessage = null;
+            if (asset == null)
+            {
+                errorMessage = string.Format("Can not load asset '{0}'.", assetName);
+                return LoadResourceStatus.NotExist;
+            }
+
+            for (int i = 0; i < dependencies.Length; i++)
+            {
+                string[] unused;
+                if (FindAsset(dependencies[i], out unused) == null)
+                {
+                    errorMessage = string.Format("Can not load dependency asset '{0}' of '{1}'.", dependencies[i], assetName);
+                    return LoadResourceStatus.DependencyError;
+                }
+                dependencyLoaded?.Invoke(dependencies[i], i + 1, dependencies.Length);
+                update?.Invoke((i + 1f) / (dependencies.Length + 1f));
+            }
+
+            if (assetType != null && !assetType.IsInstanceOfType(asset))
+            {
+                errorMessage = string.Format("Asset '{0}' is not a '{1}'.", assetName, assetType.Name);
+                return LoadResourceStatus.TypeError;
+            }
+
+            update?.Invoke(1f);
+            return LoadResourceStatus.Success;
+        }
+
+        private object FindAsset(string assetName, out string[] dependencies)
+        {
+            dependencies = new string[0];
+            foreach (KeyValuePair<string, AssetBundle> resource in m_LoadedResources)
+            {
+                if (resource.Value.Contains(assetName))
+                {
+                    ResourceInfo info;
+                    if (m_ResourceInfos.TryGetValue(resource.Key, out info) && info.AssetNames != null)
+                    {
+                        dependencies = Array.FindAll(info.AssetNames, name => name != assetName);
+                    }
+                    return resource.Value.LoadAsset(assetName);
+                }
+            }
+
+            foreach (string root in new[] { ReadWritePath, ReadOnlyPath })
+            {
+                string path = Utility.Path.GetCombinePath(root, assetName);
+                if (File.Exists(path))
+                {
+                    return AssetBundle.CreateAsset(assetName, File.ReadAllBytes(path), null);
+                }
+            }
+            return null;
         }
 
         private static string GetFullName(string resourceName, string variant)

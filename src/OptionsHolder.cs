@@ -1,0 +1,9 @@
+/// <summary>
+/// The player's options; volumes run from 0 to 100.
+/// </summary>
+public static class OptionsHolder
+{
+    public static int SFXVolume = 100;
+
+    public static int musicVolume = 100;
+}
