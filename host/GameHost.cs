@@ -41,6 +41,7 @@ public static class GameHost
         root.AddComponent<ObjectPoolComponent>();
         root.AddComponent<DownloadComponent>();
         root.AddComponent<DebuggerComponent>();
+        root.AddComponent<ProcedureComponent>();
         LuaComponent lua = root.AddComponent<LuaComponent>();
         // The scene's serialized value of the Lua search paths.
         typeof(LuaComponent).GetField("lua_search_path_", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lua, new[] { "Assets/game/lua/" });

@@ -18,6 +18,8 @@ public class GameEntry : MonoBehaviour
 
     public static ObjectPoolComponent ObjectPool { get; private set; }
 
+    public static ProcedureComponent Procedure { get; private set; }
+
     public static ResourceComponent Resource { get; private set; }
 
     void Awake()
@@ -32,6 +34,7 @@ public class GameEntry : MonoBehaviour
         Event = GameComponentManager.GetComponent<EventComponent>();
         Lua = GameComponentManager.GetComponent<LuaComponent>();
         ObjectPool = GameComponentManager.GetComponent<ObjectPoolComponent>();
+        Procedure = GameComponentManager.GetComponent<ProcedureComponent>();
         Resource = GameComponentManager.GetComponent<ResourceComponent>();
     }
 }

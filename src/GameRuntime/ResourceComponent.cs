@@ -13,6 +13,12 @@ namespace GameRuntime
     {
         private IResourceManager resource_manager_ = null;
 
+        /// <summary>
+        /// Where the version list and the updated resources are downloaded from.
+        /// </summary>
+        [SerializeField]
+        private string update_prefix_uri_ = null;
+
         public string ReadOnlyPath
         {
             get { return resource_manager_.ReadOnlyPath; }
@@ -28,6 +34,42 @@ namespace GameRuntime
             resource_manager_ = GameModuleManager.GetModule<IResourceManager>();
             resource_manager_.SetReadOnlyPath(Application.streamingAssetsPath);
             resource_manager_.SetReadWritePath(Application.persistentDataPath);
+            resource_manager_.SetUpdatePrefixUri(update_prefix_uri_);
+        }
+
+        public IResourceManager GetResourceManager()
+        {
+            return resource_manager_;
+        }
+
+        public void UpdateVersionList(int version_list_length, int version_list_hash_code, int version_list_zip_length, int version_list_zip_hash_code, UpdateVersionListCallbacks update_version_list_callbacks)
+        {
+            resource_manager_.UpdateVersionList(version_list_length, version_list_hash_code, version_list_zip_length, version_list_zip_hash_code, update_version_list_callbacks);
+        }
+
+        public void InitResources(System.Action init_resources_complete_callback)
+        {
+            resource_manager_.InitResources(init_resources_complete_callback);
+        }
+
+        public void CheckResources(System.Action<bool, int, int, int, int> check_resources_complete_callback)
+        {
+            resource_manager_.CheckResources(check_resources_complete_callback);
+        }
+
+        public void UpdateResources(System.Action update_resources_complete_callback)
+        {
+            resource_manager_.UpdateResources(update_resources_complete_callback);
+        }
+
+        public void CheckResourceFix(System.Action<int, int> check_resource_fix_complete_callback)
+        {
+            resource_manager_.CheckResourceFix(check_resource_fix_complete_callback);
+        }
+
+        public bool ConfirmResourceOK()
+        {
+            return resource_manager_.ConfirmResourceOK();
         }
 
         public void AddResourceInfo(string resource_name, string variant, string[] dependency_asset_names, int length, int hash_code, bool storage_in_read_only)

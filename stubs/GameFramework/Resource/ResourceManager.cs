@@ -4,10 +4,17 @@
 // CRC32 hash code before it loads, and its assets depend on the other assets that its info names.
 // An asset is found in a loaded resource, else as a file of that name under the read-write or the
 // read-only path. Loads complete on the next module update.
+// Updates: the version list "version.dat" under the update prefix URI is a gzip of lines
+// "name length hashCode zipLength zipHashCode"; it is kept as "version.txt" under the read-write
+// path (the package's own is "version.txt" under the read-only path), and each resource is
+// downloaded as the gzip "<name>.dat" under the prefix into the read-write path.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
+using System.Net.Http;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -29,6 +36,31 @@ namespace GameFramework.Resource
             public Action Run;
         }
 
+        private sealed class VersionEntry
+        {
+            public string Name;
+            public int Length;
+            public int HashCode;
+            public int ZipLength;
+            public int ZipHashCode;
+        }
+
+        private sealed class Download
+        {
+            public Task<byte[]> Task;
+            public Action<byte[], string> Done;
+        }
+
+        private const string VersionListRemoteName = "version.dat";
+        private const string VersionListFileName = "version.txt";
+        private const int UpdateRetryCount = 3;
+        private static readonly HttpClient s_HttpClient = new HttpClient();
+
+        private readonly List<Download> m_Downloads = new List<Download>();
+        private List<VersionEntry> m_UpdateCandidates = new List<VersionEntry>();
+        private int m_UpdatingCount;
+        private Action m_UpdateResourcesCompleteCallback;
+
         private readonly Dictionary<string, ResourceInfo> m_ResourceInfos = new Dictionary<string, ResourceInfo>();
         private readonly Dictionary<string, AssetBundle> m_LoadedResources = new Dictionary<string, AssetBundle>();
         private readonly List<LoadTask> m_Tasks = new List<LoadTask>();
@@ -43,6 +75,25 @@ namespace GameFramework.Resource
         {
             get;
             private set;
+        }
+
+        public string UpdatePrefixUri
+        {
+            get;
+            private set;
+        }
+
+        public event EventHandler<ResourceUpdateStartEventArgs> ResourceUpdateStart;
+
+        public event EventHandler<ResourceUpdateChangedEventArgs> ResourceUpdateChanged;
+
+        public event EventHandler<ResourceUpdateSuccessEventArgs> ResourceUpdateSuccess;
+
+        public event EventHandler<ResourceUpdateFailureEventArgs> ResourceUpdateFailure;
+
+        public void SetUpdatePrefixUri(string updatePrefixUri)
+        {
+            UpdatePrefixUri = updatePrefixUri;
         }
 
         public void SetReadOnlyPath(string readOnlyPath)
@@ -157,8 +208,120 @@ namespace GameFramework.Resource
             });
         }
 
+        public void UpdateVersionList(int versionListLength, int versionListHashCode, int versionListZipLength, int versionListZipHashCode, UpdateVersionListCallbacks updateVersionListCallbacks)
+        {
+            string downloadUri = Utility.Path.GetRemotePath(UpdatePrefixUri, VersionListRemoteName);
+            string downloadPath = Utility.Path.GetCombinePath(ReadWritePath, VersionListFileName);
+            StartDownload(downloadUri, (bytes, errorMessage) =>
+            {
+                byte[] data = errorMessage == null ? Unzip(bytes, versionListLength, versionListHashCode, versionListZipLength, versionListZipHashCode, out errorMessage) : null;
+                if (data == null)
+                {
+                    updateVersionListCallbacks.UpdateVersionListFailureCallback?.Invoke(downloadUri, errorMessage);
+                    return;
+                }
+                Directory.CreateDirectory(ReadWritePath);
+                File.WriteAllBytes(downloadPath, data);
+                updateVersionListCallbacks.UpdateVersionListSuccessCallback(downloadPath, downloadUri);
+            });
+        }
+
+        public void InitResources(Action initResourcesCompleteCallback)
+        {
+            AddTask(0, duration =>
+            {
+                foreach (VersionEntry entry in ReadVersionList(ReadOnlyPath))
+                {
+                    AddResourceInfo(entry.Name, null, null, entry.Length, entry.HashCode, true);
+                }
+                initResourcesCompleteCallback();
+            });
+        }
+
+        public void CheckResources(Action<bool, int, int, int, int> checkResourcesCompleteCallback)
+        {
+            List<VersionEntry> versionList = ReadVersionList(ReadWritePath);
+            HashSet<string> listed = new HashSet<string>();
+            foreach (VersionEntry entry in versionList)
+            {
+                listed.Add(Path.GetFullPath(Utility.Path.GetCombinePath(ReadWritePath, Utility.Path.GetResourceNameWithSuffix(entry.Name))));
+            }
+
+            int removedCount = 0;
+            if (versionList.Count > 0 && Directory.Exists(ReadWritePath))
+            {
+                foreach (string file in Directory.GetFiles(ReadWritePath, "*.dat", SearchOption.AllDirectories))
+                {
+                    if (!listed.Contains(Path.GetFullPath(file)))
+                    {
+                        File.Delete(file);
+                        removedCount++;
+                    }
+                }
+            }
+
+            m_UpdateCandidates = FindStaleResources(versionList);
+            int totalLength = 0;
+            int totalZipLength = 0;
+            foreach (VersionEntry entry in m_UpdateCandidates)
+            {
+                totalLength += entry.Length;
+                totalZipLength += entry.ZipLength;
+            }
+            checkResourcesCompleteCallback(m_UpdateCandidates.Count > 0, removedCount, m_UpdateCandidates.Count, totalLength, totalZipLength);
+        }
+
+        public void UpdateResources(Action updateResourcesCompleteCallback)
+        {
+            m_UpdateResourcesCompleteCallback = updateResourcesCompleteCallback;
+            List<VersionEntry> candidates = m_UpdateCandidates;
+            m_UpdateCandidates = new List<VersionEntry>();
+            m_UpdatingCount = candidates.Count;
+            foreach (VersionEntry entry in candidates)
+            {
+                UpdateResource(entry, 0);
+            }
+            if (m_UpdatingCount == 0)
+            {
+                AddTask(0, duration => CompleteUpdate());
+            }
+        }
+
+        public void CheckResourceFix(Action<int, int> checkResourceFixCompleteCallback)
+        {
+            m_UpdateCandidates = FindStaleResources(ReadVersionList(ReadWritePath));
+            int totalZipLength = 0;
+            foreach (VersionEntry entry in m_UpdateCandidates)
+            {
+                totalZipLength += entry.ZipLength;
+            }
+            checkResourceFixCompleteCallback(m_UpdateCandidates.Count, totalZipLength);
+        }
+
+        public bool ConfirmResourceOK()
+        {
+            List<VersionEntry> versionList = ReadVersionList(ReadWritePath);
+            return FindStaleResources(versionList.Count > 0 ? versionList : ReadVersionList(ReadOnlyPath)).Count == 0;
+        }
+
         internal override void Update(float elapseSeconds, float realElapseSeconds)
         {
+            foreach (Download download in m_Downloads.ToArray())
+            {
+                if (download.Task.IsCompleted)
+                {
+                    m_Downloads.Remove(download);
+                    if (download.Task.IsCompletedSuccessfully)
+                    {
+                        download.Done(download.Task.Result, null);
+                    }
+                    else
+                    {
+                        download.Done(null, download.Task.Exception.GetBaseException().Message);
+                    }
+                }
+            }
+
             LoadTask[] tasks = m_Tasks.ToArray();
             m_Tasks.Clear();
             foreach (LoadTask task in tasks)
@@ -176,6 +339,143 @@ namespace GameFramework.Resource
             m_LoadedResources.Clear();
             m_ResourceInfos.Clear();
             m_Tasks.Clear();
+            m_Downloads.Clear();
+            m_UpdateCandidates.Clear();
+        }
+
+        private void UpdateResource(VersionEntry entry, int retryCount)
+        {
+            string fileName = Utility.Path.GetResourceNameWithSuffix(entry.Name);
+            string downloadUri = Utility.Path.GetRemotePath(UpdatePrefixUri, fileName);
+            string downloadPath = Utility.Path.GetCombinePath(ReadWritePath, fileName);
+            ResourceUpdateStart?.Invoke(this, new ResourceUpdateStartEventArgs(entry.Name, downloadPath, downloadUri, 0, entry.ZipLength, retryCount));
+            StartDownload(downloadUri, (bytes, errorMessage) =>
+            {
+                if (bytes != null)
+                {
+                    ResourceUpdateChanged?.Invoke(this, new ResourceUpdateChangedEventArgs(entry.Name, downloadPath, downloadUri, bytes.Length, entry.ZipLength));
+                }
+                byte[] data = errorMessage == null ? Unzip(bytes, entry.Length, entry.HashCode, entry.ZipLength, entry.ZipHashCode, out errorMessage) : null;
+                if (data == null)
+                {
+                    ResourceUpdateFailure?.Invoke(this, new ResourceUpdateFailureEventArgs(entry.Name, downloadUri, retryCount + 1, UpdateRetryCount, errorMessage));
+                    if (retryCount < UpdateRetryCount)
+                    {
+                        UpdateResource(entry, retryCount + 1);
+                        return;
+                    }
+                }
+                else
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(downloadPath));
+                    File.WriteAllBytes(downloadPath, data);
+                    AddResourceInfo(entry.Name, null, null, entry.Length, entry.HashCode, false);
+                    ResourceUpdateSuccess?.Invoke(this, new ResourceUpdateSuccessEventArgs(entry.Name, downloadPath, downloadUri, entry.Length, entry.ZipLength));
+                }
+
+                if (--m_UpdatingCount == 0)
+                {
+                    CompleteUpdate();
+                }
+            });
+        }
+
+        private void CompleteUpdate()
+        {
+            Action callback = m_UpdateResourcesCompleteCallback;
+            m_UpdateResourcesCompleteCallback = null;
+            callback?.Invoke();
+        }
+
+        private void StartDownload(string uri, Action<byte[], string> done)
+        {
+            m_Downloads.Add(new Download { Task = s_HttpClient.GetByteArrayAsync(uri), Done = done });
+        }
+
+        /// <summary>Checks the zip, unzips it and checks the content; null with the reason when a check fails.</summary>
+        private static byte[] Unzip(byte[] zip, int length, int hashCode, int zipLength, int zipHashCode, out string errorMessage)
+        {
+            errorMessage = null;
+            if (zip.Length != zipLength || GetCrc32(zip) != zipHashCode)
+            {
+                errorMessage = "Zip length or hash code is not match.";
+                return null;
+            }
+
+            MemoryStream data = new MemoryStream();
+            try
+            {
+                using (GZipStream stream = new GZipStream(new MemoryStream(zip), CompressionMode.Decompress))
+                {
+                    stream.CopyTo(data);
+                }
+            }
+            catch (InvalidDataException exception)
+            {
+                errorMessage = exception.Message;
+                return null;
+            }
+
+            if (data.Length != length || GetCrc32(data.ToArray()) != hashCode)
+            {
+                errorMessage = "Length or hash code is not match.";
+                return null;
+            }
+            return data.ToArray();
+        }
+
+        private static List<VersionEntry> ReadVersionList(string root)
+        {
+            List<VersionEntry> versionList = new List<VersionEntry>();
+            string path = Utility.Path.GetCombinePath(root, VersionListFileName);
+            if (File.Exists(path))
+            {
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    string[] fields = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    if (fields.Length == 5)
+                    {
+                        versionList.Add(new VersionEntry { Name = fields[0], Length = int.Parse(fields[1]), HashCode = int.Parse(fields[2]), ZipLength = int.Parse(fields[3]), ZipHashCode = int.Parse(fields[4]) });
+                    }
+                }
+            }
+            return versionList;
+        }
+
+        /// <summary>
+        /// The listed resources that neither path holds as listed; each resource found is taken,
+        /// from the read-write path first.
+        /// </summary>
+        private List<VersionEntry> FindStaleResources(List<VersionEntry> versionList)
+        {
+            List<VersionEntry> stale = new List<VersionEntry>();
+            foreach (VersionEntry entry in versionList)
+            {
+                string fileName = Utility.Path.GetResourceNameWithSuffix(entry.Name);
+                if (Matches(Utility.Path.GetCombinePath(ReadWritePath, fileName), entry))
+                {
+                    AddResourceInfo(entry.Name, null, null, entry.Length, entry.HashCode, false);
+                }
+                else if (Matches(Utility.Path.GetCombinePath(ReadOnlyPath, fileName), entry))
+                {
+                    AddResourceInfo(entry.Name, null, null, entry.Length, entry.HashCode, true);
+                }
+                else
+                {
+                    stale.Add(entry);
+                }
+            }
+            return stale;
+        }
+
+        private static bool Matches(string path, VersionEntry entry)
+        {
+            if (!File.Exists(path))
+            {
+                return false;
+            }
+            byte[] bytes = File.ReadAllBytes(path);
+            return bytes.Length == entry.Length && GetCrc32(bytes) == entry.HashCode;
         }
 
         /// <summary>Higher priorities run first; the task gets the time it waited.</summary>
