@@ -248,7 +248,7 @@ namespace Lua
                 return -1;
             }
             // The two-byte id indexes recv_rpcfunc_list_ directly; an id out of range falls
-            // through to the -2 return at the end.
+            // through to the end, where the message is skipped.
             rpc_id = data_reader.ReadUInt16();
             read_size += 2;
 
@@ -542,7 +542,8 @@ namespace Lua
                 return read_size;
             }
             Debug.LogError(string.Format("Lua dispatch message Rpc ID error! Connect: {0} RpcID: {1} / {2}", conn_id, rpc_id, recv_rpcfunc_list_.Count));
-            return -2;
+            data_reader.BaseStream.Seek(data_size - 2, SeekOrigin.Current);
+            return read_size - 2 + (int)data_size;
         }
 
         [MonoPInvokeCallback(typeof(LuaDLL.Lua.LuaCSFunction))]
@@ -556,9 +557,7 @@ namespace Lua
             if (rpc_id >= dispatcher.send_rpcfunc_list_.Count)
             {
                 Debug.LogError(string.Format("Call Rpc faild! Rpc ID error! {0} / {1}", rpc_id, dispatcher.send_rpcfunc_list_.Count));
-                // The negative return values are handed straight back to Lua as a C function's
-                // result count.
-                return -2;
+                return 0;
             }
 
             CRpcSendInfo rpc_info = dispatcher.send_rpcfunc_list_[rpc_id];
@@ -570,7 +569,7 @@ namespace Lua
             if (!Lua.lua_isnumber(L, -(param_info.Length + 1)))
             {
                 Debug.LogError(string.Format("Call Rpc {0}.{1} faild! Connect ID is not number.", rpc_table, rpc_func));
-                return -3;
+                return 0;
             }
 
 
@@ -586,7 +585,7 @@ namespace Lua
                 if (Lua.lua_isnil(L, i))
                 {
                     Debug.LogError(string.Format("call Rpc {0}.{1} faild! index {2} param is nil.", rpc_table, rpc_func, i));
-                    return -4;
+                    return 0;
                 }
 
                 // Relative index of the same argument counted from the top. For example, with 3
@@ -608,7 +607,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Call Rpc {0}.{1} faild! index {2} param is not boolean.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -623,7 +622,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -639,7 +638,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -652,7 +651,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -665,7 +664,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -678,7 +677,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -691,7 +690,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -704,7 +703,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("Rpc function {0}.{1} index {2} param is not number.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -718,7 +717,7 @@ namespace Lua
                             if (data.Length > 255)
                             {
                                 Debug.LogError(string.Format("rpc function {0}.{1} index {2} string is longer than {3}.", rpc_table, rpc_func, i, 255));
-                                return -5;
+                                return 0;
                             }
                             msg_writer.Write((Byte)(data.Length));
                             msg_writer.Write(data);
@@ -726,7 +725,7 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("rpc function {0}.{1} index {2} param is not string.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
@@ -738,7 +737,7 @@ namespace Lua
                             if (data.Length > 65535)
                             {
                                 Debug.LogError(string.Format("rpc function {0}.{1} index {2} string is longer than {3}.", rpc_table, rpc_func, i, 65535));
-                                return -5;
+                                return 0;
                             }
                             msg_writer.Write((ushort)(data.Length));
                             msg_writer.Write(data);
@@ -746,13 +745,13 @@ namespace Lua
                         else
                         {
                             Debug.LogError(string.Format("rpc function {0}.{1} index {2} param is not string.", rpc_table, rpc_func, i));
-                            return -5;
+                            return 0;
                         }
                         break;
 
                     default:
                         Debug.LogError(string.Format("call Rpc {0}.{1} faild! index {2} param regist type is invalid.", rpc_table, rpc_func, i));
-                        return -6;
+                        return 0;
                 }
             }
 

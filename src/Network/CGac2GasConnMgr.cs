@@ -62,7 +62,7 @@ namespace Network
             luarpc_dispatcher_.SetLuaState(LuaBehaviour.GetLuaEnv().L);
             luarpc_dispatcher_.SetLuaRpcHandler(luarpc_handler_);
 
-            client_conn_.SetMsgHandlerSize(3);          
+            client_conn_.SetMsgHandlerSize(4);          
             // Ids 0, 1 and 2 match the ids SendRpcData uses for 1-, 2- and 4-byte length prefixes.
             client_conn_.SetMsgHandler(0, OnSmallMessage);
             client_conn_.SetMsgHandler(1, OnMiddleMessage);

@@ -123,6 +123,12 @@ namespace Network
                     // Appends after the bytes still unprocessed from earlier calls. If the buffer
                     // is full, the requested length is 0.
                     int size = socket_.Receive(recv_buffer_, recv_size_, buffer_size_ - recv_size_, SocketFlags.None);
+                    // Nothing read into free space means the peer closed the connection.
+                    if (size == 0 && recv_size_ < buffer_size_)
+                    {
+                        Shutdown();
+                        return;
+                    }
                     recv_size_ += size;
 
                     if (recv_size_ > 0)
@@ -135,7 +141,7 @@ namespace Network
             {
                 // These codes are the socket errors for "would block" and "interrupted call",
                 // which are expected on a non-blocking socket that has no data yet.
-                if (e.NativeErrorCode != 10035 && e.NativeErrorCode != 10004)
+                if (e.SocketErrorCode != SocketError.WouldBlock && e.SocketErrorCode != SocketError.Interrupted)
                 {
                     Debug.LogError(string.Format("[Network] Received Error: {0}", e.NativeErrorCode));
                     Shutdown();
@@ -172,8 +178,11 @@ namespace Network
             }
             catch (SocketException e)
             {
-                Debug.LogError(string.Format("[Network] Send Error: {0}", e.NativeErrorCode));
-                Shutdown();
+                if (e.SocketErrorCode != SocketError.WouldBlock && e.SocketErrorCode != SocketError.Interrupted)
+                {
+                    Debug.LogError(string.Format("[Network] Send Error: {0}", e.NativeErrorCode));
+                    Shutdown();
+                }
             }
             catch (ObjectDisposedException e_)
             {
