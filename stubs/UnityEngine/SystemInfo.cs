@@ -16,5 +16,11 @@ namespace UnityEngine
                 return Convert.ToHexString(hash).ToLowerInvariant();
             }
         }
+
+        /// <summary>The stand-in device's model.</summary>
+        public static string deviceModel
+        {
+            get { return "StandIn Device"; }
+        }
     }
 }

@@ -19,6 +19,11 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>A POST of the form's fields, url-encoded.</summary>
+        public WWW(string url, WWWForm form) : this(url, form.data, null)
+        {
+        }
+
         /// <summary>A POST of postData when it is given (else a GET), with these request headers.</summary>
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {

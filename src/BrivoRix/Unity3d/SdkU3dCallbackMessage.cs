@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using LuaInterface;
 using System;
 
 namespace BrivoRix.Unity3d
