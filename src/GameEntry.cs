@@ -16,6 +16,8 @@ public class GameEntry : MonoBehaviour
 
     public static LuaComponent Lua { get; private set; }
 
+    public static global::Mass.Unity.MassComponent Mass { get; private set; }
+
     public static ObjectPoolComponent ObjectPool { get; private set; }
 
     public static ResourceComponent Resource { get; private set; }
@@ -31,6 +33,7 @@ public class GameEntry : MonoBehaviour
         Download = GameComponentManager.GetComponent<DownloadComponent>();
         Event = GameComponentManager.GetComponent<EventComponent>();
         Lua = GameComponentManager.GetComponent<LuaComponent>();
+        Mass = GetComponent<global::Mass.Unity.MassComponent>();
         ObjectPool = GameComponentManager.GetComponent<ObjectPoolComponent>();
         Resource = GameComponentManager.GetComponent<ResourceComponent>();
     }

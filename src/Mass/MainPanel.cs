@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Mass.Core;
 using Mass.Interface;
-using Mass.StaticData.Better;
 using Mass.StaticData.Flag;
 using Mass.StaticData.Icon;
 using Mass.Unity.UI;
@@ -169,8 +168,9 @@ namespace Mass
 
         private void ToggleValueChanged(bool bState)
         {
-            // Ignores the off event from the tab being left; only the tab turned on switches the
-            // frames.
+            // Every tab's look follows its state, so the tab being left is restored too; only the
+            // tab turned on switches the frames.
+            ListToggles.ForEach(SelectTypeToggle);
             if (bState)
             {
                 if (ListToggles[0].isOn)

@@ -2,7 +2,6 @@ namespace Mass
 {
     using UnityEngine;
     using UnityEngine.UI;
-    using DG.Tweening;
 
     /// <summary>
     /// Empty message box behaviour with no logic yet.

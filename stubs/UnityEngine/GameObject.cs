@@ -21,7 +21,7 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            m_Transform = (Transform)Attach(typeof(Transform));
+            m_Transform = (Transform)Attach(Array.IndexOf(components, typeof(RectTransform)) < 0 ? typeof(Transform) : typeof(RectTransform));
             EngineLoop.Register(this);
             foreach (Type type in components)
             {
@@ -134,6 +134,10 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
+            if (componentType == typeof(RectTransform) && m_Transform is RectTransform)
+            {
+                return m_Transform;
+            }
             if (componentType == null || componentType.IsAbstract || !typeof(Component).IsAssignableFrom(componentType) || componentType == typeof(Transform))
             {
                 Debug.LogError("AddComponent asking for invalid type " + componentType);

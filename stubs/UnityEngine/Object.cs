@@ -178,7 +178,7 @@ namespace UnityEngine
 
         private static GameObject CloneTree(GameObject source, Dictionary<Object, Object> map)
         {
-            GameObject clone = new GameObject(source.name);
+            GameObject clone = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : Type.EmptyTypes);
             clone.SetActiveState(source.activeSelf);
             clone.tag = source.tag;
             clone.layer = source.layer;

@@ -197,7 +197,7 @@ namespace Mass.Core
         {
             switch (panel_type)
             {
-                case MassPanelType.Main:
+                case MassPanelType.MassPanelTypeMain:
                     ui_manager_.OpenPanel("BlankPanel", null);
                     ui_manager_.OpenPanel("MainPanel", null);
                     break;

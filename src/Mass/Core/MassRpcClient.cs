@@ -92,9 +92,8 @@ namespace Mass.Core
             }
             catch (SocketException SCE)
             {
-                // 10035 is the Windows would-block code for an in-progress non-blocking connect,
-                // so it is not logged.
-                if (SCE.ErrorCode != 10035)
+                // Would-block means the non-blocking connect is in progress, so it is not logged.
+                if (SCE.SocketErrorCode != SocketError.WouldBlock)
                 {
                     MassLogger.LogError("Exception:" + SCE.ErrorCode);
                 }
@@ -129,6 +128,8 @@ namespace Mass.Core
                 case MassClientState.Connecting:
                     if (is_error)
                     {
+                        // Back to the first state, so a failed connect is reported once.
+                        state_ = MassClientState.Initialize;
                         var args = new ConnectedEventArgs { is_success = false };
                         // Handlers run on the polling thread, and with no subscriber this throws a
                         // null reference.
@@ -222,12 +223,11 @@ namespace Mass.Core
                         break;
                     }
                 }
-                catch (SocketException SCE)
+                catch (SocketException)
                 {
-                    if (SCE.ErrorCode == 10035)
-                    {
-                        break;
-                    }
+                    // Would-block means drained; any other error ends this read too, so the loop
+                    // in MassManager.Run still sees Shutdown.
+                    break;
                 }
             }
             // decode

@@ -3,7 +3,6 @@ using Mass.Protocol;
 using UnityEngine;
 using Mass.Core;
 using Mass.Interface;
-using DG.Tweening;
 using Mass.StaticData;
 namespace Mass.Interface
 {
@@ -54,5 +53,9 @@ namespace Mass.Interface
     public static void SetDebugParam(string key, string val) {
       Mass.Core.MassManager.Instance.SetDebugParam(key, val);
     }      
+
+    public static void Shutdown() {
+      Mass.Core.MassManager.Instance.Shutdown();
+    }
   }
 }

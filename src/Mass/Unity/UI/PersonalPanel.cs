@@ -1,13 +1,6 @@
 using Mass.Core;
-using Mass.Event;
-using Mass.Net.Handler;
-using Mass.SimpleJSON;
-using Mass.Unity.UI.General;
-using Mass.Unity.UI.Login;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Mass.Unity.UI.Main;
 
 namespace Mass.Unity.UI
 {

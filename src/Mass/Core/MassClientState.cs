@@ -1,0 +1,9 @@
+namespace Mass.Core
+{
+    public enum MassClientState
+    {
+        Initialize,
+        Connecting,
+        IoReady,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Mass.Interface
+{
+    public interface IMassFriend
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Mass.Interface
+{
+    public enum MassPanelType
+    {
+        MassPanelTypeMain,
+    }
+}

@@ -1,0 +1,4 @@
+namespace Mass
+{
+    public delegate void MessageAction(object rpcParams);
+}

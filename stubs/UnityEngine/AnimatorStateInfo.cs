@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: the state an animator layer is in.
+namespace UnityEngine
+{
+    public struct AnimatorStateInfo
+    {
+        internal string name;
+
+        public float normalizedTime { get; internal set; }
+    }
+}

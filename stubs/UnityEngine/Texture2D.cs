@@ -1,0 +1,16 @@
+// Stand-in for the Unity engine: a texture; only its name and size are kept.
+namespace UnityEngine
+{
+    public class Texture2D : Object
+    {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public int width { get; private set; }
+
+        public int height { get; private set; }
+    }
+}

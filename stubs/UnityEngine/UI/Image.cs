@@ -1,0 +1,10 @@
+// Stand-in for Unity UI: an image; the sprite and fill are kept, not drawn.
+namespace UnityEngine.UI
+{
+    public class Image : MonoBehaviour
+    {
+        public Sprite sprite { get; set; }
+
+        public float fillAmount { get; set; } = 1f;
+    }
+}

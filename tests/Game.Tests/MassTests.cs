@@ -1,0 +1,279 @@
+using System;
+using System.Linq;
+using Mass.Core;
+using Servers;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MassTests : IDisposable
+{
+    readonly MassStandInServer server = new MassStandInServer();
+
+    public void Dispose()
+    {
+        MassRun.Stop();
+        Mass.GlobalSetting.EnableMass = false;
+        server.Dispose();
+    }
+
+    [Fact]
+    public void StartSignsInAndFillsTheRelations()
+    {
+        using (MassPeer alice = new MassPeer(server.Port, "alice"))
+        using (MassPeer bob = new MassPeer(server.Port, "bob"))
+        using (MassPeer carol = new MassPeer(server.Port, "carol"))
+        {
+            bob.Call("AddFollow", "alice");
+            alice.Call("AddFollow", "carol");
+            bob.Receive("AddFollowReply");
+            alice.Receive("AddFollowReply");
+        }
+
+        MassRun.Login(server.Port, "alice");
+
+        MassRun.Until(() => MassRun.Manager.MassFriend().GetFansData().Count == 1);
+        Assert.Equal("alice", MassRun.Manager.MassUser().GetMyProfile().name);
+        Assert.Equal(1, MassRun.Manager.MassUser().GetMyProfile().fansCount);
+        Assert.Equal("carol", MassRun.Manager.MassFriend().GetFollowData().Single().ID);
+        Assert.Equal("bob", MassRun.Manager.MassFriend().GetFansData().Single().ID);
+    }
+
+    [Fact]
+    public void StartWithATokenSignsInWithAuth()
+    {
+        server.AddToken("token-1", "dora");
+
+        MassRun.Login(server.Port, null, "token-1");
+
+        Assert.Equal("dora", MassRun.Manager.MassUser().GetMyProfile().name);
+    }
+
+    [Fact]
+    public void ARefusedConnectIsLoggedOnceAndTheClientStaysUsable()
+    {
+        int port = server.Port;
+        server.Dispose();
+
+        MassRun.Login(port, "alice", wait: false);
+        MassRun.Until(() => GameRun.Logged("OnConnected, success:False"));
+        for (int i = 0; i < 20; i++)
+        {
+            System.Threading.Thread.Sleep(5);
+            EngineLoop.Frame();
+        }
+
+        lock (GameRun.Log)
+        {
+            Assert.Single(GameRun.Log, line => line.Contains("OnConnected"));
+        }
+        Assert.Single((System.Collections.IList)MassRun.Field("pending_msg_", MassRun.Field("client_", MassRun.Manager)));
+        MassRun.Manager.OpenUI(Mass.Interface.MassPanelType.MassPanelTypeMain);
+        Assert.NotNull(MassRun.Panel("MainPanel"));
+    }
+
+    [Fact]
+    public void FollowingFromTheMessagePanelChangesTheListsAndRows()
+    {
+        new MassPeer(server.Port, "alice").Dispose();
+        MassRun.Login(server.Port, "alice");
+        Transform friends = MassRun.OpenMain().Find("bg/middle/friendlist_group");
+        Transform list = friends.Find("list_Scroll View");
+
+        using (MassPeer bob = new MassPeer(server.Port, "bob"))
+        {
+            bob.Call("AddFollow", "alice");
+            friends.Find("togglegroup/toggle_fans").GetComponent<Toggle>().isOn = true;
+            MassRun.Until(() => MassRun.Texts(MassRun.Rows(list)).SequenceEqual(new[] { "bob" }));
+
+            MassRun.Rows(list)[0].GetComponent<Toggle>().isOn = true;
+            Transform message = MassRun.Panel("MessagePanel");
+            Assert.Equal("bob", message.Find("top/name").GetComponent<Text>().text);
+            MassRun.Click(message, "top/btn_operate");
+
+            MassRun.Until(() => MassRun.Manager.MassFriend().CheckFanIsFriend("bob"));
+            friends.Find("togglegroup/toggle_following").GetComponent<Toggle>().isOn = true;
+            MassRun.Until(() => MassRun.Texts(MassRun.Rows(list)).SequenceEqual(new[] { "bob" }));
+        }
+    }
+
+    [Fact]
+    public void SearchListsTheMatchingAccountsToFollow()
+    {
+        new MassPeer(server.Port, "bob").Dispose();
+        new MassPeer(server.Port, "bobby").Dispose();
+        new MassPeer(server.Port, "carol").Dispose();
+        MassRun.Login(server.Port, "alice");
+        Transform main = MassRun.OpenMain();
+        Transform search = main.Find("bg/middle/search_group");
+
+        main.Find("bg/bottom/toggle_discover").GetComponent<Toggle>().isOn = true;
+        EngineLoop.Frame();
+        search.Find("title/InputField").GetComponent<InputField>().text = "bob";
+        MassRun.Click(search, "title/btn_search");
+
+        Transform list = search.Find("list_Scroll View");
+        MassRun.Until(() => MassRun.Texts(MassRun.Rows(list)).SequenceEqual(new[] { "bob", "bobby" }));
+        Assert.All(MassRun.Rows(list), row => Assert.True(row.Find("btn_follow").gameObject.activeSelf));
+        MassRun.Click(MassRun.Rows(list)[1], "btn_follow");
+        MassRun.Until(() => MassRun.Manager.MassFriend().CheckFollow("bobby"));
+    }
+
+    [Fact]
+    public void ChatGoesBothWaysThroughTheServer()
+    {
+        using (MassPeer bob = new MassPeer(server.Port, "bob"))
+        {
+            new MassPeer(server.Port, "alice").Dispose();
+            bob.Call("AddFollow", "alice");
+            bob.Receive("AddFollowReply");
+            MassRun.Login(server.Port, "alice");
+            MassRun.Until(() => MassRun.Manager.MassFriend().GetFansData().Count == 1);
+
+            MassUIManager.Instance.OpenPanel("MessagePanel", "bob");
+            Transform message = MassRun.Panel("MessagePanel");
+            message.Find("btm/InputField").GetComponent<InputField>().text = "hello bob";
+            MassRun.Click(message, "btm/btn_send");
+            object[] chat = (object[])bob.Receive("ChatMessage");
+            Assert.Equal(new object[] { "alice", "alice", 0, "hello bob" }, chat.Take(4).Select(v => v is string ? v : Convert.ToInt32(v)));
+
+            bob.Call("SendChat", "alice", "hello alice");
+            Transform talk = message.Find("mid/talk_scrollview");
+            MassRun.Until(() => MassRun.Texts(MassRun.Rows(talk, "chatpopo_1"), "Text").SequenceEqual(new[] { "hello alice" }));
+            Assert.Equal(new[] { "hello bob" }, MassRun.Texts(MassRun.Rows(talk, "chatpopo_my"), "Text"));
+            Assert.Equal(new[] { "hello bob", "hello alice" }, MassRun.Manager.MassChat().GetConversation("bob").GetMessageList().Select(m => m.content));
+        }
+    }
+
+    /// <summary>Alice and bob follow each other; bob stays signed in.</summary>
+    MassPeer Friends()
+    {
+        MassPeer bob = new MassPeer(server.Port, "bob");
+        using (MassPeer alice = new MassPeer(server.Port, "alice"))
+        {
+            alice.Call("AddFollow", "bob");
+            alice.Receive("AddFollowReply");
+        }
+        bob.Call("AddFollow", "alice");
+        bob.Receive("AddFollowReply");
+        return bob;
+    }
+
+    [Fact]
+    public void AnAcceptedInviteFillsTheTeamList()
+    {
+        using (MassPeer bob = Friends())
+        {
+            MassRun.Login(server.Port, "alice");
+            MassRun.Until(() => MassRun.Manager.MassFriend().CheckFanIsFriend("bob"));
+            MassRun.OpenMain();
+
+            MassUIManager.Instance.OpenPanel("MessagePanel", "bob");
+            MassRun.Click(MassRun.Panel("MessagePanel"), "top/btn_operate");
+            System.Collections.IDictionary invite = (System.Collections.IDictionary)bob.Receive("SendTeamInviteData");
+            Assert.Equal("alice", invite["inviterId"]);
+            bob.Call("InviteJoinTeamReply", "alice", invite["teamId"], 1);
+
+            Transform main = MassRun.Panel("MainPanel");
+            main.Find("bg/bottom/toggle_team").GetComponent<Toggle>().isOn = true;
+            MassRun.Until(() => MassRun.Texts(MassRun.Rows(main.Find("bg/middle/team_group/list_Scroll View"))).SequenceEqual(new[] { "alice", "bob" }));
+        }
+    }
+
+    [Fact]
+    public void AJoinRequestReachesTheFriendWithATeam()
+    {
+        using (MassPeer bob = Friends())
+        {
+            bob.Call("InviteJoinTeam", "carol");
+            bob.Receive("UpdateTeamData");
+            MassRun.Login(server.Port, "alice");
+            MassRun.Until(() => MassRun.Manager.MassFriend().CheckFanIsFriend("bob"));
+
+            MassUIManager.Instance.OpenPanel("MessagePanel", "bob");
+            MassRun.Click(MassRun.Panel("MessagePanel"), "top/btn_operate");
+
+            Assert.Equal("alice", ((System.Collections.IDictionary)bob.Receive("SendTeamRequestData"))["requesterId"]);
+        }
+    }
+
+    [Fact]
+    public void ANewPhotoIsSentAndShownInTheHeader()
+    {
+        using (MassPeer bob = new MassPeer(server.Port, "bob"))
+        {
+            new MassPeer(server.Port, "alice").Dispose();
+            bob.Call("AddFollow", "alice");
+            MassRun.Login(server.Port, "alice");
+            Transform main = MassRun.OpenMain();
+
+            MassRun.Click(main, "bg/upper/head_bg/head");
+            EngineLoop.Frame();
+            EngineLoop.Frame();
+            Transform personal = MassRun.Panel("PersonalPanel");
+            MassRun.Click(personal, "info/btn_setting");
+            EngineLoop.Frame();
+            MassRun.Click(personal, "setting/btn_photo");
+            EngineLoop.Frame();
+            Transform photos = personal.Find("setting_profile_photo/Scroll View/Viewport/Content");
+            Assert.Equal(10, photos.childCount);
+            photos.GetChild(2).GetComponent<Toggle>().isOn = true;
+            MassRun.Click(personal, "setting_profile_photo/btn_ok");
+
+            Assert.Equal("img_touxiang3", main.Find("bg/upper/head_bg/head").GetComponent<Image>().sprite.name);
+            while ((string)((System.Collections.IDictionary)((object[])((object[])bob.Receive("UpdateRelationData"))[0])[0])["icon"] != "img_touxiang3")
+            {
+            }
+        }
+    }
+
+    [Fact]
+    public void TheOpenButtonOpensThePanelsOnlyWhenMassIsEnabled()
+    {
+        MassRun.Login(server.Port, "alice");
+        GameObject open = new GameObject("OpenMass", typeof(Mass.OpenMassUI));
+        EngineLoop.Frame();
+        open.GetComponent<Button>().onClick.Invoke();
+        Assert.False(open.activeSelf);
+        Assert.Null(MassRun.Panel("MainPanel"));
+
+        Mass.GlobalSetting.EnableMass = true;
+        open = new GameObject("OpenMass", typeof(Mass.OpenMassUI));
+        EngineLoop.Frame();
+        open.GetComponent<Button>().onClick.Invoke();
+        Assert.NotNull(MassRun.Panel("BlankPanel"));
+        EngineLoop.Frame();
+        Transform main = MassRun.Panel("MainPanel");
+        Assert.True(main.Find("bg/middle/friendlist_group").gameObject.activeSelf);
+        main.Find("bg/bottom/toggle_team").GetComponent<Toggle>().isOn = true;
+        Assert.Equal(new[] { false, true, false }, new[] { "friendlist", "team", "search" }.Select(f => main.Find("bg/middle/" + f + "_group").gameObject.activeSelf));
+        Assert.False(main.Find("bg/bottom/toggle_friendlist/Background/Checkmark").gameObject.activeSelf);
+        main.Find("bg/bottom/toggle_discover").GetComponent<Toggle>().isOn = true;
+        Assert.True(main.Find("bg/middle/search_group").gameObject.activeSelf);
+
+        MassRun.Click(main, "bg/upper/head_bg/head");
+        EngineLoop.Frame();
+        MassRun.Click(MassRun.Panel("PersonalPanel"), "btn_close");
+        Assert.Null(MassRun.Panel("PersonalPanel"));
+        MassRun.Click(main, "btn_close");
+        Assert.Null(MassRun.Panel("MainPanel"));
+        Assert.Null(MassRun.Panel("BlankPanel"));
+
+        open.GetComponent<Button>().onClick.Invoke();
+        EngineLoop.Frame();
+        MassRun.Panel("BlankPanel").GetComponent<Button>().onClick.Invoke();
+        Assert.Null(MassRun.Panel("MainPanel"));
+        Assert.Null(MassRun.Panel("BlankPanel"));
+    }
+
+    [Fact]
+    public void DestroyingTheComponentEndsTheWorkThread()
+    {
+        MassRun.Login(server.Port, "alice");
+        System.Threading.Thread thread = MassRun.WorkThread;
+
+        UnityEngine.Object.Destroy(GameObject.Find("MassManager"));
+
+        Assert.True(thread.Join(5000));
+    }
+}
