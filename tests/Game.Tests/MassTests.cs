@@ -220,7 +220,7 @@ public class MassTests : IDisposable
             photos.GetChild(2).GetComponent<Toggle>().isOn = true;
             MassRun.Click(personal, "setting_profile_photo/btn_ok");
 
-            Assert.Equal("img_touxiang3", main.Find("bg/upper/head_bg/head").GetComponent<Image>().sprite.name);
+            Assert.Equal("img_touxiang3", main.Find("bg/upper/head_bg/head").GetComponent<Image>().sprite.texture.name);
             while ((string)((System.Collections.IDictionary)((object[])((object[])bob.Receive("UpdateRelationData"))[0])[0])["icon"] != "img_touxiang3")
             {
             }
