@@ -180,14 +180,17 @@ namespace Servers
                     Chat(me, target, 1, me.TeamId);
                     break;
                 case "RequestJoinTeam":
-                    Send(target, "SendTeamRequestData", new Dictionary<string, object> { { "teamId", target.TeamId }, { "requesterId", me.Id }, { "requestTime", Now() } });
-                    Chat(me, target, 2, target.TeamId);
+                    if (target != null)
+                    {
+                        Send(target, "SendTeamRequestData", new Dictionary<string, object> { { "teamId", target.TeamId }, { "requesterId", me.Id }, { "requestTime", Now() } });
+                        Chat(me, target, 2, target.TeamId);
+                    }
                     break;
                 case "InviteJoinTeamReply":
                 case "RequestJoinTeamReply":
                     string team_id = (string)args[1];
                     Account joiner = method == "InviteJoinTeamReply" ? me : target;
-                    if (Convert.ToInt32(args[2]) == 1 && teams_.ContainsKey(team_id) && joiner.TeamId == "")
+                    if (Convert.ToInt32(args[2]) == 1 && teams_.ContainsKey(team_id) && joiner != null && joiner.TeamId == "")
                     {
                         Join(joiner, team_id);
                     }
@@ -274,7 +277,7 @@ namespace Servers
             return new Dictionary<string, object>
             {
                 { "id", a.Id }, { "name", a.Name }, { "icon", a.Icon }, { "national_area", a.Nation },
-                { "team_id", a.TeamId }, { "game_id", a.Connection == null ? "" : a.GameId },
+                { "team_id", a.TeamId }, { "game_id", a.GameId },
             };
         }
 
