@@ -16,6 +16,8 @@ public class GameEntry : MonoBehaviour
 
     public static LuaComponent Lua { get; private set; }
 
+    public static global::Mass.Unity.MassComponent Mass { get; private set; }
+
     public static ObjectPoolComponent ObjectPool { get; private set; }
 
     public static ProcedureComponent Procedure { get; private set; }
@@ -33,6 +35,7 @@ public class GameEntry : MonoBehaviour
         Download = GameComponentManager.GetComponent<DownloadComponent>();
         Event = GameComponentManager.GetComponent<EventComponent>();
         Lua = GameComponentManager.GetComponent<LuaComponent>();
+        Mass = GetComponent<global::Mass.Unity.MassComponent>();
         ObjectPool = GameComponentManager.GetComponent<ObjectPoolComponent>();
         Procedure = GameComponentManager.GetComponent<ProcedureComponent>();
         Resource = GameComponentManager.GetComponent<ResourceComponent>();
