@@ -108,10 +108,8 @@ namespace UnityEngine
             }
         }
 
-        public static bool isEditor
-        {
-            get { return false; }
-        }
+        /// <summary>False: this is a player; a test may play the editor.</summary>
+        public static bool isEditor { get; internal set; }
 
         public static bool isPlaying
         {

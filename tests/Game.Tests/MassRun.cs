@@ -27,6 +27,21 @@ static class MassRun
     /// </summary>
     public static void Login(int port, string account, string token = null, bool wait = true)
     {
+        Prepare(port);
+        if (token == null)
+        {
+            MassAPI.SetDebugParam("account", account);
+        }
+        MassAPI.Start(token);
+        if (wait)
+        {
+            Until(() => Manager.MassUser().GetMyPlayerID() != null);
+        }
+    }
+
+    /// <summary>StartUnity on a fresh manager, in debug mode with the server on this machine.</summary>
+    public static void Prepare(int port)
+    {
         Stop();
         lock (GameRun.Log)
         {
@@ -38,15 +53,6 @@ static class MassRun
         EngineLoop.Frame();
         MassAPI.SetDebugMode();
         MassAPI.SetDebugParam("server", "127.0.0.1:" + port);
-        if (token == null)
-        {
-            MassAPI.SetDebugParam("account", account);
-        }
-        MassAPI.Start(token);
-        if (wait)
-        {
-            Until(() => Manager.MassUser().GetMyPlayerID() != null);
-        }
     }
 
     /// <summary>Destroys every object, as a quit does, and waits for the work thread to end.</summary>
