@@ -1,3 +1,4 @@
+using InControl;
 using UnityEngine;
 
 /// <summary>
@@ -5,4 +6,22 @@ using UnityEngine;
 /// </summary>
 public class Controller : MonoBehaviour
 {
+    public static Controller instance;
+
+    private PlayerTwoAxisAction movement_ = new PlayerTwoAxisAction();
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    public float GetPlayerActionsMovementX()
+    {
+        return movement_.X;
+    }
+
+    public float GetPlayerActionsMovementY()
+    {
+        return movement_.Y;
+    }
 }

@@ -15,6 +15,8 @@ public class SetLinePositions : MonoBehaviour
 
     private bool ishealth = true;
 
+    private bool isSubscribed;
+
     private void Start()
     {
         line = GetComponent<LineRenderer>();
@@ -34,6 +36,7 @@ public class SetLinePositions : MonoBehaviour
         line.sharedMaterial = char_info_.GetCharMaterial();
 
         GameEntry.Event.Subscribe(CharacterMaterialChangeEventArgs.EventID, OnCharacterMaterialChange);
+        isSubscribed = true;
     }
 
     private void OnCharacterMaterialChange(object sender, GameFramework.Event.GameEventArgs e)
@@ -80,6 +83,9 @@ public class SetLinePositions : MonoBehaviour
 
     private void OnDestroy()
     {
-        GameEntry.Event.Unsubscribe(CharacterMaterialChangeEventArgs.EventID, OnCharacterMaterialChange);
+        if (isSubscribed)
+        {
+            GameEntry.Event.Unsubscribe(CharacterMaterialChangeEventArgs.EventID, OnCharacterMaterialChange);
+        }
     }
 }

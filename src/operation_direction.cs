@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Logic;
 public class operation_direction : MonoBehaviour {
 
     public Material material;

@@ -193,5 +193,16 @@ namespace UnityEngine
             get { return m_LocalScale; }
             set { m_LocalScale = value; }
         }
+
+        public Vector3 forward
+        {
+            get { return rotation * Vector3.forward; }
+        }
+
+        /// <summary>A world point in this transform's space (its scale left out).</summary>
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            return Quaternion.Inverse(rotation) * (p - position);
+        }
     }
 }

@@ -138,7 +138,7 @@ namespace XLua
             for (Type t = type; member == null && t != null; t = t.BaseType)
             {
                 member = (object)t.GetProperties(flags | BindingFlags.DeclaredOnly).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0)
-                    ?? t.GetField(name, flags | BindingFlags.DeclaredOnly);
+                    ?? (object)t.GetField(name, flags | BindingFlags.DeclaredOnly) ?? t.GetEvent(name, flags | BindingFlags.DeclaredOnly);
             }
             if (member == null && isStatic)
             {
@@ -183,6 +183,31 @@ namespace XLua
                 case FieldInfo f:
                     Push(L, f.GetValue(o));
                     return 1;
+                case EventInfo e:
+                    luaEnv.PushFunction(L, l => CallEvent(l, e, 2), 0);
+                    return 1;
+            }
+            return 0;
+        }
+
+        // An event as XLua shows it: obj:E("+", fn) or Class.E("-", fn) adds or removes a handler.
+        int CallEvent(IntPtr L, EventInfo e, int start)
+        {
+            KLua s = KLua.FromIntPtr(L);
+            object target = start == 2 ? GetCSObj(s, 1) : null;
+            string op = s.ToString(start, false);
+            Delegate handler = ConvertArg(L, start + 1, e.EventHandlerType) as Delegate;
+            if (handler == null || (op != "+" && op != "-"))
+            {
+                return LuaDLL.Lua.luaL_error(L, "invalid arguments to " + e.Name);
+            }
+            if (op == "+")
+            {
+                e.AddEventHandler(target, handler);
+            }
+            else
+            {
+                e.RemoveEventHandler(target, handler);
             }
             return 0;
         }
@@ -230,6 +255,9 @@ namespace XLua
                     return 1;
                 case FieldInfo f:
                     Push(L, f.GetValue(null));
+                    return 1;
+                case EventInfo e:
+                    luaEnv.PushFunction(L, l => CallEvent(l, e, 1), 0);
                     return 1;
                 case Type nested:
                     s.RawGetInteger(LuaRegistry.Index, GetClassRef(L, nested));

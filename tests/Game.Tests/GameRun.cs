@@ -89,6 +89,15 @@ static class GameRun
         EngineLoop.Run(frames);
     }
 
+    /// <summary>The start on a new read-only folder that holds only a patch entry of that Lua.</summary>
+    public static string StartWithPatch(string patchMain = "")
+    {
+        string data = NewFolder();
+        WritePatch(data, new Dictionary<string, string> { { "patch/patch_main", patchMain } });
+        Start(data, 1);
+        return data;
+    }
+
     public static XLua.LuaEnv Env
     {
         get { return GameEntry.Lua.GetLuaEnv(); }

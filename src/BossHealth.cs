@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A boss's health.
+/// </summary>
+public class BossHealth : MonoBehaviour
+{
+}

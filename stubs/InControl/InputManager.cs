@@ -1,0 +1,127 @@
+// Stand-in for InControl: the input manager, which holds the attached devices and the active one
+// (the last attached) and raises their events. Its settings are kept; no hardware is read.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace InControl
+{
+    public class InputManager
+    {
+        public static readonly string Version = "stand-in";
+
+        private static readonly List<InputDevice> devices_ = new List<InputDevice>();
+        private static readonly List<InputDeviceManager> device_managers_ = new List<InputDeviceManager>();
+        private static InputDevice active_device_;
+
+        public static ReadOnlyCollection<InputDevice> Devices = devices_.AsReadOnly();
+
+        public static event Action OnSetup;
+
+        public static event Action<ulong, float> OnUpdate;
+
+        public static event Action OnReset;
+
+        public static event Action<InputDevice> OnDeviceAttached;
+
+        public static event Action<InputDevice> OnDeviceDetached;
+
+        public static event Action<InputDevice> OnActiveDeviceChanged;
+
+        public static bool CommandWasPressed;
+
+        public static bool InvertYAxis;
+
+        public static bool IsSetup;
+
+        public static bool AnyKeyIsPressed;
+
+        public static bool Enabled = true;
+
+        public static bool SuspendInBackground;
+
+        public static bool EnableNativeInput;
+
+        public static bool EnableXInput;
+
+        public static uint XInputUpdateRate;
+
+        public static uint XInputBufferSize;
+
+        public static bool NativeInputEnableXInput;
+
+        public static bool NativeInputPreventSleep;
+
+        public static uint NativeInputUpdateRate;
+
+        public static bool EnableICade;
+
+        public static InputDevice ActiveDevice
+        {
+            get { return active_device_ ?? InputDevice.Null; }
+        }
+
+        /// <summary>Detaches every device, then sets up again.</summary>
+        public static void Reload()
+        {
+            foreach (InputDevice device in devices_.ToArray())
+            {
+                DetachDevice(device);
+            }
+            OnReset?.Invoke();
+            IsSetup = true;
+            OnSetup?.Invoke();
+        }
+
+        public static void ClearInputState()
+        {
+            foreach (InputDevice device in devices_)
+            {
+                device.Direction = default(UnityEngine.Vector2);
+                device.AnyButtonIsPressed = false;
+            }
+            CommandWasPressed = false;
+            AnyKeyIsPressed = false;
+        }
+
+        public static void AddDeviceManager(InputDeviceManager deviceManager)
+        {
+            device_managers_.Add(deviceManager);
+        }
+
+        public static void AttachDevice(InputDevice device)
+        {
+            devices_.Add(device);
+            OnDeviceAttached?.Invoke(device);
+            SetActiveDevice(device);
+        }
+
+        public static void DetachDevice(InputDevice device)
+        {
+            if (devices_.Remove(device))
+            {
+                OnDeviceDetached?.Invoke(device);
+                if (device == active_device_)
+                {
+                    SetActiveDevice(devices_.Count > 0 ? devices_[devices_.Count - 1] : null);
+                }
+            }
+        }
+
+        /// <summary>Devices here have no profiles, so none is hidden.</summary>
+        public static void HideDevicesWithProfile(Type type)
+        {
+        }
+
+        public static bool AnyButtonIsPressed()
+        {
+            return devices_.Exists(device => device.AnyButtonIsPressed);
+        }
+
+        private static void SetActiveDevice(InputDevice device)
+        {
+            active_device_ = device;
+            OnActiveDeviceChanged?.Invoke(ActiveDevice);
+        }
+    }
+}
