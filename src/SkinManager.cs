@@ -538,9 +538,9 @@ public class SkinManager : MonoBehaviour
             Debug.LogWarning(string.Format("load skinPartType {0} and assetName {1} error,count is not equal", skinPartType.Count, assetName.Count));
         }
 
-        // Fewer than fourteen parts worn is treated as not ready yet, so the outfit is only
-        // queued. This queue is applied automatically only when the skeleton finishes loading.
-        if (this.skin_part_dict_.Count < s_bone_name_arr_.Length)
+        // Before the skeleton has loaded the outfit is only queued; the queue is applied when the
+        // skeleton finishes loading.
+        if (!isInitSkeleton)
         {
             skin_part_dict_pre.Clear();
             fx_part_dict_pre.Clear();
@@ -565,12 +565,15 @@ public class SkinManager : MonoBehaviour
             return;
         }
 
-        // On this path every entry is sent both as a skin and as an effect, and the "|" separator
-        // is not skipped.
+        bool isFx = false;
         for (int i = 0; i < skinPartType.Count; ++i)
         {
-            AddSkinPart((SkinPartType)int.Parse(skinPartType[i]), assetName[i]);
-            LoadFX((SkinPartType)int.Parse(skinPartType[i]), assetName[i]);
+            if (assetName[i].Equals("|"))
+                isFx = true;
+            else if (isFx)
+                LoadFX((SkinPartType)int.Parse(skinPartType[i]), assetName[i]);
+            else
+                AddSkinPart((SkinPartType)int.Parse(skinPartType[i]), assetName[i]);
         }
 
         SetColorMaterial(colorName);

@@ -92,6 +92,11 @@ namespace GameRuntime
             return resource_manager_.LoadAssetSync(asset_name);
         }
 
+        public bool HasAsset(string asset_name)
+        {
+            return resource_manager_.HasAsset(asset_name);
+        }
+
         public void LoadAsset(string asset_name, System.Type asset_type, int priority, LoadAssetCallbacks load_asset_callbacks, object user_data)
         {
             resource_manager_.LoadAsset(asset_name, asset_type, priority, load_asset_callbacks, user_data);

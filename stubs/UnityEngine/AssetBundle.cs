@@ -2,8 +2,10 @@
 // its assets, named by path.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -123,16 +125,81 @@ namespace UnityEngine
 
         /// <summary>
         /// Makes an asset from a file's bytes: the one place where a kind of asset is chosen (loose
-        /// asset files load through here too). The asset is named as Unity names it: the file name
-        /// without its last extension. Null when no asset kind fits the type asked for.
+        /// asset files load through here too), by the file's extension: ".prefab" a prefab, ".mat"
+        /// a material, any other a text asset. The asset is named as Unity names it: the file name
+        /// without its last extension. Null when that kind does not fit the type asked for.
         /// </summary>
         internal static Object CreateAsset(string name, byte[] data, Type type)
         {
-            if (type == null || type.IsAssignableFrom(typeof(TextAsset)))
+            string assetName = Path.GetFileNameWithoutExtension(name);
+            string extension = Path.GetExtension(name).ToLowerInvariant();
+            Type kind = extension == ".prefab" ? typeof(GameObject) : extension == ".mat" ? typeof(Material) : typeof(TextAsset);
+            if (type != null && !type.IsAssignableFrom(kind))
             {
-                return TextAsset.FromBytes(Path.GetFileNameWithoutExtension(name), data);
+                return null;
             }
-            return null;
+            if (kind == typeof(GameObject))
+            {
+                return CreatePrefab(assetName, Encoding.UTF8.GetString(data));
+            }
+            if (kind == typeof(Material))
+            {
+                return CreateMaterial(assetName, Encoding.UTF8.GetString(data));
+            }
+            return TextAsset.FromBytes(assetName, data);
+        }
+
+        /// <summary>
+        /// A prefab: a blank object named after the asset, kept out of the scene. Each line of the
+        /// text is an object under it, as a path of names ("hip/torso"); a path may be followed by
+        /// "SkinnedMeshRenderer" and the paths of its bones (named on earlier lines), the first
+        /// being its root bone. That renderer gets a blank material named after its object.
+        /// </summary>
+        private static GameObject CreatePrefab(string name, string text)
+        {
+            GameObject root = new GameObject(name);
+            foreach (string line in text.Split('\n'))
+            {
+                string[] words = line.Split(new[] { ' ', '\t', '\r' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                {
+                    continue;
+                }
+                Transform t = root.transform;
+                foreach (string part in words[0].Split('/'))
+                {
+                    Transform child = t.Find(part);
+                    if (child == null)
+                    {
+                        child = new GameObject(part).transform;
+                        child.SetParent(t, false);
+                    }
+                    t = child;
+                }
+                if (words.Length > 1 && words[1] == "SkinnedMeshRenderer")
+                {
+                    SkinnedMeshRenderer skin = t.gameObject.AddComponent<SkinnedMeshRenderer>();
+                    skin.sharedMaterial = new Material((Shader)null) { name = t.name };
+                    skin.bones = Array.ConvertAll(words[2..], path => root.transform.Find(path));
+                    skin.rootBone = skin.bones.Length > 0 ? skin.bones[0] : null;
+                }
+            }
+            foreach (Transform t in root.GetComponentsInChildren<Transform>(true))
+            {
+                EngineLoop.GameObjects.Remove(t.gameObject);
+            }
+            return root;
+        }
+
+        /// <summary>A material: its text is its colour, "r g b" or "r g b a" from 0 to 1 (white when empty).</summary>
+        private static Material CreateMaterial(string name, string text)
+        {
+            string[] words = text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            float[] c = Array.ConvertAll(words, word => float.Parse(word, CultureInfo.InvariantCulture));
+            Material material = new Material((Shader)null);
+            material.name = name;
+            material.color = c.Length < 3 ? Color.white : new Color(c[0], c[1], c[2], c.Length > 3 ? c[3] : 1f);
+            return material;
         }
     }
 }

@@ -28,5 +28,12 @@ namespace UnityEngine
             }
             set { m_Material = value; }
         }
+
+        /// <summary>The renderer has one material slot.</summary>
+        public Material[] materials
+        {
+            get { return m_Material == null ? new Material[0] : new[] { material }; }
+            set { m_Material = value.Length > 0 ? value[0] : null; }
+        }
     }
 }

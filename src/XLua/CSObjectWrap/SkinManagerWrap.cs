@@ -1,3 +1,7 @@
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
+using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
+
 using System;
 using System.Collections.Generic;
 using XLua;

@@ -58,6 +58,8 @@ namespace GameFramework.Resource
 
         void LoadResource(string resourceName, int priority, LoadResourceCallbacks loadResourceCallbacks, object userData);
 
+        bool HasAsset(string assetName);
+
         void LoadAsset(string assetName, Type assetType, int priority, LoadAssetCallbacks loadAssetCallbacks, object userData);
 
         object LoadAssetSync(string assetName);

@@ -139,6 +139,12 @@ namespace GameFramework.Resource
             });
         }
 
+        public bool HasAsset(string assetName)
+        {
+            string[] dependencies;
+            return FindAsset(assetName, out dependencies) != null;
+        }
+
         public void LoadAsset(string assetName, Type assetType, int priority, LoadAssetCallbacks loadAssetCallbacks, object userData)
         {
             AddTask(priority, duration =>
