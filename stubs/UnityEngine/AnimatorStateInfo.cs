@@ -5,6 +5,8 @@ namespace UnityEngine
     {
         internal string name;
 
+        public int fullPathHash { get; internal set; }
+
         public float normalizedTime { get; internal set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity UI: an image; the sprite and fill are kept, not drawn.
+// Stand-in for Unity UI: an image; the sprite, fill and colour are kept, not drawn.
 namespace UnityEngine.UI
 {
     public class Image : MonoBehaviour
@@ -6,5 +6,7 @@ namespace UnityEngine.UI
         public Sprite sprite { get; set; }
 
         public float fillAmount { get; set; } = 1f;
+
+        public Color color { get; set; } = Color.white;
     }
 }
