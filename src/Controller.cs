@@ -5,4 +5,16 @@ using UnityEngine;
 /// </summary>
 public class Controller : MonoBehaviour
 {
+    public int playerID { get; set; }
+
+    public int global_id { get; set; }
+
+    //Whether this machine controls the fighter
+    public bool HasControl { get; set; }
+
+    public void SetCollision(bool collide)
+    {
+        foreach (var c in GetComponentsInChildren<Collider>(true))
+            c.enabled = collide;
+    }
 }

@@ -6,4 +6,22 @@ public static class OptionsHolder
     public static int SFXVolume = 100;
 
     public static int musicVolume = 100;
+
+    //The match options the host shares; the first is the map option
+    private static byte[] sNetworkOptions = new byte[4];
+
+    public static byte[] GetOptionsData()
+    {
+        return (byte[])sNetworkOptions.Clone();
+    }
+
+    public static void NetworkOptionsChanged(byte[] options)
+    {
+        sNetworkOptions = (byte[])options.Clone();
+    }
+
+    public static void NetworkMapChanged(byte mapOption)
+    {
+        sNetworkOptions[0] = mapOption;
+    }
 }

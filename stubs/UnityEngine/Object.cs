@@ -325,6 +325,31 @@ namespace UnityEngine
             }
         }
 
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            T[] found = FindObjectsOfType<T>();
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return FindObjectsOfType<T>(false);
+        }
+
+        /// <summary>The live components of type T on active objects, and on inactive ones when asked.</summary>
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject go in EngineLoop.GameObjects.ToArray())
+            {
+                if (!go.destroyed && (includeInactive || go.activeInHierarchy))
+                {
+                    found.AddRange(go.GetComponents<T>());
+                }
+            }
+            return found.ToArray();
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             if (!IsNull(target))

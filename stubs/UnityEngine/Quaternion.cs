@@ -86,6 +86,37 @@ namespace UnityEngine
             return result >= 360f ? 0f : result;
         }
 
+        /// <summary>The rotation whose forward is the given direction and whose up is nearest world up.</summary>
+        public static Quaternion LookRotation(Vector3 forward)
+        {
+            Vector3 f = forward.normalized;
+            if (f == Vector3.zero)
+            {
+                return identity;
+            }
+            Vector3 r = Vector3.Cross(Vector3.up, f);
+            r = r.magnitude < kEpsilon ? Vector3.right : r.normalized;
+            Vector3 u = Vector3.Cross(f, r);
+            double trace = r.x + u.y + f.z;
+            if (trace > 0.0)
+            {
+                double s = Math.Sqrt(trace + 1.0) * 2.0;
+                return new Quaternion((float)((u.z - f.y) / s), (float)((f.x - r.z) / s), (float)((r.y - u.x) / s), (float)(s / 4.0));
+            }
+            if (r.x > u.y && r.x > f.z)
+            {
+                double s = Math.Sqrt(1.0 + r.x - u.y - f.z) * 2.0;
+                return new Quaternion((float)(s / 4.0), (float)((u.x + r.y) / s), (float)((f.x + r.z) / s), (float)((u.z - f.y) / s));
+            }
+            if (u.y > f.z)
+            {
+                double s = Math.Sqrt(1.0 + u.y - r.x - f.z) * 2.0;
+                return new Quaternion((float)((u.x + r.y) / s), (float)(s / 4.0), (float)((f.y + u.z) / s), (float)((f.x - r.z) / s));
+            }
+            double t = Math.Sqrt(1.0 + f.z - r.x - u.y) * 2.0;
+            return new Quaternion((float)((f.x + r.z) / t), (float)((f.y + u.z) / t), (float)(t / 4.0), (float)((r.y - u.x) / t));
+        }
+
         public static Quaternion Inverse(Quaternion q)
         {
             float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;

@@ -1,0 +1,10 @@
+/// <summary>
+/// Why going online failed.
+/// </summary>
+public enum ConnectionErrorType
+{
+    InvalidVersion,
+    NoConnection,
+    TimeOut,
+    Unknown
+}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Takes the workshop maps the host plays into the map cycle. The maps are read where they lie:
+/// there is no workshop service to download them from, so none waits for a download.
+/// </summary>
+public class WorkshopMapsLoader : MonoBehaviour
+{
+    public static WorkshopMapsLoader Instance { get; private set; }
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    //Returns whether maps must be downloaded first; afterLoad then runs once they are
+    public bool NewMapCycleLoaded(ulong[] maps, Action afterLoad = null)
+    {
+        var cycle = FindObjectOfType<LevelSelection>().customMapCycle;
+        cycle.Clear();
+        foreach (var id in maps)
+            cycle.Add(new CustomMap { MapID = id });
+        return false;
+    }
+
+    //A map not in the cycle yet joins it, and afterLoaded runs
+    public void CheckNewWorkshopMaps(ulong id, Action afterLoaded)
+    {
+        var cycle = FindObjectOfType<LevelSelection>().customMapCycle;
+        if (cycle.Exists(m => m.MapID == id)) return;
+
+        cycle.Add(new CustomMap { MapID = id });
+        afterLoaded();
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine: immediate-mode GUI; nothing is drawn.
+namespace UnityEngine
+{
+    public struct Rect
+    {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
+        public Rect(float x, float y, float width, float height)
+        {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public static class GUI
+    {
+        public static void Label(Rect position, string text)
+        {
+        }
+    }
+}
