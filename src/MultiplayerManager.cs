@@ -1606,15 +1606,14 @@ public class MultiplayerManager : MonoBehaviour
                 mapType = reader.ReadByte();
 
                 var mapId = reader.ReadInt32();
-                var mapData = reader.ReadBytes(mapId);
+                //The host sends its map path's length and not the path
+                reader.ReadInt32();
 
                 newMapWrapper.MapType = mapType;
                 newMapWrapper.mapId = mapId;
                 mGameManager.lastMapNumber = newMapWrapper;
 
                 isInLobby = mGameManager.IsInLobby();
-
-                Debug.LogError("Fixa här!");
 
                 Debug.Log("Recieved PlayerIndex: " + playerindex + " From server");
 
@@ -1667,6 +1666,8 @@ public class MultiplayerManager : MonoBehaviour
                         stats.weaponsPickedUp = wp;
                         stats.weaponsThrown = wt;
                     }
+                    else
+                        reader.ReadBytes(13 * sizeof(int));
                 }
 
                 var numWeaponsHere = reader.ReadUInt16();
@@ -2138,8 +2139,10 @@ public class MultiplayerManager : MonoBehaviour
                     if (cString != mUnassignedID)
                     {
 
+                        //A slot whose fighter is not spawned yet sends zeros: the client reads stats for every slot
                         if(mConnectedClients[i].PlayerObject == null)
                         {
+                            writer.Write(new byte[13 * sizeof(int)]);
                             continue;
                         }
 

@@ -49,10 +49,10 @@ static class MultiplayerRun
         return MultiplayerManager.Instance;
     }
 
-    /// <summary>A lobby this machine owns, made as the host.</summary>
+    /// <summary>A lobby this machine's user owns, made as the host.</summary>
     public static CSteamID Host(MultiplayerManager manager)
     {
-        CSteamID lobby = SteamBackend.CreateLobby(Me);
+        CSteamID lobby = SteamBackend.CreateLobby(SteamBackend.User);
         manager.OnServerCreated(new LobbyCreated_t { m_eResult = EResult.k_EResultOK, m_ulSteamIDLobby = lobby.m_SteamID }, false);
         EngineLoop.Frame();
         return lobby;
@@ -76,21 +76,43 @@ static class MultiplayerRun
         }
     }
 
-    public static void Send(CSteamID from, P2PPackageHandler.MsgType type, byte[] data, int channel = 0)
+    /// <summary>A lobby of this version that Peer owns and this machine has joined.</summary>
+    public static CSteamID PeerLobby()
     {
-        SteamBackend.Send(from, Me, [(byte)type, .. data], channel);
+        SteamBackend.User = Peer;
+        CSteamID lobby = SteamBackend.CreateLobby(Peer);
+        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.VERSION_KEY, Application.version);
+        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.LOBBY_TYPE_KEY, "k_ELobbyTypePublic");
+        SteamBackend.User = Me;
+        SteamBackend.JoinLobby(lobby, Me);
+        return lobby;
     }
 
-    /// <summary>The packets of a type a user got on a channel, oldest first; the others are dropped.</summary>
+    /// <summary>A packet to this machine's user.</summary>
+    public static void Send(CSteamID from, P2PPackageHandler.MsgType type, byte[] data, int channel = 0)
+    {
+        SteamBackend.Send(from, SteamBackend.User, [(byte)type, .. data], channel);
+    }
+
+    /// <summary>The payloads of a type a user got on a channel, oldest first; the others stay queued.</summary>
     public static List<byte[]> Received(CSteamID user, P2PPackageHandler.MsgType type, int channel = 0)
     {
         List<byte[]> found = new List<byte[]>();
-        while (SteamBackend.Receive(user, channel, out _, out byte[] packet))
+        List<(CSteamID, byte[])> others = new List<(CSteamID, byte[])>();
+        while (SteamBackend.Receive(user, channel, out CSteamID from, out byte[] packet))
         {
             if (packet[0] == (byte)type)
             {
                 found.Add(packet[1..]);
             }
+            else
+            {
+                others.Add((from, packet));
+            }
+        }
+        foreach ((CSteamID from, byte[] packet) in others)
+        {
+            SteamBackend.Send(from, user, packet, channel);
         }
         return found;
     }
@@ -102,3 +124,4 @@ static class MultiplayerRun
         return stream.ToArray();
     }
 }
+static class DebugLog { public static void Dump() { foreach (var l in GameRun.Log) System.Console.WriteLine("LOG: " + l); } }
