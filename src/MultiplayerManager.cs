@@ -222,8 +222,8 @@ public class MultiplayerManager : MonoBehaviour
     {
         if (!IsServer) Debug.LogError("Client Is Trying to call Server Functions, intended?");
 
-        var weaponX = (sbyte)spawnPoint.y;
-        var weaponY = (sbyte)spawnPoint.z;
+        var weaponX = spawnPoint.y;
+        var weaponY = spawnPoint.z;
 
         var netId = GetNextWeaponSpawnID();
         var syncId = GetNextSyncableObjectSpawnID();
@@ -1329,7 +1329,8 @@ public class MultiplayerManager : MonoBehaviour
         var data = objectToSync.GetData();
         var startPos = objectToSync.GetStartPos();
 
-       Gac2GasRpc.Instance.lua_rpc.MapInfoSync(Gac2GasRpc.Instance.conn_id, startPos.x,startPos.y,System.Text.Encoding.Default.GetString(data), CurBattleCount);
+       //Latin-1 keeps every byte as one character, so the data comes back whole
+       Gac2GasRpc.Instance.lua_rpc.MapInfoSync(Gac2GasRpc.Instance.conn_id, startPos.x,startPos.y,System.Text.Encoding.Latin1.GetString(data), CurBattleCount);
 
     }
 
@@ -1337,7 +1338,7 @@ public class MultiplayerManager : MonoBehaviour
     {
         var startPos = new Vector2(px,py);
 
-        var bytes = System.Text.Encoding.Default.GetBytes(data);
+        var bytes = System.Text.Encoding.Latin1.GetBytes(data);
         var objectToSync = GetObjectToSync(startPos);
 
         if (objectToSync)

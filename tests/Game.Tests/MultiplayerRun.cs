@@ -124,4 +124,3 @@ static class MultiplayerRun
         return stream.ToArray();
     }
 }
-static class DebugLog { public static void Dump() { foreach (var l in GameRun.Log) System.Console.WriteLine("LOG: " + l); } }
