@@ -38,6 +38,7 @@ static class MultiplayerRun
         SteamBackend.Reset();
         SteamBackend.User = Me;
         MultiplayerManager.IsServer = host;
+        MultiplayerManager.CurBattleCount = 0;
         GameManager.inFight = false;
         MatchmakingHandler.SetNewLobbyType(ELobbyType.k_ELobbyTypePublic);
         new GameObject("Online", typeof(GameManager), typeof(MatchmakingHandler), typeof(P2PPackageHandler),
