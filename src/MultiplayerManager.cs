@@ -276,8 +276,11 @@ public class MultiplayerManager : MonoBehaviour
     public void DestructivePieceCollide(ushort index, Vector3 force, float multiplier)
     {
         var data = new byte[19];
+        //Sent scaled as for terrain: OnDestructionCollision reads hundredths and tenths
+        var shortVector = new ShortVector2(force);
+        var tMultiplier = new ByteFloat(multiplier);
         Gac2GasRpc.Instance.lua_rpc.ObjectDestructionCollision(Gac2GasRpc.Instance.conn_id, (byte)ObjectDestructionType.Runtime, index,
-            force.x, force.y, force.z, (byte)multiplier, CurBattleCount);
+            force.x, shortVector.X, shortVector.Y, tMultiplier.Value, CurBattleCount);
     }
 
     public void InvokeDestructionEvent(Vector2 pos)
@@ -1376,7 +1379,7 @@ public class MultiplayerManager : MonoBehaviour
     {
 
         var user = mConnectedClients[index].ClientID.m_SteamID;
-        SendMessageToAllClients(data, P2PPackageHandler.MsgType.PlayerTookDamage, false,0,EP2PSend.k_EP2PSendReliable, channel);
+        SendMessageToAllClients(data, P2PPackageHandler.MsgType.PlayerTookDamage, false,user,EP2PSend.k_EP2PSendReliable, channel);
     }
 
 
