@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Takes the workshop maps the host plays into the map cycle. The maps are read where they lie:
-/// there is no workshop service to download them from, so none waits for a download.
+/// Takes the workshop maps the host plays into the map cycle. They are played from where they
+/// lie, so none waits for a download.
 /// </summary>
 public class WorkshopMapsLoader : MonoBehaviour
 {

@@ -48,6 +48,7 @@ public class MultiplayerJoinTests
         Assert.Equal(Me, manager.ConnectedClients[2].ClientID);
         Assert.Equal(5, Assert.Single(manager.SpawnedWeapons).GetComponent<WeaponPickUp>().NetworkSpawnIndex);
         Assert.Equal(new byte[] { 3, 1, 0, 2 }, OptionsHolder.GetOptionsData());
+        Assert.Equal(7, GameManager.Instance.GetCurrentMap().mapId);
         Assert.Equal(2, Assert.Single(Received(Peer, MsgType.ClientRequestingSpawn))[0]);
     }
 
@@ -62,5 +63,26 @@ public class MultiplayerJoinTests
 
         Assert.Equal(new byte[] { 0 }, Assert.Single(Received(Peer, MsgType.Success)));
         Assert.Equal(1, manager.GetPlayersInLobby());
+    }
+
+    [Fact]
+    public void ARefusedClientJoinsAgainAndAfterThreeTriesGivesUp()
+    {
+        MultiplayerManager manager = Start(host: false);
+        CSteamID lobby = PeerLobby();
+        manager.OnServerJoined(new LobbyEnter_t { m_ulSteamIDLobby = lobby.m_SteamID }, false);
+
+        for (int i = 0; i < 3; i++)
+        {
+            Received(Peer, MsgType.ClientRequestingAccepting);
+            Send(Peer, MsgType.Success, [0]);
+            Frames();
+            Assert.NotEmpty(Received(Peer, MsgType.ClientRequestingAccepting));
+        }
+        Send(Peer, MsgType.Success, [0]);
+        Frames();
+
+        Assert.Equal(ConnectionErrorType.TimeOut, Object.FindObjectOfType<LoadingScreenManager>().FailedWith);
+        Assert.Equal(1, SteamMatchmaking.GetNumLobbyMembers(lobby));
     }
 }
