@@ -86,7 +86,8 @@ public class P2PPackageHandler : MonoBehaviour
             {
                 var packet = new byte[size];
                 CSteamID sender;
-                if (!SteamNetworking.ReadP2PPacket(packet, size, out size, out sender, channel) || size == 0) continue;
+                if (!SteamNetworking.ReadP2PPacket(packet, size, out size, out sender, channel)) break;
+                if (size == 0) continue;
 
                 var data = new byte[size - 1];
                 Array.Copy(packet, 1, data, 0, data.Length);

@@ -24,13 +24,11 @@ public class WorkshopMapsLoader : MonoBehaviour
         return false;
     }
 
-    //A map not in the cycle yet joins it, and afterLoaded runs
+    //A map new to the cycle joins it; afterLoaded would run once a download ended
     public void CheckNewWorkshopMaps(ulong id, Action afterLoaded)
     {
         var cycle = FindObjectOfType<LevelSelection>().customMapCycle;
-        if (cycle.Exists(m => m.MapID == id)) return;
-
-        cycle.Add(new CustomMap { MapID = id });
-        afterLoaded();
+        if (!cycle.Exists(m => m.MapID == id))
+            cycle.Add(new CustomMap { MapID = id });
     }
 }

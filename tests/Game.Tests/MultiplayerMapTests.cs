@@ -23,7 +23,7 @@ public class MultiplayerMapTests
             MM.Instance:OnMapChanged(1, 2, 99, '', 1, 3, 'W')");
 
         Assert.Equal("MapChange 0 1 0 3 Arena A,ChangeFightScene 0 3 Arena true false 2,"
-            + "ChangeFightScene 2 99  false false 0,ChangeFightScene 2 99  true true 3", Calls());
+            + "ChangeFightScene 2 99  true true 3", Calls());
         Assert.Equal(2, winner.GetComponent<CharacterStats>().wins);
         Assert.Equal(3, MultiplayerManager.CurBattleCount);
         Assert.Equal(99ul, Assert.Single(Object.FindObjectOfType<LevelSelection>().GetAllCustomMapsActive()).MapID);
