@@ -10,6 +10,13 @@ public class Controller : MonoBehaviour
 
     private PlayerTwoAxisAction movement_ = new PlayerTwoAxisAction();
 
+    public int playerID { get; set; }
+
+    public int global_id { get; set; }
+
+    //Whether this machine controls the fighter
+    public bool HasControl { get; set; }
+
     void Awake()
     {
         instance = this;
@@ -23,5 +30,11 @@ public class Controller : MonoBehaviour
     public float GetPlayerActionsMovementY()
     {
         return movement_.Y;
+    }
+
+    public void SetCollision(bool collide)
+    {
+        foreach (var c in GetComponentsInChildren<Collider>(true))
+            c.enabled = collide;
     }
 }

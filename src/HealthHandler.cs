@@ -1,10 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// A fighter's health.
+/// A fighter's health; at none the fighter dies.
 /// </summary>
 public class HealthHandler : MonoBehaviour
 {
+    public float health = 100f;
+
     /// <summary>
     /// Seconds since the last damage.
     /// </summary>
@@ -13,5 +15,18 @@ public class HealthHandler : MonoBehaviour
     void Update()
     {
         sinceDamage += Time.deltaTime;
+    }
+
+    public void TakeDamage(float damage)
+    {
+        sinceDamage = 0f;
+        health -= damage;
+        if (health <= 0f) ForcedDie();
+    }
+
+    public void ForcedDie()
+    {
+        health = 0f;
+        GetComponent<CharacterInformation>().isDead = true;
     }
 }

@@ -222,8 +222,8 @@ public class MultiplayerManager : MonoBehaviour
     {
         if (!IsServer) Debug.LogError("Client Is Trying to call Server Functions, intended?");
 
-        var weaponX = (sbyte)spawnPoint.y;
-        var weaponY = (sbyte)spawnPoint.z;
+        var weaponX = spawnPoint.y;
+        var weaponY = spawnPoint.z;
 
         var netId = GetNextWeaponSpawnID();
         var syncId = GetNextSyncableObjectSpawnID();
@@ -276,8 +276,11 @@ public class MultiplayerManager : MonoBehaviour
     public void DestructivePieceCollide(ushort index, Vector3 force, float multiplier)
     {
         var data = new byte[19];
+        //Sent scaled as for terrain: OnDestructionCollision reads hundredths and tenths
+        var shortVector = new ShortVector2(force);
+        var tMultiplier = new ByteFloat(multiplier);
         Gac2GasRpc.Instance.lua_rpc.ObjectDestructionCollision(Gac2GasRpc.Instance.conn_id, (byte)ObjectDestructionType.Runtime, index,
-            force.x, force.y, force.z, (byte)multiplier, CurBattleCount);
+            force.x, shortVector.X, shortVector.Y, tMultiplier.Value, CurBattleCount);
     }
 
     public void InvokeDestructionEvent(Vector2 pos)
@@ -1329,7 +1332,8 @@ public class MultiplayerManager : MonoBehaviour
         var data = objectToSync.GetData();
         var startPos = objectToSync.GetStartPos();
 
-       Gac2GasRpc.Instance.lua_rpc.MapInfoSync(Gac2GasRpc.Instance.conn_id, startPos.x,startPos.y,System.Text.Encoding.Default.GetString(data), CurBattleCount);
+       //Latin-1 keeps every byte as one character, so the data comes back whole
+       Gac2GasRpc.Instance.lua_rpc.MapInfoSync(Gac2GasRpc.Instance.conn_id, startPos.x,startPos.y,System.Text.Encoding.Latin1.GetString(data), CurBattleCount);
 
     }
 
@@ -1337,7 +1341,7 @@ public class MultiplayerManager : MonoBehaviour
     {
         var startPos = new Vector2(px,py);
 
-        var bytes = System.Text.Encoding.Default.GetBytes(data);
+        var bytes = System.Text.Encoding.Latin1.GetBytes(data);
         var objectToSync = GetObjectToSync(startPos);
 
         if (objectToSync)
@@ -1375,7 +1379,7 @@ public class MultiplayerManager : MonoBehaviour
     {
 
         var user = mConnectedClients[index].ClientID.m_SteamID;
-        SendMessageToAllClients(data, P2PPackageHandler.MsgType.PlayerTookDamage, false,0,EP2PSend.k_EP2PSendReliable, channel);
+        SendMessageToAllClients(data, P2PPackageHandler.MsgType.PlayerTookDamage, false,user,EP2PSend.k_EP2PSendReliable, channel);
     }
 
 
@@ -1606,15 +1610,14 @@ public class MultiplayerManager : MonoBehaviour
                 mapType = reader.ReadByte();
 
                 var mapId = reader.ReadInt32();
-                var mapData = reader.ReadBytes(mapId);
+                //The host sends its map path's length and not the path
+                reader.ReadInt32();
 
                 newMapWrapper.MapType = mapType;
                 newMapWrapper.mapId = mapId;
                 mGameManager.lastMapNumber = newMapWrapper;
 
                 isInLobby = mGameManager.IsInLobby();
-
-                Debug.LogError("Fixa här!");
 
                 Debug.Log("Recieved PlayerIndex: " + playerindex + " From server");
 
@@ -1667,6 +1670,8 @@ public class MultiplayerManager : MonoBehaviour
                         stats.weaponsPickedUp = wp;
                         stats.weaponsThrown = wt;
                     }
+                    else
+                        reader.ReadBytes(13 * sizeof(int));
                 }
 
                 var numWeaponsHere = reader.ReadUInt16();
@@ -2138,8 +2143,10 @@ public class MultiplayerManager : MonoBehaviour
                     if (cString != mUnassignedID)
                     {
 
+                        //A slot whose fighter is not spawned yet sends zeros: the client reads stats for every slot
                         if(mConnectedClients[i].PlayerObject == null)
                         {
+                            writer.Write(new byte[13 * sizeof(int)]);
                             continue;
                         }
 

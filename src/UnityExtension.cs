@@ -14,4 +14,9 @@ public static class UnityExtension
         }
         return component;
     }
+
+    public static T FetchComponent<T>(this GameObject gameObject) where T : Component
+    {
+        return gameObject.GetOrAddComponent<T>();
+    }
 }

@@ -14,5 +14,10 @@ namespace UnityEngine
         {
             return (float)Math.Atan(f);
         }
+
+        public static int Clamp(int value, int min, int max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
     }
 }

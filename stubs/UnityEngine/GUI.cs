@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine: immediate-mode GUI; nothing is drawn.
+namespace UnityEngine
+{
+    public static class GUI
+    {
+        public static void Label(Rect position, string text)
+        {
+        }
+    }
+}
