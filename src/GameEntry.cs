@@ -16,7 +16,13 @@ public class GameEntry : MonoBehaviour
 
     public static LuaComponent Lua { get; private set; }
 
-    public static global::Mass.Unity.MassComponent Mass { get; private set; }
+    /// <summary>
+    /// The Mass component lives on its own object, made when Lua starts Mass.
+    /// </summary>
+    public static global::Mass.Unity.MassComponent Mass
+    {
+        get { return FindObjectOfType<global::Mass.Unity.MassComponent>(); }
+    }
 
     public static ObjectPoolComponent ObjectPool { get; private set; }
 
@@ -35,7 +41,6 @@ public class GameEntry : MonoBehaviour
         Download = GameComponentManager.GetComponent<DownloadComponent>();
         Event = GameComponentManager.GetComponent<EventComponent>();
         Lua = GameComponentManager.GetComponent<LuaComponent>();
-        Mass = GetComponent<global::Mass.Unity.MassComponent>();
         ObjectPool = GameComponentManager.GetComponent<ObjectPoolComponent>();
         Procedure = GameComponentManager.GetComponent<ProcedureComponent>();
         Resource = GameComponentManager.GetComponent<ResourceComponent>();

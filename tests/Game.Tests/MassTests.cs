@@ -37,6 +37,7 @@ public class MassTests : IDisposable
         Assert.Equal(1, MassRun.Manager.MassUser().GetMyProfile().fansCount);
         Assert.Equal("carol", MassRun.Manager.MassFriend().GetFollowData().Single().ID);
         Assert.Equal("bob", MassRun.Manager.MassFriend().GetFansData().Single().ID);
+        Assert.Same(GameObject.Find("MassManager").GetComponent<Mass.Unity.MassComponent>(), GameEntry.Mass);
     }
 
     [Fact]
