@@ -98,6 +98,27 @@ static class GameRun
         return data;
     }
 
+    /// <summary>Lua that defines note(...): each call adds its arguments, as one line, to the global calls.</summary>
+    public const string Note = @"
+        calls = {}
+        function note(...)
+            local t = {}
+            for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
+            calls[#calls + 1] = table.concat(t, ' ')
+        end";
+
+    /// <summary>The strings of a Lua global list, in order.</summary>
+    public static List<string> LuaList(string name)
+    {
+        List<string> lines = new List<string>();
+        XLua.LuaTable list = Env.Global.Get<XLua.LuaTable>(name);
+        for (int i = 1; list.Get<int, string>(i) != null; i++)
+        {
+            lines.Add(list.Get<int, string>(i));
+        }
+        return lines;
+    }
+
     public static XLua.LuaEnv Env
     {
         get { return GameEntry.Lua.GetLuaEnv(); }

@@ -13,13 +13,7 @@ static class MultiplayerRun
     public static readonly CSteamID Peer = new CSteamID(76561190000000002);
     public static readonly CSteamID Other = new CSteamID(76561190000000003);
 
-    const string Prelude = @"
-        calls = {}
-        function note(...)
-            local t = {}
-            for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
-            calls[#calls + 1] = table.concat(t, ' ')
-        end
+    const string Prelude = GameRun.Note + @"
         local noting = { __index = function(t, name) return function(self, ...) note(name, ...) end end }
         gac2gas = setmetatable({}, noting)
         CSharpCallLuaManager = setmetatable({}, noting)

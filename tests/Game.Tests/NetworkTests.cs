@@ -11,13 +11,7 @@ using Xunit;
 
 public class NetworkTests
 {
-    const string Prelude = @"
-        calls = {}
-        function note(...)
-            local t = {}
-            for i = 1, select('#', ...) do t[i] = tostring((select(i, ...))) end
-            calls[#calls + 1] = table.concat(t, ' ')
-        end
+    const string Prelude = GameRun.Note + @"
         Gac2GasConnection = {}
         function Gac2GasConnection:OnConnected() note('connected') end
         function Gac2GasConnection:OnConnectFailed(code) note('failed', code) end

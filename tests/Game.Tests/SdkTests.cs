@@ -41,13 +41,7 @@ public class SdkTests
 
     static List<string> Log()
     {
-        List<string> lines = new List<string>();
-        LuaTable log = GameRun.Env.Global.Get<LuaTable>("log");
-        for (int i = 1; log.Get<int, string>(i) != null; i++)
-        {
-            lines.Add(log.Get<int, string>(i));
-        }
-        return lines;
+        return GameRun.LuaList("log");
     }
 
     [Fact]
