@@ -3,8 +3,6 @@ using System.IO;
 using DG.Tweening;
 using GameFramework.Resource;
 using GameRuntime;
-using I2.Loc;
-using Lean.Common;
 using LevelEditor;
 using BrivoRix.Unity3d;
 using UnityEngine;

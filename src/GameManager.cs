@@ -31,9 +31,15 @@ public class GameManager : MonoBehaviour
         Instance = this;
     }
 
+    //A custom level of this machine is built from its folder before the scene changes
     public void LoadMapCourotine(MapWrapper map, bool movePlayers = false)
     {
         lastMapNumber = map;
+        if ((MapType)map.MapType == MapType.CustomLocal)
+        {
+            LevelEditor.LevelManager.Instance.CurrentMapSettings = map;
+            LevelEditor.LevelManager.Instance.PopulateLevel();
+        }
         Scenes.ChangeFightScene(map, movePlayers);
     }
 

@@ -59,9 +59,12 @@ public class HttpClient
             //创建一个下载协程，从url链接读取字节流并下拉到磁盘的指定文件夹下
         UnityWebRequest webRequest = UnityWebRequest.Get(url);
         yield return webRequest.Send();
-        if (webRequest.isNetworkError)
+        if (webRequest.isNetworkError || webRequest.isHttpError)
         {
             Debug.Log(webRequest.error);
+            if (callback != null)
+                callback(webRequest.error, webRequest.responseCode);
+            yield break;
         }
 
         Debug.Log(webRequest.responseCode);

@@ -97,7 +97,7 @@ namespace GameRuntime
             return resource_manager_.HasAsset(asset_name);
         }
 
-        public void LoadAsset(string asset_name, System.Type asset_type, int priority, LoadAssetCallbacks load_asset_callbacks, object user_data)
+        public void LoadAsset(string asset_name, System.Type asset_type, int priority, LoadAssetCallbacks load_asset_callbacks, object user_data = null)
         {
             resource_manager_.LoadAsset(asset_name, asset_type, priority, load_asset_callbacks, user_data);
         }

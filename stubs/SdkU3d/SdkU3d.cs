@@ -18,6 +18,7 @@ namespace BrivoRix.Unity3d
         private static int s_NextUin = 10001;
         private static int s_NextOrderId = 1;
         private static bool s_NextOrderPaid;
+        private const string SdkVersion = "1.0.0";
 
         /// <summary>Makes the next order come back paid; only tests call this.</summary>
         internal static void PayNextOrder()
@@ -57,6 +58,70 @@ namespace BrivoRix.Unity3d
         public static string getPlatform()
         {
             return "ad";
+        }
+
+        public static string getChannel()
+        {
+            return getPayChannel();
+        }
+
+        public static string getSDKVersion(string channel)
+        {
+            return SdkVersion;
+        }
+
+        /// <summary>The device's id, as Unity gives it.</summary>
+        public static string getUdid()
+        {
+            return SystemInfo.deviceUniqueIdentifier;
+        }
+
+        /// <summary>What Android has given apps since version 6 in place of the real address.</summary>
+        public static string GetMacAddress()
+        {
+            return "02:00:00:00:00:00";
+        }
+
+        public static string GetNetworkState()
+        {
+            switch (Application.internetReachability)
+            {
+                case NetworkReachability.ReachableViaLocalAreaNetwork:
+                    return "wifi";
+                case NetworkReachability.ReachableViaCarrierDataNetwork:
+                    return "mobile";
+                default:
+                    return "none";
+            }
+        }
+
+        /// <summary>The advertising id of iOS; an Android device has none.</summary>
+        public static string GetIdfa()
+        {
+            return string.Empty;
+        }
+
+        /// <summary>The stand-in device's IMEI.</summary>
+        public static string GetIMEI()
+        {
+            return "490154203237518";
+        }
+
+        /// <summary>The SIM's operator, MCC and MNC: the stand-in device sits on the test network 001-01.</summary>
+        public static string GetISP()
+        {
+            return "00101";
+        }
+
+        public static bool IsRoot()
+        {
+            return false;
+        }
+
+        /// <summary>The SDK reports the log line; the stand-in writes it to the log.</summary>
+        public static void DrpfLog(string json)
+        {
+            Debug.Log("drpf " + json);
         }
 
         public static void setPropStr(string key, string value)

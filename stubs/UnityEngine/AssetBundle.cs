@@ -102,7 +102,7 @@ namespace UnityEngine
             Object asset;
             if (!m_Loaded.TryGetValue(entry, out asset) || asset == null)
             {
-                asset = CreateAsset(entry, m_Entries[entry], typeof(Object));
+                asset = CreateAsset(entry, m_Entries[entry], typeof(Object), LoadAsset);
                 m_Loaded[entry] = asset;
             }
             return asset != null && (type == null || type.IsInstanceOfType(asset)) ? asset : null;
@@ -126,21 +126,29 @@ namespace UnityEngine
         /// <summary>
         /// Makes an asset from a file's bytes: the one place where a kind of asset is chosen (loose
         /// asset files load through here too), by the file's extension: ".prefab" a prefab, ".mat"
-        /// a material, any other a text asset. The asset is named as Unity names it: the file name
-        /// without its last extension. Null when that kind does not fit the type asked for.
+        /// a material, ".png" a texture, any other a text asset. The asset is named as Unity names
+        /// it: the file name without its last extension. Null when that kind does not fit the type
+        /// asked for. A prefab finds the assets that it names through findAsset.
         /// </summary>
-        internal static Object CreateAsset(string name, byte[] data, Type type)
+        internal static Object CreateAsset(string name, byte[] data, Type type, Func<string, Object> findAsset)
         {
             string assetName = Path.GetFileNameWithoutExtension(name);
             string extension = Path.GetExtension(name).ToLowerInvariant();
-            Type kind = extension == ".prefab" ? typeof(GameObject) : extension == ".mat" ? typeof(Material) : typeof(TextAsset);
+            Type kind = extension == ".prefab" ? typeof(GameObject) : extension == ".mat" ? typeof(Material) : extension == ".png" ? typeof(Texture2D) : typeof(TextAsset);
             if (type != null && !type.IsAssignableFrom(kind))
             {
                 return null;
             }
             if (kind == typeof(GameObject))
             {
-                return CreatePrefab(assetName, Encoding.UTF8.GetString(data));
+                return CreatePrefab(assetName, Encoding.UTF8.GetString(data), findAsset);
+            }
+            if (kind == typeof(Texture2D))
+            {
+                Texture2D texture = new Texture2D(0, 0);
+                texture.LoadImage(data);
+                texture.name = assetName;
+                return texture;
             }
             if (kind == typeof(Material))
             {
@@ -153,9 +161,11 @@ namespace UnityEngine
         /// A prefab: a blank object named after the asset, kept out of the scene. Each line of the
         /// text is an object under it, as a path of names ("hip/torso"); a path may be followed by
         /// "SkinnedMeshRenderer" and the paths of its bones (named on earlier lines), the first
-        /// being its root bone. That renderer gets a blank material named after its object.
+        /// being its root bone. That renderer gets a blank material named after its object. Else a
+        /// path ("." is the prefab's own object) may be followed by a script's class name and
+        /// "field=asset" words: the object gets that script, each field the asset of that name.
         /// </summary>
-        private static GameObject CreatePrefab(string name, string text)
+        private static GameObject CreatePrefab(string name, string text, Func<string, Object> findAsset)
         {
             GameObject root = new GameObject(name);
             foreach (string line in text.Split('\n'))
@@ -168,6 +178,10 @@ namespace UnityEngine
                 Transform t = root.transform;
                 foreach (string part in words[0].Split('/'))
                 {
+                    if (part == ".")
+                    {
+                        continue;
+                    }
                     Transform child = t.Find(part);
                     if (child == null)
                     {
@@ -182,6 +196,16 @@ namespace UnityEngine
                     skin.sharedMaterial = new Material((Shader)null) { name = t.name };
                     skin.bones = Array.ConvertAll(words[2..], path => root.transform.Find(path));
                     skin.rootBone = skin.bones.Length > 0 ? skin.bones[0] : null;
+                }
+                else if (words.Length > 1)
+                {
+                    Type script = typeof(AssetBundle).Assembly.GetType(words[1], true);
+                    Component component = t.gameObject.AddComponent(script);
+                    foreach (string word in words[2..])
+                    {
+                        string[] field = word.Split('=', 2);
+                        script.GetField(field[0]).SetValue(component, findAsset(field[1]));
+                    }
                 }
             }
             foreach (Transform t in root.GetComponentsInChildren<Transform>(true))

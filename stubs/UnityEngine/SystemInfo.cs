@@ -5,6 +5,14 @@ using System.Text;
 
 namespace UnityEngine
 {
+    public enum OperatingSystemFamily
+    {
+        Other = 0,
+        MacOSX = 1,
+        Windows = 2,
+        Linux = 3,
+    }
+
     public static class SystemInfo
     {
         /// <summary>A stable id: a SHA-1 of the machine name, in hex.</summary>
@@ -21,6 +29,18 @@ namespace UnityEngine
         public static string deviceModel
         {
             get { return "StandIn Device"; }
+        }
+
+        /// <summary>The stand-in Android device's system, as Unity names it.</summary>
+        public static string operatingSystem
+        {
+            get { return "Android OS 9 / API-28"; }
+        }
+
+        /// <summary>Other, as on every mobile device.</summary>
+        public static OperatingSystemFamily operatingSystemFamily
+        {
+            get { return OperatingSystemFamily.Other; }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     internal sealed class WebFetch
     {
-        private static readonly HttpClient s_Client = new HttpClient(new SocketsHttpHandler { AutomaticDecompression = DecompressionMethods.All });
+        private static readonly System.Net.Http.HttpClient s_Client = new System.Net.Http.HttpClient(new SocketsHttpHandler { AutomaticDecompression = DecompressionMethods.All });
 
         private readonly CancellationTokenSource m_Cancel = new CancellationTokenSource();
         private volatile bool m_Done;

@@ -54,7 +54,7 @@ namespace GameFramework.Resource
         private const string VersionListRemoteName = "version.dat";
         private const string VersionListFileName = "version.txt";
         private const int UpdateRetryCount = 3;
-        private static readonly HttpClient s_HttpClient = new HttpClient();
+        private static readonly System.Net.Http.HttpClient s_HttpClient = new System.Net.Http.HttpClient();
 
         private readonly List<Download> m_Downloads = new List<Download>();
         private List<VersionEntry> m_UpdateCandidates = new List<VersionEntry>();
@@ -598,7 +598,7 @@ namespace GameFramework.Resource
                 string path = Utility.Path.GetCombinePath(root, assetName);
                 if (File.Exists(path))
                 {
-                    return AssetBundle.CreateAsset(assetName, File.ReadAllBytes(path), null);
+                    return AssetBundle.CreateAsset(assetName, File.ReadAllBytes(path), null, name => FindAsset(name, out string[] unused) as UnityEngine.Object);
                 }
             }
             return null;
