@@ -94,9 +94,10 @@ namespace LevelEditor
                 finished();
         }
 
+        //A name of nil loads nothing
         public void LoadPrefabs(string name, string dir, Action<GameObject> loaded, Action finished)
         {
-            if (loaded != null)
+            if (name != null && loaded != null)
                 loaded(GetObjectByName(name.ToUpper()));
             if (finished != null)
                 finished();

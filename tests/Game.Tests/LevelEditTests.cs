@@ -8,6 +8,7 @@ public class LevelEditTests
         go:AddComponent(typeof(CS.LevelEditor.ResourcesManager))
         go:AddComponent(typeof(CS.LevelEditor.LevelCreator))
         go:AddComponent(typeof(CS.LevelOperationHandler))
+        CS.LevelEditor.LevelManager.Instance:Destruct()
         LM, RM, LOH = CS.LevelEditor.LevelManager.Instance, CS.LevelEditor.ResourcesManager.Instance, CS.LevelOperationHandler.Instance
         local C, T, O = CS.LevelOperationHandler.OperationCommand, CS.LevelOperationHandler.OperationCommandType, CS.LevelOperationHandler.ObjectType
         local V, Q = CS.UnityEngine.Vector3, CS.UnityEngine.Quaternion.identity

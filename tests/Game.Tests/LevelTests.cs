@@ -26,6 +26,7 @@ public class LevelTests
             function CSharpCallLuaManager:ChangeFightScene(map, move) scene = map.MapType .. ' ' .. map.path .. ' ' .. tostring(move) end
             CS.UnityEngine.GameObject('Level', typeof(CS.GameManager), typeof(CS.LevelEditor.ResourcesManager),
                 typeof(CS.LevelEditor.LevelCreator), typeof(CS.LevelOperationHandler))
+            CS.LevelEditor.LevelManager.Instance:Destruct()
             LM = CS.LevelEditor.LevelManager.Instance
             function placed()
                 local parent, s = CS.WorkshopLevelManager.current_map_parent, ''

@@ -22,24 +22,24 @@ namespace XLua.CSObjectWrap
 			System.Type type = typeof(LevelEditor.LevelManager);
 			Utils.BeginObjectRegister(type, L, translator, 0, 18, 6, 0);
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "Destruct", _m_Destruct);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "AddSpawnPointRefs", _m_AddSpawnPointRefs);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "AddOnClearedAction", _m_AddOnClearedAction);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "AddOnObjectAddedAction", _m_AddOnObjectAddedAction);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "AddNewPlacedLevelObject", _m_AddNewPlacedLevelObject);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "AddNewPlacedLevelWeaponObject", _m_AddNewPlacedLevelWeaponObject);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "StripObject", _m_StripObject);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ContainsObject", _m_ContainsObject);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetLevelPlayerByHashCode", _m_GetLevelPlayerByHashCode);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetWeaponObjectByHashCode", _m_GetWeaponObjectByHashCode);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetLevelObjectByHashCode", _m_GetLevelObjectByHashCode);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "RemovePlacedLevelObject", _m_RemovePlacedLevelObject);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ClearLevel", _m_ClearLevel);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "SetCamreSize", _m_SetCamreSize);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "SetNewMapTheme", _m_SetNewMapTheme);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GenerateNewVegetation", _m_GenerateNewVegetation);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GetPlacedGameObjet", _m_GetPlacedGameObjet);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "PopulateLevel", _m_PopulateLevel);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Destruct", _m_Destruct);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddSpawnPointRefs", _m_AddSpawnPointRefs);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddOnClearedAction", _m_AddOnClearedAction);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddOnObjectAddedAction", _m_AddOnObjectAddedAction);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddNewPlacedLevelObject", _m_AddNewPlacedLevelObject);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddNewPlacedLevelWeaponObject", _m_AddNewPlacedLevelWeaponObject);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "StripObject", _m_StripObject);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ContainsObject", _m_ContainsObject);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetLevelPlayerByHashCode", _m_GetLevelPlayerByHashCode);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetWeaponObjectByHashCode", _m_GetWeaponObjectByHashCode);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetLevelObjectByHashCode", _m_GetLevelObjectByHashCode);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "RemovePlacedLevelObject", _m_RemovePlacedLevelObject);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ClearLevel", _m_ClearLevel);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SetCamreSize", _m_SetCamreSize);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SetNewMapTheme", _m_SetNewMapTheme);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GenerateNewVegetation", _m_GenerateNewVegetation);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetPlacedGameObjet", _m_GetPlacedGameObjet);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "PopulateLevel", _m_PopulateLevel);
 			
 			
 			Utils.RegisterFunc(L, Utils.GETTER_IDX, "CurrentMapSettings", _g_get_CurrentMapSettings);
