@@ -10,8 +10,8 @@ public class LevelEditTests
         go:AddComponent(typeof(CS.LevelOperationHandler))
         CS.LevelEditor.LevelManager.Instance:Destruct()
         LM, RM, LOH = CS.LevelEditor.LevelManager.Instance, CS.LevelEditor.ResourcesManager.Instance, CS.LevelOperationHandler.Instance
-        local C, T, O = CS.LevelOperationHandler.OperationCommand, CS.LevelOperationHandler.OperationCommandType, CS.LevelOperationHandler.ObjectType
-        local V, Q = CS.UnityEngine.Vector3, CS.UnityEngine.Quaternion.identity
+        V, Q = CS.UnityEngine.Vector3, CS.UnityEngine.Quaternion.identity
+        C, T, O = CS.LevelOperationHandler.OperationCommand, CS.LevelOperationHandler.OperationCommandType, CS.LevelOperationHandler.ObjectType
         function add(name, y, z)
             local obj = CS.UnityEngine.Object.Instantiate(RM:GetObjectByName(name))
             obj.transform.position = V(0, y, z)
@@ -82,5 +82,21 @@ public class LevelEditTests
         Lua("a = add('CRATE', 1, 2) move(a, 5, 6) LM:ClearLevel(true, false) LOH:ExecuteAll() LOH:ExecuteAll()");
         // Run twice, the replay made the object twice; each time the move went to the last made.
         Assert.Equal("2 5,6", Lua("return LM.NumberOfPlacedObjects .. ' ' .. where(a)"));
+    }
+
+    [Fact]
+    public void AWeaponIsPlacedStillAndItsUndoRemovesIt()
+    {
+        GameRun.StartWithPatch();
+        GameRun.Env.DoString(Editor + @"
+            local add = C(T.kAddObject, O.kWeapon, 7, 'pistol', V.one, V(0, 1, 2), Q)
+            LOH:Execute(add)
+            LOH:AddCommand(add)");
+        UnityEngine.EngineLoop.Frame();
+
+        Assert.Equal("PISTOL 1,2 nil 1", Lua(@"local w = LM:GetWeaponObjectByHashCode(7).VisibleObject
+            return string.format('%s %g,%g %s %d', w.name, w.transform.position.y, w.transform.position.z,
+                tostring(w:GetComponent(typeof(CS.UnityEngine.Rigidbody))), LM.NumberOfPlacedObjects)"));
+        Assert.Equal("0", Lua("LOH:Undo() return tostring(LM.NumberOfPlacedObjects)"));
     }
 }
