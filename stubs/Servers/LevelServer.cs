@@ -1,19 +1,15 @@
 // Stand-in for the level-sharing server, over HTTP on 127.0.0.1: a POST with the token in its
 // Authorization header stores the body under the URL it was posted to, a GET serves it back (or
 // the notice, under "notice"), and a DELETE with the token removes it.
-using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 
 namespace Servers
 {
-    public sealed class LevelServer : IDisposable
+    public sealed class LevelServer : LoopbackHttpServer
     {
-        private readonly HttpListener listener_ = new HttpListener();
         private readonly ConcurrentDictionary<string, byte[]> files_ = new ConcurrentDictionary<string, byte[]>();
         private readonly string token_;
         private readonly byte[] notice_;
@@ -22,37 +18,9 @@ namespace Servers
         {
             token_ = token;
             notice_ = Encoding.UTF8.GetBytes(notice);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            listener_.Prefixes.Add(Prefix);
-            listener_.Start();
-            Task.Run(Serve);
         }
 
-        /// <summary>The URI that the levels are kept under, ending with '/'.</summary>
-        public string Prefix { get; }
-
-        private async Task Serve()
-        {
-            while (listener_.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await listener_.GetContextAsync();
-                }
-                catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException)
-                {
-                    return;
-                }
-                Answer(context.Request, context.Response);
-                context.Response.Close();
-            }
-        }
-
-        private void Answer(HttpListenerRequest request, HttpListenerResponse response)
+        protected override void Answer(HttpListenerRequest request, HttpListenerResponse response)
         {
             string path = request.Url.AbsolutePath;
             byte[] body = null;
@@ -86,11 +54,6 @@ namespace Servers
             }
             response.ContentLength64 = body.Length;
             response.OutputStream.Write(body, 0, body.Length);
-        }
-
-        public void Dispose()
-        {
-            listener_.Close();
         }
     }
 }
