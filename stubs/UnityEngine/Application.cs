@@ -98,16 +98,6 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath
-        {
-            get
-            {
-                string path = Path.Combine(Path.GetTempPath(), "UnityEngineStandIn", "Cache");
-                Directory.CreateDirectory(path);
-                return path;
-            }
-        }
-
         /// <summary>False: this is a player; a test may play the editor.</summary>
         public static bool isEditor { get; internal set; }
 

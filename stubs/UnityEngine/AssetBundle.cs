@@ -76,11 +76,6 @@ namespace UnityEngine
             return FindEntry(name) != null;
         }
 
-        public string[] GetAllAssetNames()
-        {
-            return new List<string>(m_Entries.Keys).ToArray();
-        }
-
         public Object LoadAsset(string name)
         {
             return LoadAsset(name, typeof(Object));

@@ -51,22 +51,12 @@ namespace UnityEngine
         }
 
 
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            Write(LogType.Warning, string.Format(format, args));
-        }
-
 
         public static void LogError(object message)
         {
             Write(LogType.Error, message);
         }
 
-
-        public static void LogErrorFormat(string format, params object[] args)
-        {
-            Write(LogType.Error, string.Format(format, args));
-        }
 
 
         public static void LogException(Exception exception)

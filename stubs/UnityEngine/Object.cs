@@ -34,11 +34,6 @@ namespace UnityEngine
             m_Name = value;
         }
 
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
-        }
-
         public override string ToString()
         {
             return name + " (" + GetType().FullName + ")";

@@ -77,23 +77,6 @@ namespace UnityEngine
             return Get(key, "string") ?? defaultValue;
         }
 
-        public static bool HasKey(string key)
-        {
-            return Values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
-
         public static void Save()
         {
             Dictionary<string, string[]> values = Values;

@@ -105,18 +105,6 @@ namespace UnityEngine
             }
         }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; !ReferenceEquals(t, null); t = t.m_Parent)
-            {
-                if (ReferenceEquals(t, p))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         /// <summary>Finds a descendant by a path of child names, such as "a/b".</summary>
         public Transform Find(string n)
         {

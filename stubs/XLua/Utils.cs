@@ -7,12 +7,10 @@ namespace XLua
 {
     public static class Utils
     {
-        public const int OBJ_META_IDX = -4;
         public const int METHOD_IDX = -3;
         public const int GETTER_IDX = -2;
         public const int SETTER_IDX = -1;
         public const int CLS_IDX = -4;
-        public const int CLS_META_IDX = -3;
         public const int CLS_GETTER_IDX = -2;
         public const int CLS_SETTER_IDX = -1;
 

@@ -110,17 +110,6 @@ namespace UnityEngine.Networking
             get { return isDone ? (ulong)m_Fetch.Body.Length : 0UL; }
         }
 
-        public float downloadProgress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
-        public string GetResponseHeader(string name)
-        {
-            string value;
-            return isDone && m_Fetch.Headers.TryGetValue(name, out value) ? value : null;
-        }
-
         internal byte[] ReceivedData
         {
             get { return isDone ? m_Fetch.Body : null; }
