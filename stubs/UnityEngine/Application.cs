@@ -126,10 +126,8 @@ namespace UnityEngine
             get { return SystemLanguage.English; }
         }
 
-        public static NetworkReachability internetReachability
-        {
-            get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
-        }
+        /// <summary>The device is on a local network; a test may take it off or onto carrier data.</summary>
+        public static NetworkReachability internetReachability { get; internal set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
         /// <summary>The frame rate EngineLoop.Run paces to; -1 (the default) means 60.</summary>
         public static int targetFrameRate { get; set; } = -1;

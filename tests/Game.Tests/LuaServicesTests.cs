@@ -158,6 +158,13 @@ public class LuaServicesTests
         Assert.True(answers.Get<int, bool>(1));
         Assert.False(answers.Get<int, bool>(2));
         Assert.Equal(1, answers.Get<int, int>(3));
+        Application.internetReachability = NetworkReachability.NotReachable;
+        GameRun.Env.DoString("offline = CS.MiroLin.LuaDataMgr.GetNetWorkState()");
+        Application.internetReachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+        GameRun.Env.DoString("carrier = CS.MiroLin.LuaDataMgr.GetNetWorkState()");
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Assert.Equal(0, Global.Get<int>("offline"));
+        Assert.Equal(2, Global.Get<int>("carrier"));
         Assert.Equal("add gold 10", Global.Get<LuaTable>("GMConsole").Get<string>("msg"));
         Assert.False(GameRun.Logged("silenced line"));
         GameRun.Env.DoString("time = CS.game_runtime.GetTime()");
