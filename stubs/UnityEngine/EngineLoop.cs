@@ -100,8 +100,9 @@ namespace UnityEngine
 
         /// <summary>
         /// Runs frames until Application.Quit() is called or maxFrames have run, and returns how
-        /// many ran. Frames are paced to real time at Application.targetFrameRate (60 when it is
-        /// not set), and Time.deltaTime is the real time since the previous frame.
+        /// many ran; after a quit every live object is destroyed, as the player does. Frames are
+        /// paced to real time at Application.targetFrameRate (60 when it is not set), and
+        /// Time.deltaTime is the real time since the previous frame.
         /// </summary>
         public static int Run(int maxFrames)
         {
@@ -123,18 +124,25 @@ namespace UnityEngine
                 Frame(deltaTime);
                 frames++;
             }
+            if (QuitRequested)
+            {
+                Quit();
+            }
             return frames;
         }
 
         /// <summary>
-        /// Destroys every live object at once (OnDisable and OnDestroy are sent), drops coroutines
-        /// and pending work, and resets Time, the quit flag, logging and the loaded PlayerPrefs.
+        /// What the player does when it quits: OnApplicationQuit (once), then every live object
+        /// is destroyed (OnDisable and OnDestroy are sent).
         /// </summary>
-        public static void Reset()
+        public static void Quit()
         {
-            InFrame = false;
-            CurrentPhase = Phase.Idle;
-            s_PendingDestroy.Clear();
+            RequestQuit();
+            DestroyAll();
+        }
+
+        private static void DestroyAll()
+        {
             foreach (GameObject go in GameObjects.ToArray())
             {
                 if (ReferenceEquals(go.transform.parent, null))
@@ -146,6 +154,18 @@ namespace UnityEngine
             {
                 DestroyNow(go);
             }
+        }
+
+        /// <summary>
+        /// Destroys every live object at once (OnDisable and OnDestroy are sent), drops coroutines
+        /// and pending work, and resets Time, the quit flag, logging and the loaded PlayerPrefs.
+        /// </summary>
+        public static void Reset()
+        {
+            InFrame = false;
+            CurrentPhase = Phase.Idle;
+            s_PendingDestroy.Clear();
+            DestroyAll();
             foreach (Coroutine co in s_Coroutines)
             {
                 co.Stop();

@@ -75,7 +75,7 @@ static class GameRun
     }
 
     /// <summary>The start on the read-only folder, with a new persistent data folder.</summary>
-    public static void Start(string readOnlyPath, int frames = 5, string readWritePath = null)
+    public static void Start(string readOnlyPath, int frames = 5, string readWritePath = null, string updatePrefixUri = null)
     {
         EngineLoop.Reset();
         lock (Log)
@@ -83,7 +83,7 @@ static class GameRun
             Log.Clear();
         }
         EngineLoop.PersistentDataPath = readWritePath ?? NewFolder();
-        GameHost.CreateRoot(readOnlyPath);
+        GameHost.CreateRoot(readOnlyPath, updatePrefixUri);
         // The Lua environment lives for the process: earlier runs' modules are required anew.
         GameEntry.Lua.GetLuaEnv()?.DoString("for k in pairs(package.loaded) do if k:find('/') then package.loaded[k] = nil end end");
         EngineLoop.Run(frames);

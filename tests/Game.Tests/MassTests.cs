@@ -268,12 +268,13 @@ public class MassTests : IDisposable
     }
 
     [Fact]
-    public void DestroyingTheComponentEndsTheWorkThread()
+    public void AQuitEndsTheWorkThread()
     {
         MassRun.Login(server.Port, "alice");
         System.Threading.Thread thread = MassRun.WorkThread;
 
-        UnityEngine.Object.Destroy(GameObject.Find("MassManager"));
+        Application.Quit();
+        EngineLoop.Run(10);
 
         Assert.True(thread.Join(5000));
     }

@@ -34,11 +34,11 @@ public class ProcedureTests
 
     static readonly byte[] LuaBundle = GameRun.LuaBundle(new Dictionary<string, string> { { "game/main", "main_loaded = true" } });
 
-    static string Start(string data = null)
+    static string Start(string data = null, string updatePrefixUri = null)
     {
         data = data ?? GameRun.NewFolder();
         GameRun.WritePatch(data, new Dictionary<string, string> { { "patch/patch_main", Procedures } });
-        GameRun.Start(data);
+        GameRun.Start(data, 5, null, updatePrefixUri);
         return data;
     }
 
@@ -121,8 +121,7 @@ public class ProcedureTests
         File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(server, "game", "lua")).FullName, "lua.dat"), bundleZip);
         using (Servers.UpdateServer updateServer = new Servers.UpdateServer(server))
         {
-            Start();
-            GameEntry.Resource.GetResourceManager().SetUpdatePrefixUri(updateServer.Prefix);
+            Start(null, updateServer.Prefix);
             File.WriteAllText(Path.Combine(Application.persistentDataPath, "old.dat"), "no longer listed");
             string[] sizes = Sizes(versionList, versionListZip).Split(' ');
             Lua("CS.GameEntry.Procedure:UpdateVersionList(" + sizes[0] + ", 1, " + sizes[2] + ", " + sizes[3] + ")");

@@ -356,6 +356,7 @@ namespace Mass.Core
             {
                 client_.Poll();
             }
+            MassLogger.LogDebug("Exit loop");
         }
 
         #endregion
