@@ -153,16 +153,19 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A prefab: a blank object named after the asset, kept out of the scene. Each line of the
-        /// text is an object under it, as a path of names ("hip/torso"); a path may be followed by
-        /// "SkinnedMeshRenderer" and the paths of its bones (named on earlier lines), the first
-        /// being its root bone. That renderer gets a blank material named after its object. Else a
-        /// path ("." is the prefab's own object) may be followed by a script's class name and
-        /// "field=asset" words: the object gets that script, each field the asset of that name.
+        /// A prefab: a blank object named after the asset, kept out of the scene and out of the
+        /// frames: its own scripts never wake (no Awake, Start or Update), only its instances' do.
+        /// Each line of the text is an object under it, as a path of names ("hip/torso"); a path
+        /// may be followed by "SkinnedMeshRenderer" and the paths of its bones (named on earlier
+        /// lines), the first being its root bone. That renderer gets a blank material named after
+        /// its object. Else a path ("." is the prefab's own object) may be followed by a script's
+        /// class name and "field=asset" words: the object gets that script, each field the asset of
+        /// that name.
         /// </summary>
         private static GameObject CreatePrefab(string name, string text, Func<string, Object> findAsset)
         {
             GameObject root = new GameObject(name);
+            root.SetActiveState(false);
             foreach (string line in text.Split('\n'))
             {
                 string[] words = line.Split(new[] { ' ', '\t', '\r' }, StringSplitOptions.RemoveEmptyEntries);
@@ -207,6 +210,8 @@ namespace UnityEngine
             {
                 EngineLoop.GameObjects.Remove(t.gameObject);
             }
+            // Active again without waking anything, so that its instances are made active.
+            root.SetActiveState(true);
             return root;
         }
 
