@@ -1,5 +1,6 @@
 // Stand-in for InControl: the input manager, which holds the attached devices and the active one
-// (the last attached) and raises their events. Its settings are kept; no hardware is read.
+// (the last attached) and raises their events; once set up, its manager object in the scene
+// raises OnUpdate each frame. Its settings are kept; no hardware is read.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -8,11 +9,25 @@ namespace InControl
 {
     public class InputManager
     {
+        /// <summary>The manager object's script: each frame it updates the input manager.</summary>
+        private sealed class Updater : UnityEngine.MonoBehaviour
+        {
+            private void Update()
+            {
+                if (IsSetup)
+                {
+                    OnUpdate?.Invoke(++tick_, UnityEngine.Time.deltaTime);
+                }
+            }
+        }
+
         public static readonly string Version = "stand-in";
 
         private static readonly List<InputDevice> devices_ = new List<InputDevice>();
         private static readonly List<InputDeviceManager> device_managers_ = new List<InputDeviceManager>();
         private static InputDevice active_device_;
+        private static Updater updater_;
+        private static ulong tick_;
 
         public static ReadOnlyCollection<InputDevice> Devices = devices_.AsReadOnly();
 
@@ -61,7 +76,7 @@ namespace InControl
             get { return active_device_ ?? InputDevice.Null; }
         }
 
-        /// <summary>Detaches every device, then sets up again.</summary>
+        /// <summary>Detaches every device, then sets up again, with the manager object if it is gone.</summary>
         public static void Reload()
         {
             foreach (InputDevice device in devices_.ToArray())
@@ -69,6 +84,11 @@ namespace InControl
                 DetachDevice(device);
             }
             OnReset?.Invoke();
+            if (updater_ == null)
+            {
+                updater_ = new UnityEngine.GameObject("InControl").AddComponent<Updater>();
+            }
+            tick_ = 0;
             IsSetup = true;
             OnSetup?.Invoke();
         }
