@@ -3,7 +3,8 @@
 // UnityEngine.AssetBundle); a resource whose info was added is checked against its length and
 // CRC32 hash code before it loads, and its assets depend on the other assets that its info names.
 // An asset is found in a loaded resource, else as a file of that name under the read-write or the
-// read-only path. Loads complete on the next module update.
+// read-only path, else in a resource under the read-write, then the read-only path, which is then
+// loaded. Loads complete on the next module update.
 // Updates: the version list "version.dat" under the update prefix URI is a gzip of lines
 // "name length hashCode zipLength zipHashCode"; it is kept as "version.txt" under the read-write
 // path (the package's own is "version.txt" under the read-only path), and each resource is
@@ -601,7 +602,58 @@ namespace GameFramework.Resource
                     return AssetBundle.CreateAsset(assetName, File.ReadAllBytes(path), null, name => FindAsset(name, out string[] unused) as UnityEngine.Object);
                 }
             }
+
+            string resourceName = FindResourceHolding(assetName);
+            string errorMessage;
+            if (resourceName != null && DoLoadResource(resourceName, out errorMessage) == LoadResourceStatus.Success)
+            {
+                return FindAsset(assetName, out dependencies);
+            }
             return null;
+        }
+
+        /// <summary>The first resource not yet loaded, under the read-write then the read-only path, that holds the asset; null if none.</summary>
+        private string FindResourceHolding(string assetName)
+        {
+            foreach (string root in new[] { ReadWritePath, ReadOnlyPath })
+            {
+                if (string.IsNullOrEmpty(root) || !Directory.Exists(root))
+                {
+                    continue;
+                }
+                foreach (string file in Directory.GetFiles(root, "*.dat", SearchOption.AllDirectories))
+                {
+                    string relative = Path.GetRelativePath(root, file).Replace('\\', '/');
+                    string resourceName = relative.Substring(0, relative.Length - ".dat".Length);
+                    if (!m_LoadedResources.ContainsKey(resourceName) && Holds(file, assetName))
+                    {
+                        return resourceName;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Whether the bundle file has an entry of that asset name (in any case), as UnityEngine.AssetBundle finds it.</summary>
+        private static bool Holds(string path, string assetName)
+        {
+            try
+            {
+                using (ZipArchive zip = ZipFile.OpenRead(path))
+                {
+                    foreach (ZipArchiveEntry entry in zip.Entries)
+                    {
+                        if (string.Equals(entry.FullName, assetName, StringComparison.OrdinalIgnoreCase))
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            catch (Exception e) when (e is IOException || e is InvalidDataException || e is UnauthorizedAccessException)
+            {
+            }
+            return false;
         }
 
         private static string GetFullName(string resourceName, string variant)
