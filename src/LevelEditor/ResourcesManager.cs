@@ -94,13 +94,30 @@ namespace LevelEditor
                 finished();
         }
 
-        //A name of nil loads nothing
+        //Loads the prefab asset <dir>/<name>.prefab, kept under its upper-case name; a name of nil loads nothing
         public void LoadPrefabs(string name, string dir, Action<GameObject> loaded, Action finished)
         {
-            if (name != null && loaded != null)
-                loaded(GetObjectByName(name.ToUpper()));
-            if (finished != null)
-                finished();
+            if (name == null)
+            {
+                if (finished != null)
+                    finished();
+                return;
+            }
+            GameEntry.Resource.LoadAsset(dir + "/" + name + ".prefab", typeof(GameObject), 0, new LoadAssetCallbacks(
+                (assetName, asset, duration, userData) =>
+                {
+                    Place_objects[name.ToUpper()] = (GameObject)asset;
+                    if (loaded != null)
+                        loaded((GameObject)asset);
+                    if (finished != null)
+                        finished();
+                },
+                (assetName, status, errorMessage, userData) =>
+                {
+                    GameFramework.Log.Warning("Load prefab fail {0} {1}", assetName, errorMessage);
+                    if (finished != null)
+                        finished();
+                }));
         }
 
         public int GetNumberOfThemes()

@@ -99,6 +99,23 @@ public class LevelTests
     }
 
     [Fact]
+    public void APrefabIsLoadedFromItsFolderAndPlacedByALevel()
+    {
+        string data = Start();
+        Directory.CreateDirectory(Path.Combine(data, "Assets/game/prefabs"));
+        File.WriteAllText(Path.Combine(data, "Assets/game/prefabs/BOX.prefab"), "lid\nbase\n");
+        Directory.CreateDirectory(CustomLevel("m1"));
+        File.WriteAllText(Path.Combine(CustomLevel("m1"), "Level.bin"), "object BOX 0 1 2 0 0 0 1 1 1\n");
+
+        GameRun.Env.DoString(@"CS.LevelEditor.ResourcesManager.Instance:LoadPrefabs('BOX', 'Assets/game/prefabs',
+            function(box) got = box.name .. ' ' .. box.transform.childCount end, function() got = got .. ' done' end)");
+        EngineLoop.Frame();
+
+        Assert.Equal("BOX 2 done", Lua("return got"));
+        Assert.Equal("BOX(Clone) 1 2 0 1 1; 2", Lua("CS.CSCall.LoadLevel('m1') return placed() .. ' ' .. LM:GetPlacedGameObjet().transform.childCount"));
+    }
+
+    [Fact]
     public void ClearingEndsTheLevelAndResettingTheEditorDropsItsHistory()
     {
         Start();
