@@ -186,7 +186,10 @@ namespace LevelEditor
         {
             GameObject obj;
             if (!mObjects.TryGetValue(id, out obj))
+            {
                 mObjects[id] = obj = CreateObject("Object" + id);
+                obj.GetComponent<Weapon>().weaponDrop.GetComponent<WeaponPickUp>().id = id;
+            }
             return obj;
         }
 

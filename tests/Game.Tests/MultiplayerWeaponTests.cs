@@ -74,10 +74,11 @@ public class MultiplayerWeaponTests
     }
 
     [Fact]
-    public void ADroppedWeaponPopsUpWhereItFellAndAThrowGetsNewIds()
+    public void ADroppedWeaponPopsUpWhereItFellAsTheSameWeaponAndAThrowGetsNewIds()
     {
         MultiplayerManager manager = Start(host: true);
         Host(manager);
+        Fighting fighter = Fighter(manager, 1).GetComponent<Fighting>();
         Calls();
 
         Do(@"MM.Instance:OnPlayerRequestingWeaponDrop(5, 150, 250, 0, 100)
@@ -88,5 +89,8 @@ public class MultiplayerWeaponTests
         Assert.False(weapon.GetComponent<ConstantForce>().enabled);
         Do("MM.Instance:OnPlayerThrowWeapon(0, 5, 1.5, 2.5, 0, 1, 3, 4)");
         Assert.Equal("WeaponDropped 0 5 150.0 250.0 0.0 100.0 0 0 0,ThrowWeapon 0 0 5 1.5 2.5 0.0 1.0 3.0 4.0 1 1 0", Calls());
+
+        Do("MM.Instance:RequestWeaponPickUp(0, 1)");
+        Assert.Equal(5, fighter.weaponId);
     }
 }
