@@ -169,6 +169,10 @@ namespace XLua
             {
                 return LuaDLL.Lua.luaL_error(L, "attempt to index an invalid C# object");
             }
+            if (s.Type(2) == LuaType.Number)
+            {
+                return GetIndexed(L, o);
+            }
             if (s.Type(2) != LuaType.String)
             {
                 return 0;
@@ -220,8 +224,52 @@ namespace XLua
             {
                 return LuaDLL.Lua.luaL_error(L, "attempt to index an invalid C# object");
             }
+            if (s.Type(2) == LuaType.Number)
+            {
+                return SetIndexed(L, o);
+            }
             string key = s.ToString(2, false);
             return SetMember(L, FindMember(o.GetType(), key ?? "", false), o, key, o.GetType());
+        }
+
+        // The one-parameter indexer of the type that takes the key at 2, else null.
+        PropertyInfo FindIndexer(IntPtr L, Type type)
+        {
+            return type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(p => p.GetIndexParameters().Length == 1 && Score(L, 2, p.GetIndexParameters()[0].ParameterType) >= 0);
+        }
+
+        // A number key: an array's element (from 0), else the value through the type's indexer.
+        int GetIndexed(IntPtr L, object o)
+        {
+            if (o is Array array)
+            {
+                Push(L, array.GetValue((int)ConvertArg(L, 2, typeof(int))));
+                return 1;
+            }
+            PropertyInfo indexer = FindIndexer(L, o.GetType());
+            if (indexer == null)
+            {
+                return 0;
+            }
+            Push(L, indexer.GetValue(o, new[] { ConvertArg(L, 2, indexer.GetIndexParameters()[0].ParameterType) }));
+            return 1;
+        }
+
+        int SetIndexed(IntPtr L, object o)
+        {
+            if (o is Array array)
+            {
+                array.SetValue(ConvertArg(L, 3, array.GetType().GetElementType()), (int)ConvertArg(L, 2, typeof(int)));
+                return 0;
+            }
+            PropertyInfo indexer = FindIndexer(L, o.GetType());
+            if (indexer == null || !indexer.CanWrite)
+            {
+                return LuaDLL.Lua.luaL_error(L, "no writable indexer for " + KLua.FromIntPtr(L).ToNumber(2) + " in " + o.GetType());
+            }
+            indexer.SetValue(o, ConvertArg(L, 3, indexer.PropertyType), new[] { ConvertArg(L, 2, indexer.GetIndexParameters()[0].ParameterType) });
+            return 0;
         }
 
         int SetMember(IntPtr L, object member, object target, string key, Type type)

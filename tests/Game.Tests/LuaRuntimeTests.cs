@@ -111,7 +111,7 @@ public class LuaRuntimeTests
     }
 
     [Fact]
-    public void LuaCallsCSharpAndCatchesItsExceptions()
+    public void LuaCallsCSharpIndexesItsArraysAndListsAndCatchesItsExceptions()
     {
         string data = GameRun.NewFolder();
         GameRun.WritePatch(data, new Dictionary<string, string>
@@ -119,7 +119,12 @@ public class LuaRuntimeTests
             { "patch/patch_main", @"
                 bundle_name = CS.GameEntry.Lua:GetLuaBundleName()
                 is_android = CS.Lua.GacExport.IsAndroid()
-                parsed, parse_error = pcall(CS.System.Int32.Parse, 'not a number')" },
+                parsed, parse_error = pcall(CS.System.Int32.Parse, 'not a number')
+                local rm = CS.UnityEngine.GameObject('Levels'):AddComponent(typeof(CS.LevelEditor.ResourcesManager))
+                spawnable = rm.NetworkSpawnableObjects.Length .. ' ' .. rm.NetworkSpawnableObjects[2].name
+                rm:InitWeaponCategory(1, { 'gun', 'sword' })
+                local weapons = rm.allWeaponList[1]
+                weapons[1] = weapons[0] .. '2'" },
         });
 
         GameRun.Start(data);
@@ -129,5 +134,7 @@ public class LuaRuntimeTests
         Assert.True(global.Get<bool>("is_android"));
         Assert.False(global.Get<bool>("parsed"));
         Assert.Contains("not a number", global.Get<string>("parse_error"));
+        Assert.Equal("3 IceBlock", global.Get<string>("spawnable"));
+        Assert.Equal(new[] { "gun", "gun2" }, LevelEditor.ResourcesManager.Instance.allWeaponList[1]);
     }
 }
