@@ -358,12 +358,23 @@ namespace XLua
                 return LuaDLL.Lua.luaL_error(L, "invalid arguments to " + group.name);
             }
             object result = method.Invoke(target, args);
-            if (((MethodInfo)method).ReturnType == typeof(void))
+            int n = 0;
+            if (((MethodInfo)method).ReturnType != typeof(void))
             {
-                return 0;
+                Push(L, result);
+                n++;
             }
-            Push(L, result);
-            return 1;
+            // Then the values of the out and ref parameters, in order.
+            ParameterInfo[] ps = method.GetParameters();
+            for (int i = 0; i < ps.Length; i++)
+            {
+                if (ps[i].ParameterType.IsByRef && !ps[i].IsIn)
+                {
+                    Push(L, args[i]);
+                    n++;
+                }
+            }
+            return n;
         }
 
         // Picks the overload that best fits the Lua arguments from start on, and converts them.
@@ -390,11 +401,12 @@ namespace XLua
             bool variadic = IsParams(ps);
             int fixedCount = variadic ? ps.Length - 1 : ps.Length;
             args = new object[ps.Length];
+            int arg = 0;
             for (int i = 0; i < fixedCount; i++)
             {
-                if (i < argc)
+                if (!IsOut(ps[i]) && arg < argc)
                 {
-                    args[i] = ConvertArg(L, start + i, ps[i].ParameterType);
+                    args[i] = ConvertArg(L, start + arg++, ps[i].ParameterType);
                 }
                 else
                 {
@@ -404,10 +416,10 @@ namespace XLua
             if (variadic)
             {
                 Type element = ps[fixedCount].ParameterType.GetElementType();
-                Array rest = Array.CreateInstance(element, Math.Max(0, argc - fixedCount));
+                Array rest = Array.CreateInstance(element, Math.Max(0, argc - arg));
                 for (int i = 0; i < rest.Length; i++)
                 {
-                    rest.SetValue(ConvertArg(L, start + fixedCount + i, element), i);
+                    rest.SetValue(ConvertArg(L, start + arg + i, element), i);
                 }
                 args[fixedCount] = rest;
             }
@@ -425,6 +437,12 @@ namespace XLua
             return value ?? (type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : null);
         }
 
+        // An out parameter takes no Lua argument: its value comes back as a result.
+        static bool IsOut(ParameterInfo p)
+        {
+            return p.IsOut && p.ParameterType.IsByRef;
+        }
+
         static bool IsParams(ParameterInfo[] ps)
         {
             return ps.Length > 0 && ps[ps.Length - 1].IsDefined(typeof(ParamArrayAttribute), false);
@@ -434,14 +452,15 @@ namespace XLua
         {
             bool variadic = IsParams(ps);
             int fixedCount = variadic ? ps.Length - 1 : ps.Length;
-            if (!variadic && argc > ps.Length)
-            {
-                return -1;
-            }
             int score = variadic ? 0 : 1;
+            int arg = 0;
             for (int i = 0; i < fixedCount; i++)
             {
-                if (i >= argc)
+                if (IsOut(ps[i]))
+                {
+                    continue;
+                }
+                if (arg >= argc)
                 {
                     if (!ps[i].IsOptional)
                     {
@@ -449,17 +468,21 @@ namespace XLua
                     }
                     continue;
                 }
-                int sc = Score(L, start + i, ps[i].ParameterType);
+                int sc = Score(L, start + arg++, ps[i].ParameterType);
                 if (sc < 0)
                 {
                     return -1;
                 }
                 score += sc;
             }
+            if (!variadic && argc > arg)
+            {
+                return -1;
+            }
             if (variadic)
             {
                 Type element = ps[fixedCount].ParameterType.GetElementType();
-                for (int i = fixedCount; i < argc; i++)
+                for (int i = arg; i < argc; i++)
                 {
                     int sc = Score(L, start + i, element);
                     if (sc < 0)

@@ -120,6 +120,7 @@ public class LuaRuntimeTests
                 bundle_name = CS.GameEntry.Lua:GetLuaBundleName()
                 is_android = CS.Lua.GacExport.IsAndroid()
                 parsed, parse_error = pcall(CS.System.Int32.Parse, 'not a number')
+                tried, tried_value = CS.System.Int32.TryParse('42')
                 local rm = CS.UnityEngine.GameObject('Levels'):AddComponent(typeof(CS.LevelEditor.ResourcesManager))
                 spawnable = rm.NetworkSpawnableObjects.Length .. ' ' .. rm.NetworkSpawnableObjects[2].name
                 rm:InitWeaponCategory(1, { 'gun', 'sword' })
@@ -134,6 +135,8 @@ public class LuaRuntimeTests
         Assert.True(global.Get<bool>("is_android"));
         Assert.False(global.Get<bool>("parsed"));
         Assert.Contains("not a number", global.Get<string>("parse_error"));
+        Assert.True(global.Get<bool>("tried"));
+        Assert.Equal(42, global.Get<int>("tried_value"));
         Assert.Equal("3 IceBlock", global.Get<string>("spawnable"));
         Assert.Equal(new[] { "gun", "gun2" }, LevelEditor.ResourcesManager.Instance.allWeaponList[1]);
     }
