@@ -15,7 +15,20 @@ public class GameRoot : MonoBehaviour
     void Awake()
     {
         Instance = this;
-        LuaBehaviour.SetLuaEnv(new LuaEnv());
+        LuaEnv lua_env = new LuaEnv();
+        // Lua 5.4 has no setfenv; LuaDataMgr reads this one, which rebinds the chunk's _ENV to env.
+        lua_env.DoString(@"
+            function setfenv(fn, env)
+                local i = 1
+                while true do
+                    local name = debug.getupvalue(fn, i)
+                    if name == '_ENV' then debug.upvaluejoin(fn, i, function() return env end, 1) break end
+                    if not name then break end
+                    i = i + 1
+                end
+                return fn
+            end");
+        LuaBehaviour.SetLuaEnv(lua_env);
     }
 
     public byte[] LoadLuaFile(string name)

@@ -81,17 +81,6 @@ public class LuaRuntimeTests
         LuaBehaviour.ClearCaches();
 
         new GameObject("root").AddComponent<GameRoot>();
-        LuaBehaviour.GetLuaEnv().DoString(@"
-            function setfenv(fn, env)
-                local i = 1
-                while true do
-                    local name = debug.getupvalue(fn, i)
-                    if name == '_ENV' then debug.upvaluejoin(fn, i, function() return env end, 1) break end
-                    if not name then break end
-                    i = i + 1
-                end
-                return fn
-            end");
         GameObject go = new GameObject("panel");
         go.SetActive(false);
         LuaBehaviour behaviour = go.AddComponent<LuaBehaviour>();
