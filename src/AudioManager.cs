@@ -8,6 +8,11 @@ public class AudioManager : MonoBehaviour
 {
     public AudioMixer mixer;
 
+    void Start()
+    {
+        SetMixers();
+    }
+
     public void SetMixers()
     {
         mixer.SetFloat("SFXVolume", ToDecibel(OptionsHolder.SFXVolume));

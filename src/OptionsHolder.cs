@@ -1,11 +1,22 @@
+using UnityEngine;
+
 /// <summary>
 /// The player's options; volumes and screen shake run from 0 to 100.
 /// </summary>
 public static class OptionsHolder
 {
-    public static int SFXVolume = 100;
+    //Kept under the PlayerPrefs keys that game_runtime's switches write; full volume where none is stored
+    public static int SFXVolume
+    {
+        get { return PlayerPrefs.GetInt("SFX", 100); }
+        set { PlayerPrefs.SetInt("SFX", value); }
+    }
 
-    public static int musicVolume = 100;
+    public static int musicVolume
+    {
+        get { return PlayerPrefs.GetInt("Music", 100); }
+        set { PlayerPrefs.SetInt("Music", value); }
+    }
 
     public static int shake = 100;
 

@@ -187,14 +187,27 @@ public class LuaServicesTests
         mixer.GetFloat("MusicVolume", out music);
 
         StartWith("after_restart = { CS.game_runtime.GetSoundVolumeState(), CS.game_runtime.GetMusicVolumeState() }", null, persistent);
+        manager = new GameObject("GameManager");
+        manager.AddComponent<GameManager>();
+        AudioMixer restartedMixer = new AudioMixer();
+        manager.AddComponent<AudioManager>().mixer = restartedMixer;
+        EngineLoop.Frame();
+        float sfxAfterRestart, musicAfterRestart, sfxSwitchedOn;
+        restartedMixer.GetFloat("SFXVolume", out sfxAfterRestart);
+        restartedMixer.GetFloat("MusicVolume", out musicAfterRestart);
+        int[] volumesAfterRestart = { OptionsHolder.SFXVolume, OptionsHolder.musicVolume };
+        GameRun.Env.DoString("CS.game_runtime.SwitchSoundVolume(true)");
+        restartedMixer.GetFloat("SFXVolume", out sfxSwitchedOn);
 
         Assert.True(firstLaunch.Get<int, bool>(1));
         Assert.True(firstLaunch.Get<int, bool>(2));
-        Assert.Equal(0, OptionsHolder.SFXVolume);
-        Assert.Equal(100, OptionsHolder.musicVolume);
         Assert.Equal(-80f, sfx);
         Assert.Equal(0f, music);
         Assert.False(Global.Get<LuaTable>("after_restart").Get<int, bool>(1));
         Assert.True(Global.Get<LuaTable>("after_restart").Get<int, bool>(2));
+        Assert.Equal(new[] { 0, 100 }, volumesAfterRestart);
+        Assert.Equal(-80f, sfxAfterRestart);
+        Assert.Equal(0f, musicAfterRestart);
+        Assert.Equal(0f, sfxSwitchedOn);
     }
 }
