@@ -176,10 +176,7 @@ public class LuaServicesTests
     {
         string persistent = GameRun.NewFolder();
         StartWith("first_launch = { CS.game_runtime.GetSoundVolumeState(), CS.game_runtime.GetMusicVolumeState() }", null, persistent);
-        GameObject manager = new GameObject("GameManager");
-        manager.AddComponent<GameManager>();
-        AudioMixer mixer = new AudioMixer();
-        manager.AddComponent<AudioManager>().mixer = mixer;
+        AudioMixer mixer = AddAudioManager();
         GameRun.Env.DoString("CS.game_runtime.SwitchSoundVolume(false) CS.game_runtime.SwitchMusicVolume(true)");
         LuaTable firstLaunch = Global.Get<LuaTable>("first_launch");
         float sfx, music;
@@ -187,10 +184,7 @@ public class LuaServicesTests
         mixer.GetFloat("MusicVolume", out music);
 
         StartWith("after_restart = { CS.game_runtime.GetSoundVolumeState(), CS.game_runtime.GetMusicVolumeState() }", null, persistent);
-        manager = new GameObject("GameManager");
-        manager.AddComponent<GameManager>();
-        AudioMixer restartedMixer = new AudioMixer();
-        manager.AddComponent<AudioManager>().mixer = restartedMixer;
+        AudioMixer restartedMixer = AddAudioManager();
         EngineLoop.Frame();
         float sfxAfterRestart, musicAfterRestart, sfxSwitchedOn;
         restartedMixer.GetFloat("SFXVolume", out sfxAfterRestart);
@@ -209,5 +203,15 @@ public class LuaServicesTests
         Assert.Equal(-80f, sfxAfterRestart);
         Assert.Equal(0f, musicAfterRestart);
         Assert.Equal(0f, sfxSwitchedOn);
+    }
+
+    /// <summary>A GameManager object with an AudioManager, as the game's scene holds them; returns its mixer.</summary>
+    static AudioMixer AddAudioManager()
+    {
+        GameObject manager = new GameObject("GameManager");
+        manager.AddComponent<GameManager>();
+        AudioMixer mixer = new AudioMixer();
+        manager.AddComponent<AudioManager>().mixer = mixer;
+        return mixer;
     }
 }
