@@ -23,12 +23,7 @@ public class MultiplayerLobbyTests
     public void JoiningALobbyOfThisVersionTakesItsTypeAndAsksTheHostToAccept()
     {
         MultiplayerManager manager = Start(host: false);
-        SteamBackend.User = Peer;
-        CSteamID lobby = SteamBackend.CreateLobby(Peer);
-        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.VERSION_KEY, Application.version);
-        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.LOBBY_TYPE_KEY, "k_ELobbyTypePrivate");
-        SteamBackend.User = Me;
-        SteamBackend.JoinLobby(lobby, Me);
+        CSteamID lobby = PeerLobby("k_ELobbyTypePrivate");
 
         manager.OnServerJoined(new LobbyEnter_t { m_ulSteamIDLobby = lobby.m_SteamID }, false);
 

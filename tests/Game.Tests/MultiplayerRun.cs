@@ -71,13 +71,13 @@ static class MultiplayerRun
         }
     }
 
-    /// <summary>A lobby of this version that Peer owns and this machine has joined.</summary>
-    public static CSteamID PeerLobby()
+    /// <summary>A lobby of this version and type that Peer owns and this machine has joined.</summary>
+    public static CSteamID PeerLobby(string lobbyType = "k_ELobbyTypePublic")
     {
         SteamBackend.User = Peer;
         CSteamID lobby = SteamBackend.CreateLobby(Peer);
         SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.VERSION_KEY, Application.version);
-        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.LOBBY_TYPE_KEY, "k_ELobbyTypePublic");
+        SteamMatchmaking.SetLobbyData(lobby, StickFightConstants.LOBBY_TYPE_KEY, lobbyType);
         SteamBackend.User = Me;
         SteamBackend.JoinLobby(lobby, Me);
         return lobby;
