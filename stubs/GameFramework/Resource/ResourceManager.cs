@@ -663,16 +663,7 @@ namespace GameFramework.Resource
 
         internal static int GetCrc32(byte[] bytes)
         {
-            uint crc = 0xFFFFFFFF;
-            foreach (byte b in bytes)
-            {
-                crc ^= b;
-                for (int i = 0; i < 8; i++)
-                {
-                    crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
-                }
-            }
-            return (int)~crc;
+            return unchecked((int)System.IO.Hashing.Crc32.HashToUInt32(bytes));
         }
     }
 }
