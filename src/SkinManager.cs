@@ -302,9 +302,9 @@ public class SkinManager : MonoBehaviour
         }
 
         this.loading_part_asset_name_dict_.Add(part, skin_asset_name);
-        // The shared callbacks carry no user data, so the part is found again by matching the
-        // asset name.
-        GameEntry.Resource.LoadAsset(skin_asset_name, null, 0, this.load_skin_asset_callbacks_, null);
+        // The part goes along as user data for a failed load; a loaded one is found again by
+        // matching the asset name.
+        GameEntry.Resource.LoadAsset(skin_asset_name, null, 0, this.load_skin_asset_callbacks_, part);
         return true;
     }
 
@@ -353,6 +353,7 @@ public class SkinManager : MonoBehaviour
 
     void LoadSkinFailed(string skin_asset_name, GameFramework.Resource.LoadResourceStatus status, string error_message, object user_data)
     {
+        this.loading_part_asset_name_dict_.Remove((SkinPartType)user_data);
         GameFramework.Log.Warning("[SkinManager] load skin part : " + skin_asset_name + " failed");
         GameFramework.Log.Fatal(status + " " + error_message);
     }
@@ -626,10 +627,6 @@ public class SkinManager : MonoBehaviour
         return assetName;
     }
 
-    /// <summary>
-    /// Effects are destroyed but left in the dictionary, so they are still reported by the save
-    /// getters and SaveWear.
-    /// </summary>
     public void ClearFx()
     {
 
@@ -637,5 +634,6 @@ public class SkinManager : MonoBehaviour
         {
             item.Destroy();
         }
+        fx_part_dict_.Clear();
     }
 }

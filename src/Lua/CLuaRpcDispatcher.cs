@@ -373,12 +373,12 @@ namespace Lua
                                     return -6;
                                 }
                                 // BinaryReader.ReadChar decodes a UTF-8 character, so it can
-                                // consume more than one byte while read_size is only increased by
-                                // 1.
+                                // consume more than one byte.
+                                long char_start = data_reader.BaseStream.Position;
                                 double value = data_reader.ReadChar();
 
                                 Lua.lua_pushnumber(luastate_, value);
-                                read_size += 1;
+                                read_size += (int)(data_reader.BaseStream.Position - char_start);
                             }
                             break;
 
@@ -566,7 +566,7 @@ namespace Lua
             string rpc_func = rpc_info.GetFuncName();
 
             // stack : conn_id
-            if (!Lua.lua_isnumber(L, -(param_info.Length + 1)))
+            if (!Lua.lua_isnumber(L, 1))
             {
                 Debug.LogError(string.Format("Call Rpc {0}.{1} faild! Connect ID is not number.", rpc_table, rpc_func));
                 return 0;
@@ -579,7 +579,7 @@ namespace Lua
             msg_writer.Write(rpc_id);
 
             // Stack positions 2 to N+1 hold the typed arguments; position 1 holds the connection
-            // id.
+            // id. Arguments past N+1 are left unread, as Lua leaves extra arguments.
             for (int i=2; i<=param_info.Length + 1; ++i)
             {
                 if (Lua.lua_isnil(L, i))
@@ -588,19 +588,13 @@ namespace Lua
                     return 0;
                 }
 
-                // Relative index of the same argument counted from the top. For example, with 3
-                // params and i=2 it is -3, which equals absolute index 2 only when the stack holds
-                // exactly 1+N values.
-                int param_index = i - 2 - param_info.Length;
+                int param_index = i;
                 char arg_type = param_info[i - 2];
                 switch (arg_type)
                 {
                     case 'b':               // bool
                         if (Lua.lua_isboolean(L, param_index))
                         {
-                            // This reads absolute index i, while the type check above uses
-                            // param_index. The two point at the same slot only when the argument
-                            // count is exact.
                             bool value = Lua.lua_toboolean(L, i);
                             msg_writer.Write(value);
                         }

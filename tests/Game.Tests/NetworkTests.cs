@@ -150,6 +150,21 @@ public class NetworkTests
     }
 
     [Fact]
+    public void ASendCallReadsItsArgumentsFromTheFirst()
+    {
+        using GameServer server = new GameServer();
+        Start(server);
+        Lua<object>(@"
+            Export.SetSendRpcTable('T')
+            Export.AddSendRpcLuaFunc('Two', 'bi')
+            T:Two(0, false, 1)
+            T.Two(0, false, 3, 4)");
+
+        Assert.Equal([0, 0xFF, 7, 0, 0, 0, 3, 0, 0, 0], server.Receive());
+        Assert.True(GameRun.Logged("T.Two faild! Connect ID is not number."));
+    }
+
+    [Fact]
     public void AFullSendBufferKeepsTheConnection()
     {
         using GameServer server = new GameServer();

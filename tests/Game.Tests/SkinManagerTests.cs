@@ -161,8 +161,21 @@ public class SkinManagerTests
         Transform spark = skins.skeleton_bone_dict_[SkinPartType.kLeftHand].Find("spark");
         Assert.NotNull(spark);
         Assert.Equal(new List<string> { "Assets/fx/spark.prefab" }, Global<List<string>>("fx"));
-        Lua("sm:ClearFx()", 0);
+        Lua("sm:ClearFx() fx = sm:GetSaveFXAssetName()", 0);
         Assert.True(spark == null);
+        Assert.Empty(Global<List<string>>("fx"));
+    }
+
+    [Fact]
+    public void AFailedSkinPartLoadLeavesThePartFree()
+    {
+        StartWithSkins();
+        SkinManager skins = Character();
+        Lua("sm:LoadSkeleton('Assets/skin/skeleton.prefab') sm:AddSkinPart(CS.SkinPartType.kHead, 'Assets/skin/none.prefab')");
+
+        Lua("added = sm:AddSkinPart(CS.SkinPartType.kHead, 'Assets/skin/head_a.prefab')");
+        Assert.True(Global<bool>("added"));
+        Assert.True(skins.HasSkinPart(SkinPartType.kHead));
     }
 
     [Fact]
