@@ -260,8 +260,7 @@ public class CSCall
 
         }
 
-        // This fallback is comma separated, so it cannot be parsed as an IP address.
-        return "0,0,0,0";
+        return "0.0.0.0";
     }
 
     /// <summary>

@@ -214,6 +214,10 @@ public class LuaBehaviour : MonoBehaviour
         luaOnPostRender = null;
         luaOnClick = null;
         luaUpdateInterval = null;
+        luaOnApplicationPause = null;
+        luaOnApplicationFocus = null;
+        luaOnApplicationQuit = null;
+        luaOnCollisionEnter = null;
         if (scriptEnv != null)
         {
             scriptEnv.Dispose();

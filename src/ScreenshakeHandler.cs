@@ -54,7 +54,7 @@ public class ScreenshakeHandler : MonoBehaviour {
     {
 		isScreenOnShake = isOn;
 	}
-	public void TurnOnPhoneShake(bool isOn = false)
+	public void TurnOnPhoneShake(bool isOn = true)
     {
 		isPhoneOnShake = isOn;
 	}

@@ -240,13 +240,16 @@ namespace GameRuntime
                 TextAsset bin = GameEntry.Resource.LoadAssetSync(path) as TextAsset;
                 if (bin != null)
                 {
-                    // The bytes are read from an instantiated copy of the asset.
+                    // The bytes are read from an instantiated copy of the asset; both are released
+                    // once read.
                     TextAsset bin_tmp = UnityEngine.Object.Instantiate(bin);
-                    if (bin_tmp.bytes != null)
-                    {
-                        return bin_tmp.bytes;
-                    }
+                    byte[] bytes = bin_tmp.bytes;
+                    UnityEngine.Object.Destroy(bin_tmp);
                     GameEntry.Resource.UnloadAsset(bin);
+                    if (bytes != null)
+                    {
+                        return bytes;
+                    }
                 }
             }
 

@@ -18,12 +18,12 @@ namespace XLua.CSObjectWrap
         public void OnReceiveMsg(string msg)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnReceiveMsg");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)

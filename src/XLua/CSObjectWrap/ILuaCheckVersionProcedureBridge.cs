@@ -18,12 +18,12 @@ namespace XLua.CSObjectWrap
         public void UpdateVersionListSuccessCallback(string download_path, string download_uri)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "UpdateVersionListSuccessCallback");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -50,12 +50,12 @@ namespace XLua.CSObjectWrap
         public void UpdateVersionListFailureCallback(string download_uri, string error_message)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "UpdateVersionListFailureCallback");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -82,12 +82,12 @@ namespace XLua.CSObjectWrap
         public void CheckResourcesCompleteCallback(bool need_update_resources, int removed_count, int update_count, int update_total_length, int update_total_zip_length)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "CheckResourcesCompleteCallback");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -117,12 +117,12 @@ namespace XLua.CSObjectWrap
         public void CheckResourcesFixCallback(int need_fix_count, int need_fix_total_zip_length)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "CheckResourcesFixCallback");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)

@@ -18,12 +18,12 @@ namespace XLua.CSObjectWrap
         public void OnDownloadStart(int download_id, string download_url, string download_path, int downloaded_file_size)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnDownloadStart");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -52,12 +52,12 @@ namespace XLua.CSObjectWrap
         public void OnDownloadUpdate(int download_id, string download_url, string download_path, int downloaded_file_size)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnDownloadUpdate");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -86,12 +86,12 @@ namespace XLua.CSObjectWrap
         public void OnDownloadSuccess(int download_id, string download_url, string download_path, int downloaded_file_size)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnDownloadSuccess");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -120,12 +120,12 @@ namespace XLua.CSObjectWrap
         public void OnDownloadFailure(int download_id, string download_url, string download_path, string error_message)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnDownloadFailure");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)

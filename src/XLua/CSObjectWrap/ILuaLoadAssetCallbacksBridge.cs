@@ -18,13 +18,13 @@ namespace XLua.CSObjectWrap
         public void OnLoadAssetSuccess(int load_id, string asset_name, object asset, float duration)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
         ObjectTranslator translator = luaEnv.translator;
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadAssetSuccess");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -53,12 +53,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadAssetFailure(int load_id, string asset_name, int status, string error_message)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadAssetFailure");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -87,12 +87,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadAssetUpdate(int load_id, string asset_name, float progress)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadAssetUpdate");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -120,12 +120,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadAssetDependencyAsset(int load_id, string asset_name, string dependency_asset_name, int loaded_count, int total_count)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadAssetDependencyAsset");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)

@@ -18,12 +18,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadSceneSuccess(string scene_asset_name, float duration)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadSceneSuccess");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -50,12 +50,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadSceneFailure(string scene_asset_name, int status, string error_message)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadSceneFailure");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -83,12 +83,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadSceneUpdate(string scene_asset_name, float progress)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadSceneUpdate");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
@@ -115,12 +115,12 @@ namespace XLua.CSObjectWrap
         public void OnLoadSceneDependencyAsset(string scene_asset_name, string dependency_asset_name, int loaded_count, int total_count)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "OnLoadSceneDependencyAsset");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)

@@ -18,12 +18,12 @@ namespace XLua.CSObjectWrap
         public void Update(float elapse_second, float real_elapse_second)
         {
             var L = luaEnv.L;
-            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
 
 #if THREAD_SAFT || HOTFIX_ENABLE
             lock (luaEnv.luaEnvLock)
             {
 #endif
+            var errFunc = LuaAPI.load_error_func(L, luaEnv.errorFuncRef);
     LuaAPI.lua_getref(L, luaReference);
 			LuaAPI.xlua_pushasciistring(L, "Update");
 			if (LuaAPI.xlua_pgettable(L, -2) != 0)
