@@ -10,6 +10,7 @@ public class LuaLogic : MonoBehaviour
 {
     public string lua_path = "";
     LuaEnv lua_env = null;
+    LuaTable script_table = null;
 
     Dictionary<string, LuaFunction> lua_functions = new Dictionary<string, LuaFunction>();
 
@@ -26,8 +27,8 @@ public class LuaLogic : MonoBehaviour
 
         LuaTable lua_scripts = lua_env.Global.Get<LuaTable>("lua_logic_scripts");
         // require loads a module only once, so every component with the same lua_path shares this
-        // table.
-        LuaTable script_table = lua_scripts.Get<LuaTable>(lua_path);
+        // table; each call sets transform__ to the calling object's transform first.
+        script_table = lua_scripts.Get<LuaTable>(lua_path);
 
         // Set before the Lua Awake runs so that function can already use transform__.
         script_table.Set("transform__", transform);
@@ -52,6 +53,7 @@ public class LuaLogic : MonoBehaviour
     {
         if (lua_functions["OnEnable"] != null)
         {
+            script_table.Set("transform__", transform);
             lua_functions["OnEnable"].Call();
         }
     }
@@ -60,6 +62,7 @@ public class LuaLogic : MonoBehaviour
     {
         if (lua_functions["Start"] != null)
         {
+            script_table.Set("transform__", transform);
             lua_functions["Start"].Call();
         }
     }
@@ -68,6 +71,7 @@ public class LuaLogic : MonoBehaviour
     {
         if (lua_functions["FixedUpdate"] != null)
         {
+            script_table.Set("transform__", transform);
             lua_functions["FixedUpdate"].Call();
         }
     }
@@ -76,6 +80,7 @@ public class LuaLogic : MonoBehaviour
     {        
         if (lua_functions["Update"] != null)        
         {
+            script_table.Set("transform__", transform);
             lua_functions["Update"].Call();
         }
     }
@@ -84,6 +89,7 @@ public class LuaLogic : MonoBehaviour
     {
         if (lua_functions["LateUpdate"] != null)
         {
+            script_table.Set("transform__", transform);
             lua_functions["LateUpdate"].Call();
         }
     }
@@ -92,6 +98,7 @@ public class LuaLogic : MonoBehaviour
     {
         if (lua_functions["OnWillRenderObject"] != null)
         {
+            script_table.Set("transform__", transform);
             lua_functions["OnWillRenderObject"].Call();
         }
     }

@@ -41,25 +41,30 @@ public class LuaRuntimeTests
                 for _, name in ipairs({ 'Awake', 'OnEnable', 'Start', 'FixedUpdate', 'Update', 'LateUpdate' }) do
                     door[name] = function() door.calls[name] = (door.calls[name] or 0) + 1 end
                 end
+                moved = {}
+                function door.Update() moved[#moved + 1] = door.transform__.gameObject.name end
                 lua_logic_scripts['logic/door'] = door" },
         });
         GameRun.Start(data);
 
-        GameObject go = new GameObject("door");
-        go.SetActive(false);
-        go.AddComponent<LuaLogic>().lua_path = "logic/door";
-        go.SetActive(true);
+        foreach (string name in new[] { "door", "gate" })
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            go.AddComponent<LuaLogic>().lua_path = "logic/door";
+            go.SetActive(true);
+        }
         EngineLoop.Run(2);
 
         LuaTable door = GameRun.Env.Global.Get<LuaTable>("lua_logic_scripts").Get<LuaTable>("logic/door");
         LuaTable calls = door.Get<LuaTable>("calls");
-        Assert.Equal(1, calls.Get<int>("Awake"));
-        Assert.Equal(1, calls.Get<int>("OnEnable"));
-        Assert.Equal(1, calls.Get<int>("Start"));
-        Assert.Equal(2, calls.Get<int>("Update"));
-        Assert.Equal(2, calls.Get<int>("LateUpdate"));
-        Assert.True(calls.Get<int>("FixedUpdate") >= 1);
-        Assert.Same(go.transform, door.Get<Transform>("transform__"));
+        Assert.Equal(2, calls.Get<int>("Awake"));
+        Assert.Equal(2, calls.Get<int>("OnEnable"));
+        Assert.Equal(2, calls.Get<int>("Start"));
+        Assert.Equal(4, calls.Get<int>("LateUpdate"));
+        Assert.True(calls.Get<int>("FixedUpdate") >= 2);
+        // One table for both objects; each Update sees its own object's transform.
+        Assert.Equal(new[] { "door", "gate", "door", "gate" }, GameRun.LuaList("moved"));
     }
 
     [Fact]
