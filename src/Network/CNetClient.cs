@@ -63,6 +63,8 @@ namespace Network
             catch (SocketException e)
             {
                 Debug.LogError(string.Format("[Network] Connect Error: {0}", e.NativeErrorCode));
+                socket_.Close();
+                socket_ = null;
 
                 GameRuntime.LuaComponent sys = GameEntry.Lua;
                 IGac2GasConnMgr connMgr = sys.GetLuaEnv().Global.Get<IGac2GasConnMgr>("Gac2GasConnection");
@@ -123,8 +125,9 @@ namespace Network
                     // Appends after the bytes still unprocessed from earlier calls. If the buffer
                     // is full, the requested length is 0.
                     int size = socket_.Receive(recv_buffer_, recv_size_, buffer_size_ - recv_size_, SocketFlags.None);
-                    // Nothing read into free space means the peer closed the connection.
-                    if (size == 0 && recv_size_ < buffer_size_)
+                    // Nothing read means the peer closed the connection, or that one message fills
+                    // the whole buffer and can never complete.
+                    if (size == 0)
                     {
                         Shutdown();
                         return;
@@ -221,9 +224,9 @@ namespace Network
         {
             if (socket_ != null && socket_.Connected)
             {
-                // The reader wraps the whole buffer, so its Position is an offset from the start
-                // of the unprocessed data.
-                MemoryStream ms = new MemoryStream(recv_buffer_);
+                // The reader wraps the received bytes only, so its Position is an offset from the
+                // start of the unprocessed data and a handler cannot read past them.
+                MemoryStream ms = new MemoryStream(recv_buffer_, 0, recv_size_);
                 BinaryReader reader = new BinaryReader(ms);
 
                 int processed_size = 0;
@@ -259,7 +262,16 @@ namespace Network
 
                     // 执行消息处理函数返回成功处理的大小
                             
-                    int msg_size = handler(reader);
+                    int msg_size;
+                    try
+                    {
+                        msg_size = handler(reader);
+                    }
+                    catch (EndOfStreamException)
+                    {
+                        // The rest of the body has not arrived yet.
+                        msg_size = -1;
+                    }
                     // A negative result means the body is incomplete or invalid. The loop stops,
                     // and processed_size stays at the end of the last complete message so this one
                     // is parsed again once more bytes arrive.

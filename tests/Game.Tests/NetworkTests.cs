@@ -222,6 +222,35 @@ public class NetworkTests
     }
 
     [Fact]
+    public void APingSplitAcrossReadsIsWaitedFor()
+    {
+        using GameServer server = new GameServer();
+        Start(server);
+
+        server.Send([3, 0xFC]);
+        Frames();
+        server.Send(BitConverter.GetBytes(1234u));
+        Frames();
+
+        Assert.Equal("connected", Calls());
+    }
+
+    [Fact]
+    public void AMessageLargerThanTheBufferDisconnects()
+    {
+        using GameServer server = new GameServer();
+        Start(server);
+        System.Threading.Tasks.Task sending = System.Threading.Tasks.Task.Run(() => server.Send(2, [.. BitConverter.GetBytes(300000u), .. new byte[300000]]));
+        for (int i = 0; i < 20 && !sending.IsCompleted; i++)
+        {
+            Frames();
+        }
+        Frames();
+
+        Assert.Equal("connected,disconnected", Calls());
+    }
+
+    [Fact]
     public void InitCSharpLuaRpcBindsTheGac2gasTable()
     {
         Start();
