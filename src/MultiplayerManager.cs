@@ -255,7 +255,7 @@ public class MultiplayerManager : MonoBehaviour
         if (mDestructiblePiecesRuntime.ContainsKey(index))
         {
             mDestructiblePiecesRuntime.TryGetValue(index, out var oldPiece);
-            Destroy(oldPiece.gameObject);
+            if (oldPiece != null) Destroy(oldPiece.gameObject);
             mDestructiblePiecesRuntime.Remove(index);
             removed = true;
         }
@@ -802,8 +802,8 @@ public class MultiplayerManager : MonoBehaviour
         ushort destructibleNetID = 0;
         if (isDestructible)
         {
-            if (!HasFlag(spawnType, SpawnableObjectType.ShallSyncPosition))
-                destructibleNetID = GetNextRuntimeDestructiblePieceSpawnID();
+            //A piece that syncs its position is registered by this id as well
+            destructibleNetID = GetNextRuntimeDestructiblePieceSpawnID();
 
             spawnType |= SpawnableObjectType.Destructible;
         }
@@ -873,6 +873,8 @@ public class MultiplayerManager : MonoBehaviour
         {
             if (!mDestructiblePiecesRuntime.ContainsKey(i))
             {
+                //Reserved until its spawn comes back, so the next spawn gets another id
+                mDestructiblePiecesRuntime.Add(i, null);
                 return i;
             }
         }

@@ -36,6 +36,22 @@ public class MultiplayerObjectTests
     }
 
     [Fact]
+    public void PiecesSpawnedBeforeTheServerAnswersKeepTheirOwnIds()
+    {
+        MultiplayerManager manager = Start(host: true);
+        Host(manager);
+        GameRun.Env.Global.Set("ice", LevelEditor.ResourcesManager.Instance.NetworkSpawnableObjects[2]);
+        Do(@"local sent = {}
+            function gac2gas:ObjectSpawned(conn, ...) sent[#sent + 1] = table.pack(...) end
+            MM.Instance:SpawnObject(ice, CS.UnityEngine.Vector3(0, 1, 2), 0, false)
+            MM.Instance:SpawnObject(ice, CS.UnityEngine.Vector3(0, 3, 4), 0, true)
+            for _, s in ipairs(sent) do MM.Instance:OnObjectSpawned(table.unpack(s, 1, 10)) end");
+        EngineLoop.Frame();
+
+        Assert.Equal(2, Object.FindObjectsOfType<DestructiblePiece>().Length);
+    }
+
+    [Fact]
     public void AMapPieceHitHardEnoughBreaksOnEveryMachine()
     {
         MultiplayerManager manager = Start(host: true);
