@@ -38,16 +38,23 @@ public class HttpClient
             Debug.LogError("error:" + www.error);
         }
 
-        // The callback fires only when the status line contains 200. Any other status is only
-        // logged.
-        if (www.responseHeaders["STATUS"].Contains("200") && callback != null)
+        // The callback fires when the status line contains 200, or with the error and code 0 when
+        // no response came. Any other status is only logged.
+        string status;
+        if (!www.responseHeaders.TryGetValue("STATUS", out status))
+        {
+            if (callback != null)
+                callback(www.error, 0, www.text);
+        }
+        else if (status.Contains("200") && callback != null)
         {
             callback(www.error, 200, www.text);
         }
         else
         {
-            Debug.LogWarning(string.Format("error:{0},STATUS:{1}", www.error, www.responseHeaders["STATUS"]));
+            Debug.LogWarning(string.Format("error:{0},STATUS:{1}", www.error, status));
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -87,6 +94,7 @@ public class HttpClient
         CopyStream(image_stream, image_file_stream, webRequest.downloadedBytes);
         image_stream.Close();
         image_file_stream.Close();
+        z.Close();
         if (callback != null)
             callback(webRequest.error, webRequest.responseCode);
         webRequest.Dispose();
@@ -138,6 +146,7 @@ public class HttpClient
         if (callback != null)
             callback(www.downloadHandler.text);
         Debug.Log("======================== text = " + www.downloadHandler.text);
+        www.Dispose();
     }
 
     /// <summary>

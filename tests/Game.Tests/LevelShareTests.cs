@@ -71,4 +71,14 @@ public class LevelShareTests
         Assert.Null(GameRun.Env.Global.Get<string>("got"));
         Assert.Equal("404", Run("CS.CSCall.DownLoadFile('" + server.Prefix + "levels/m1', 'm1', 'OnlineLevels', function(e, c) got = tostring(c) done = true end)"));
     }
+
+    [Fact]
+    public void AnUploadThatGetsNoResponseGivesTheCallerItsError()
+    {
+        LevelServer server = new LevelServer(Token, "");
+        server.Dispose();
+        Start();
+
+        Assert.Equal("true 0", Run("CS.CSCall.SetHome('" + server.Prefix + "levels/m1', 'm1', '" + Token + "', function(e, c) got = tostring(e ~= nil) .. ' ' .. c done = true end)"));
+    }
 }
