@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Servers;
 using UnityEngine;
 using Xunit;
@@ -240,7 +241,7 @@ public class NetworkTests
     {
         using GameServer server = new GameServer();
         Start(server);
-        System.Threading.Tasks.Task sending = System.Threading.Tasks.Task.Run(() => server.Send(2, [.. BitConverter.GetBytes(300000u), .. new byte[300000]]));
+        Task sending = Task.Run(() => server.Send(2, [.. BitConverter.GetBytes(300000u), .. new byte[300000]]));
         for (int i = 0; i < 20 && !sending.IsCompleted; i++)
         {
             Frames();
