@@ -802,8 +802,8 @@ public class MultiplayerManager : MonoBehaviour
         ushort destructibleNetID = 0;
         if (isDestructible)
         {
-            //A piece that syncs its position is registered by this id as well
-            destructibleNetID = GetNextRuntimeDestructiblePieceSpawnID();
+            if (!HasFlag(spawnType, SpawnableObjectType.ShallSyncPosition))
+                destructibleNetID = GetNextRuntimeDestructiblePieceSpawnID();
 
             spawnType |= SpawnableObjectType.Destructible;
         }

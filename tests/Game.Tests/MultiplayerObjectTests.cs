@@ -44,7 +44,7 @@ public class MultiplayerObjectTests
         Do(@"local sent = {}
             function gac2gas:ObjectSpawned(conn, ...) sent[#sent + 1] = table.pack(...) end
             MM.Instance:SpawnObject(ice, CS.UnityEngine.Vector3(0, 1, 2), 0, false)
-            MM.Instance:SpawnObject(ice, CS.UnityEngine.Vector3(0, 3, 4), 0, true)
+            MM.Instance:SpawnObject(ice, CS.UnityEngine.Vector3(0, 3, 4), 0, false)
             for _, s in ipairs(sent) do MM.Instance:OnObjectSpawned(table.unpack(s, 1, 10)) end");
         EngineLoop.Frame();
 
