@@ -255,7 +255,7 @@ public class MultiplayerManager : MonoBehaviour
         if (mDestructiblePiecesRuntime.ContainsKey(index))
         {
             mDestructiblePiecesRuntime.TryGetValue(index, out var oldPiece);
-            Destroy(oldPiece.gameObject);
+            if (oldPiece != null) Destroy(oldPiece.gameObject);
             mDestructiblePiecesRuntime.Remove(index);
             removed = true;
         }
@@ -873,6 +873,8 @@ public class MultiplayerManager : MonoBehaviour
         {
             if (!mDestructiblePiecesRuntime.ContainsKey(i))
             {
+                //Reserved until its spawn comes back, so the next spawn gets another id
+                mDestructiblePiecesRuntime.Add(i, null);
                 return i;
             }
         }
