@@ -23,11 +23,11 @@ static class MassRun
 
     /// <summary>
     /// StartUnity, then a debug sign-in with the account, or with the token when given; waits for
-    /// the server's answer unless told not to.
+    /// the server's answer unless told not to. An early call runs before the component starts.
     /// </summary>
-    public static void Login(int port, string account, string token = null, bool wait = true)
+    public static void Login(int port, string account, string token = null, bool wait = true, Action early = null)
     {
-        Prepare(port);
+        Prepare(port, early);
         if (token == null)
         {
             MassAPI.SetDebugParam("account", account);
@@ -40,7 +40,7 @@ static class MassRun
     }
 
     /// <summary>StartUnity on a fresh manager, in debug mode with the server on this machine.</summary>
-    public static void Prepare(int port)
+    public static void Prepare(int port, Action early = null)
     {
         Stop();
         lock (GameRun.Log)
@@ -50,6 +50,7 @@ static class MassRun
         typeof(MassManager).GetField("instance_", Private).SetValue(null, null);
         typeof(MassManager).GetField("isDestroy", Private).SetValue(null, false);
         MassComponent.StartUnity("game-1");
+        early?.Invoke();
         EngineLoop.Frame();
         MassAPI.SetDebugMode();
         MassAPI.SetDebugParam("server", "127.0.0.1:" + port);

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Mass.Core;
 using Servers;
 using UnityEngine;
@@ -48,6 +50,38 @@ public class MassTests : IDisposable
         MassRun.Login(server.Port, null, "token-1");
 
         Assert.Equal("dora", MassRun.Manager.MassUser().GetMyProfile().name);
+    }
+
+    [Fact]
+    public void TheSandboxChosenBeforeTheComponentStartsStillSignsIn()
+    {
+        MassRun.Login(server.Port, "alice", early: Mass.Interface.MassAPI.SetSandboxEnv);
+
+        Assert.Equal("alice", MassRun.Manager.MassUser().GetMyProfile().name);
+    }
+
+    [Fact]
+    public void AClosedOrResetConnectionIsSeenAndLaterCallsWait()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        foreach (bool reset in new[] { false, true })
+        {
+            MassRun.Login(((IPEndPoint)listener.LocalEndpoint).Port, "alice", wait: false);
+            using (Socket socket = listener.AcceptSocket())
+            using (NetworkStream stream = new NetworkStream(socket))
+            {
+                byte[] head = new byte[4];
+                stream.ReadExactly(head);
+                stream.ReadExactly(new byte[BitConverter.ToUInt32(head, 0)]);
+                socket.LingerState = new LingerOption(reset, 0);
+            }
+            MassRun.Until(() => GameRun.Logged(reset ? "Disconnected:ConnectionReset" : "Disconnected"));
+            MassRun.Manager.RpcServerAddFollow("bob");
+            System.Threading.Thread.Sleep(100);
+            Assert.Single((System.Collections.IList)MassRun.Field("pending_msg_", MassRun.Field("client_", MassRun.Manager)));
+        }
+        listener.Stop();
     }
 
     [Fact]

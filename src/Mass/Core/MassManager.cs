@@ -93,7 +93,11 @@ namespace Mass.Core
         public void SetSandboxEnv(bool is_sandbox)
         {
             is_sandbox_env_ = is_sandbox;
-            UpdateServer();
+            // Before Initialize there is no client yet; Initialize applies the choice.
+            if (client_ != null)
+            {
+                UpdateServer();
+            }
         }
 
         /// <summary>
@@ -109,7 +113,6 @@ namespace Mass.Core
             }
             if (is_sandbox_env_)
             {
-                // client_ must exist here, so this is only reachable after Initialize created it.
                 client_.SetServer(new MassServer
                 {
                     host = "203.0.113.10",

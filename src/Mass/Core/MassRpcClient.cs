@@ -131,9 +131,8 @@ namespace Mass.Core
                         // Back to the first state, so a failed connect is reported once.
                         state_ = MassClientState.Initialize;
                         var args = new ConnectedEventArgs { is_success = false };
-                        // Handlers run on the polling thread, and with no subscriber this throws a
-                        // null reference.
-                        connected(this, args);
+                        // Handlers run on the polling thread; with no subscriber nothing is raised.
+                        connected?.Invoke(this, args);
                     }
                     else if (is_writable)
                     {
@@ -141,7 +140,7 @@ namespace Mass.Core
                         // are sent on the next writable poll.
                         state_ = MassClientState.IoReady;
                         var args = new ConnectedEventArgs { is_success = true };
-                        connected(this, args);
+                        connected?.Invoke(this, args);
                     }
                     break;
                 case MassClientState.IoReady:
@@ -149,7 +148,8 @@ namespace Mass.Core
                     {
                         ReceivePacket();
                     }
-                    if (is_writable)
+                    // Nothing is sent on a connection that the read just found closed.
+                    if (is_writable && state_ == MassClientState.IoReady)
                     {
                         ContinueSendPacket();
                     }
@@ -215,6 +215,14 @@ namespace Mass.Core
                 try
                 {
                     int n = client_socket_.Receive(in_buffer_, in_buffer_pos_, left, SocketFlags.None);
+                    // Zero bytes mean the server closed the connection, so the client leaves
+                    // IoReady.
+                    if (n == 0)
+                    {
+                        MassLogger.LogError("[MassRpcClient]Disconnected");
+                        state_ = MassClientState.Initialize;
+                        break;
+                    }
                     in_buffer_pos_ += n;
                     // A short read means the socket is drained for now; a full read loops to fetch
                     // more.
@@ -223,10 +231,15 @@ namespace Mass.Core
                         break;
                     }
                 }
-                catch (SocketException)
+                catch (SocketException SCE)
                 {
-                    // Would-block means drained; any other error ends this read too, so the loop
-                    // in MassManager.Run still sees Shutdown.
+                    // Would-block means drained; any other error ends the connection, so the
+                    // client leaves IoReady.
+                    if (SCE.SocketErrorCode != SocketError.WouldBlock)
+                    {
+                        MassLogger.LogError("[MassRpcClient]Disconnected:" + SCE.SocketErrorCode);
+                        state_ = MassClientState.Initialize;
+                    }
                     break;
                 }
             }
