@@ -50,6 +50,7 @@ namespace Mass
         public int Serialize(ref byte[] bytes, int offset, MassRpcMessage value, IFormatterResolver formatterResolver)
         {
             int startOffset = offset;
+            offset += MessagePackBinary.WriteArrayHeader(ref bytes, offset, 2);
             offset += MessagePackBinary.WriteString(ref bytes, offset, value.MethodName);
             // Unregistered methods fall back to object serialization.
             SerializeAction parameterSerialize = MethodParametersType.TryGetValue(value.MethodName, out RpcParametersCodec codec) ? codec.Serialize : RpcParametersHelper.Serialize<object>;
@@ -59,6 +60,7 @@ namespace Mass
 
         public MassRpcMessage Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize)
         {
+            int startOffset = offset;
             MessagePackType msgType = MessagePackBinary.GetMessagePackType(bytes, offset);
             if (msgType != MessagePackType.Array)
             {
@@ -87,8 +89,7 @@ namespace Mass
             int valueSize = 0;
             object methodParameters = parameterDeserialize(bytes, offset, formatterResolver, out valueSize);
             offset += valueSize;
-            // offset began at the message start, so this is the total bytes consumed.
-            readSize = offset;
+            readSize = offset - startOffset;
             return new MassRpcMessage
             {
                 MethodName = method_name,

@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Mass;
 using Mass.Core;
+using MessagePack;
 using Servers;
 using UnityEngine;
 using UnityEngine.UI;
@@ -82,6 +84,19 @@ public class MassTests : IDisposable
             Assert.Single((System.Collections.IList)MassRun.Field("pending_msg_", MassRun.Field("client_", MassRun.Manager)));
         }
         listener.Stop();
+    }
+
+    [Fact]
+    public void RpcMessagesWrittenByTheFormatterReadBackInsideAnArray()
+    {
+        new MassRpcClient();
+        MassRpcMessage hello = new MassRpcMessage { MethodName = "Hello", MethodParameters = new object[] { "a", 1 } };
+        MassRpcMessage bye = new MassRpcMessage { MethodName = "Bye", MethodParameters = "b" };
+
+        MassRpcMessage[] back = MessagePackSerializer.Deserialize<MassRpcMessage[]>(MessagePackSerializer.Serialize(new[] { hello, bye }));
+
+        Assert.Equal(new[] { "Hello", "Bye" }, back.Select(message => message.MethodName));
+        Assert.Equal("b", back[1].MethodParameters);
     }
 
     [Fact]
