@@ -41,6 +41,8 @@ namespace Mass
         {
             MsgData = data;
             SetPanelContent();
+            // A panel freed by ResetPanel counts down again for its new invite.
+            startCountTime = true;
         }
 
         private void SetPanelContent()

@@ -32,6 +32,12 @@ namespace Mass
             // Team data may arrive after Start, so Refresh is run again on each update.
             MassManager.Instance.MassTeam().ReplyActionTeamData += Refresh;
         }
+
+        void OnDestroy()
+        {
+            // Unsubscribes so the team module does not call into a destroyed component.
+            MassManager.Instance.MassTeam().ReplyActionTeamData -= Refresh;
+        }
         
         void FindObjects()
         {

@@ -192,6 +192,14 @@ public class MassTests : IDisposable
             MassRun.Until(() => MassRun.Texts(MassRun.Rows(talk, "chatpopo_1"), "Text").SequenceEqual(new[] { "hello alice" }));
             Assert.Equal(new[] { "hello bob" }, MassRun.Texts(MassRun.Rows(talk, "chatpopo_my"), "Text"));
             Assert.Equal(new[] { "hello bob", "hello alice" }, MassRun.Manager.MassChat().GetConversation("bob").GetMessageList().Select(m => m.content));
+
+            MassUIManager.Instance.OpenPanel("MessagePanel", "bob");
+            EngineLoop.Frame();
+            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Mass.Unity.UI.MessageScrollViewItem>().Length);
+            message.GetComponent<Mass.Unity.UI.MessagePanel>().Close();
+            bob.Call("SendChat", "alice", "bye alice");
+            MassRun.Until(() => MassRun.Manager.MassChat().GetConversation("bob").GetMessageList().Count == 3);
+            Assert.False(GameRun.Logged("Exception"));
         }
     }
 
@@ -296,6 +304,7 @@ public class MassTests : IDisposable
         Transform main = MassRun.Panel("MainPanel");
         Assert.True(main.Find("bg/middle/friendlist_group").gameObject.activeSelf);
         main.Find("bg/bottom/toggle_team").GetComponent<Toggle>().isOn = true;
+        EngineLoop.Frame();
         Assert.Equal(new[] { false, true, false }, new[] { "friendlist", "team", "search" }.Select(f => main.Find("bg/middle/" + f + "_group").gameObject.activeSelf));
         Assert.False(main.Find("bg/bottom/toggle_friendlist/Background/Checkmark").gameObject.activeSelf);
         main.Find("bg/bottom/toggle_discover").GetComponent<Toggle>().isOn = true;
@@ -308,12 +317,39 @@ public class MassTests : IDisposable
         MassRun.Click(main, "btn_close");
         Assert.Null(MassRun.Panel("MainPanel"));
         Assert.Null(MassRun.Panel("BlankPanel"));
+        Assert.Null(MassRun.Field("ReplyActionTeamData", MassRun.Manager.MassTeam()));
 
         open.GetComponent<Button>().onClick.Invoke();
         EngineLoop.Frame();
         MassRun.Panel("BlankPanel").GetComponent<Button>().onClick.Invoke();
         Assert.Null(MassRun.Panel("MainPanel"));
         Assert.Null(MassRun.Panel("BlankPanel"));
+    }
+
+    [Fact]
+    public void AnInvitePopUpReusedAfterAResetCountsDownAgain()
+    {
+        GameObject popup = new GameObject("InviteMessagePanel", typeof(Animator));
+        (string, Type)[] parts =
+        {
+            ("bg", typeof(RectTransform)), ("bg/progress", typeof(RectTransform)), ("bg/progress/progressfilled", typeof(Image)),
+            ("bg/text", typeof(Text)), ("bg/text/gameico", typeof(Image)), ("bg/btn_yes", typeof(Button)), ("bg/btn_no", typeof(Button)),
+        };
+        foreach ((string path, Type type) in parts)
+        {
+            int slash = path.LastIndexOf('/');
+            new GameObject(path.Substring(slash + 1), type).transform.SetParent(slash < 0 ? popup.transform : popup.transform.Find(path.Substring(0, slash)));
+        }
+        InviteMessagePanel panel = popup.AddComponent<InviteMessagePanel>();
+
+        panel.ResetPanel(false);
+        panel.SetMsgData(new ChatMessageData());
+        for (int i = 0; i < 60; i++)
+        {
+            EngineLoop.Frame();
+        }
+
+        Assert.InRange(panel.ProgressImage.fillAmount, 0.1f, 0.3f);
     }
 
     [Fact]

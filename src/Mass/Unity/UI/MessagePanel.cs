@@ -62,6 +62,14 @@ namespace Mass.Unity.UI
             AddListener();
         }
 
+        void OnDestroy()
+        {
+            // Unhooks the conversation listener so a later message does not reach a destroyed
+            // panel.
+            if (player_id != null)
+                MassManager.Instance.MassChat().RemoveConversationNewMessageListener(player_id, OnNewMessage);
+        }
+
         private void AddListener()
         {
             sendButton.onClick.AddListener(OnSendBtnClicked);
@@ -209,9 +217,9 @@ namespace Mass.Unity.UI
         {
             foreach (var scroll_item in conversation_scroll_item_)
             {
-                // Detaches bubbles instead of destroying them, and resets content height to 0 so
-                // the next layout starts from the top.
-                scroll_item.transform.parent = null;
+                // Destroys the bubbles, and resets content height to 0 so the next layout starts
+                // from the top.
+                Destroy(scroll_item);
             }
             conversation_scroll_item_.Clear();
             content.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(content.transform.GetComponent<RectTransform>().sizeDelta.x, 0);

@@ -56,6 +56,12 @@ namespace Mass.Unity.UI.MainPanel
             ScrollComp.FullUpdate();
         }
 
+        void OnDestroy()
+        {
+            // Unsubscribes so the friend module does not call into a destroyed component.
+            MassManager.Instance.MassFriend().ReplyActionFriendSearch -= UpdateScrollView;
+        }
+
         private void AddComponents()
         {
             ScrollComp = ScrollView.AddComponent<MassLoopScrollView>();
