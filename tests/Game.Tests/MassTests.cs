@@ -353,6 +353,16 @@ public class MassTests : IDisposable
     }
 
     [Fact]
+    public void EveryLanguageOfTheTeamMessagesTakesThePlayerName()
+    {
+        foreach (string key in new[] { "%s同意了您的入队申请", "请求加入%s队伍", "您邀请了%s加入队伍" })
+        {
+            Mass.StaticData.Lang.LangItem item = Mass.StaticData.Lang.Lang.Data[key];
+            Assert.All(typeof(Mass.StaticData.Lang.LangItem).GetFields(), field => Assert.Contains("%s", (string)field.GetValue(item)));
+        }
+    }
+
+    [Fact]
     public void AQuitEndsTheWorkThread()
     {
         MassRun.Login(server.Port, "alice");

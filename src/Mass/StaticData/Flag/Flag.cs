@@ -203,7 +203,7 @@ namespace Mass.StaticData.Flag
 		}
 		,{
 			"Dominica",
-			new FlagItem {flag = "Dominica", continent = "欧洲", icon = "Dominica"}
+			new FlagItem {flag = "Dominica", continent = "美洲", icon = "Dominica"}
 		}
 		,{
 			"Dominican Republic",
@@ -259,7 +259,7 @@ namespace Mass.StaticData.Flag
 		}
 		,{
 			"Georgia",
-			new FlagItem {flag = "Georgia", continent = "美洲", icon = "Georgia"}
+			new FlagItem {flag = "Georgia", continent = "亚洲", icon = "Georgia"}
 		}
 		,{
 			"Germany",

@@ -340,15 +340,15 @@ namespace Mass.StaticData.Lang
                 zh_Hans = "%s同意了您的入队申请",
                 zh_Hant = "%s同意了您的入隊申請",
                 en = "%s has accepted your team-up request.",
-                jp = "あなたの登録申請に合意した％s",
-                kr = "% s이 (가) 등록 신청서에 동의했습니다.",
-                fr = "% s a accepté votre demande d'inscription",
-                de = "% s hat Ihrem Registrierungsantrag zugestimmt",
-                pb = "% s accedió a su solicitud de inscripción",
-                ru = "% s согласились с заявлением о регистрации",
-                es = "% s concordou com o seu pedido de inscrição",
-                th = "% s เห็นด้วยกับใบสมัครการลงทะเบียนของคุณ",
-                vn = "% s đã đồng ý với đơn đăng ký của bạn"
+                jp = "あなたの登録申請に合意した%s",
+                kr = "%s이 (가) 등록 신청서에 동의했습니다.",
+                fr = "%s a accepté votre demande d'inscription",
+                de = "%s hat Ihrem Registrierungsantrag zugestimmt",
+                pb = "%s accedió a su solicitud de inscripción",
+                ru = "%s согласились с заявлением о регистрации",
+                es = "%s concordou com o seu pedido de inscrição",
+                th = "%s เห็นด้วยกับใบสมัครการลงทะเบียนของคุณ",
+                vn = "%s đã đồng ý với đơn đăng ký của bạn"
             }
 
             },
@@ -356,15 +356,15 @@ namespace Mass.StaticData.Lang
                 zh_Hans = "请求加入%s队伍",
                 zh_Hant = "請求加入%s隊伍",
                 en = "Apply to join %s's team.",
-                jp = "％sチームへの参加リクエスト",
-                kr = "% s 팀에 가입 요청",
-                fr = "Demande de rejoindre l'équipe de% s",
-                de = "Fordern Sie an, dem% s-Team beizutreten",
-                pb = "Solicitud para unirse al equipo de% s",
-                ru = "Запрос на участие в команде% s",
-                es = "Pedido para se juntar à equipe% s",
-                th = "คำขอเข้าร่วมทีม% s",
-                vn = "Yêu cầu tham gia nhóm% s"
+                jp = "%sチームへの参加リクエスト",
+                kr = "%s 팀에 가입 요청",
+                fr = "Demande de rejoindre l'équipe de %s",
+                de = "Fordern Sie an, dem %s-Team beizutreten",
+                pb = "Solicitud para unirse al equipo de %s",
+                ru = "Запрос на участие в команде %s",
+                es = "Pedido para se juntar à equipe %s",
+                th = "คำขอเข้าร่วมทีม %s",
+                vn = "Yêu cầu tham gia nhóm %s"
             }
 
             },
@@ -372,15 +372,15 @@ namespace Mass.StaticData.Lang
                 zh_Hans = "您邀请了%s加入队伍",
                 zh_Hant = "您邀請了%s加入隊伍",
                 en = "You have invited %s to your team.",
-                jp = "％sさんをチームに招待しました",
-                kr = "% s 님을 팀에 초대했습니다.",
-                fr = "Vous avez invité% s à rejoindre l'équipe",
-                de = "Du hast% s eingeladen, dem Team beizutreten",
-                pb = "Invitaste a% s a unirte al equipo.",
-                ru = "Вы пригласили% s присоединиться к команде",
-                es = "Você convidou% s para participar do time",
-                th = "คุณได้เชิญ% s เข้าร่วมทีม",
-                vn = "Bạn đã mời% s tham gia nhóm"
+                jp = "%sさんをチームに招待しました",
+                kr = "%s 님을 팀에 초대했습니다.",
+                fr = "Vous avez invité %s à rejoindre l'équipe",
+                de = "Du hast %s eingeladen, dem Team beizutreten",
+                pb = "Invitaste a %s a unirte al equipo.",
+                ru = "Вы пригласили %s присоединиться к команде",
+                es = "Você convidou %s para participar do time",
+                th = "คุณได้เชิญ %s เข้าร่วมทีม",
+                vn = "Bạn đã mời %s tham gia nhóm"
             }
 
             },
