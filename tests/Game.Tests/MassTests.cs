@@ -1,6 +1,10 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Mass;
 using Mass.Core;
+using MessagePack;
 using Servers;
 using UnityEngine;
 using UnityEngine.UI;
@@ -48,6 +52,51 @@ public class MassTests : IDisposable
         MassRun.Login(server.Port, null, "token-1");
 
         Assert.Equal("dora", MassRun.Manager.MassUser().GetMyProfile().name);
+    }
+
+    [Fact]
+    public void TheSandboxChosenBeforeTheComponentStartsStillSignsIn()
+    {
+        MassRun.Login(server.Port, "alice", early: Mass.Interface.MassAPI.SetSandboxEnv);
+
+        Assert.Equal("alice", MassRun.Manager.MassUser().GetMyProfile().name);
+    }
+
+    [Fact]
+    public void AClosedOrResetConnectionIsSeenAndLaterCallsWait()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        foreach (bool reset in new[] { false, true })
+        {
+            MassRun.Login(((IPEndPoint)listener.LocalEndpoint).Port, "alice", wait: false);
+            using (Socket socket = listener.AcceptSocket())
+            using (NetworkStream stream = new NetworkStream(socket))
+            {
+                byte[] head = new byte[4];
+                stream.ReadExactly(head);
+                stream.ReadExactly(new byte[BitConverter.ToUInt32(head, 0)]);
+                socket.LingerState = new LingerOption(reset, 0);
+            }
+            MassRun.Until(() => GameRun.Logged(reset ? "Disconnected:ConnectionReset" : "Disconnected"));
+            MassRun.Manager.RpcServerAddFollow("bob");
+            System.Threading.Thread.Sleep(100);
+            Assert.Single((System.Collections.IList)MassRun.Field("pending_msg_", MassRun.Field("client_", MassRun.Manager)));
+        }
+        listener.Stop();
+    }
+
+    [Fact]
+    public void RpcMessagesWrittenByTheFormatterReadBackInsideAnArray()
+    {
+        new MassRpcClient();
+        MassRpcMessage hello = new MassRpcMessage { MethodName = "Hello", MethodParameters = new object[] { "a", 1 } };
+        MassRpcMessage bye = new MassRpcMessage { MethodName = "Bye", MethodParameters = "b" };
+
+        MassRpcMessage[] back = MessagePackSerializer.Deserialize<MassRpcMessage[]>(MessagePackSerializer.Serialize(new[] { hello, bye }));
+
+        Assert.Equal(new[] { "Hello", "Bye" }, back.Select(message => message.MethodName));
+        Assert.Equal("b", back[1].MethodParameters);
     }
 
     [Fact]
@@ -143,6 +192,14 @@ public class MassTests : IDisposable
             MassRun.Until(() => MassRun.Texts(MassRun.Rows(talk, "chatpopo_1"), "Text").SequenceEqual(new[] { "hello alice" }));
             Assert.Equal(new[] { "hello bob" }, MassRun.Texts(MassRun.Rows(talk, "chatpopo_my"), "Text"));
             Assert.Equal(new[] { "hello bob", "hello alice" }, MassRun.Manager.MassChat().GetConversation("bob").GetMessageList().Select(m => m.content));
+
+            MassUIManager.Instance.OpenPanel("MessagePanel", "bob");
+            EngineLoop.Frame();
+            Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Mass.Unity.UI.MessageScrollViewItem>().Length);
+            message.GetComponent<Mass.Unity.UI.MessagePanel>().Close();
+            bob.Call("SendChat", "alice", "bye alice");
+            MassRun.Until(() => MassRun.Manager.MassChat().GetConversation("bob").GetMessageList().Count == 3);
+            Assert.False(GameRun.Logged("Exception"));
         }
     }
 
@@ -247,6 +304,7 @@ public class MassTests : IDisposable
         Transform main = MassRun.Panel("MainPanel");
         Assert.True(main.Find("bg/middle/friendlist_group").gameObject.activeSelf);
         main.Find("bg/bottom/toggle_team").GetComponent<Toggle>().isOn = true;
+        EngineLoop.Frame();
         Assert.Equal(new[] { false, true, false }, new[] { "friendlist", "team", "search" }.Select(f => main.Find("bg/middle/" + f + "_group").gameObject.activeSelf));
         Assert.False(main.Find("bg/bottom/toggle_friendlist/Background/Checkmark").gameObject.activeSelf);
         main.Find("bg/bottom/toggle_discover").GetComponent<Toggle>().isOn = true;
@@ -259,12 +317,49 @@ public class MassTests : IDisposable
         MassRun.Click(main, "btn_close");
         Assert.Null(MassRun.Panel("MainPanel"));
         Assert.Null(MassRun.Panel("BlankPanel"));
+        Assert.Null(MassRun.Field("ReplyActionTeamData", MassRun.Manager.MassTeam()));
 
         open.GetComponent<Button>().onClick.Invoke();
         EngineLoop.Frame();
         MassRun.Panel("BlankPanel").GetComponent<Button>().onClick.Invoke();
         Assert.Null(MassRun.Panel("MainPanel"));
         Assert.Null(MassRun.Panel("BlankPanel"));
+    }
+
+    [Fact]
+    public void AnInvitePopUpReusedAfterAResetCountsDownAgain()
+    {
+        GameObject popup = new GameObject("InviteMessagePanel", typeof(Animator));
+        (string, Type)[] parts =
+        {
+            ("bg", typeof(RectTransform)), ("bg/progress", typeof(RectTransform)), ("bg/progress/progressfilled", typeof(Image)),
+            ("bg/text", typeof(Text)), ("bg/text/gameico", typeof(Image)), ("bg/btn_yes", typeof(Button)), ("bg/btn_no", typeof(Button)),
+        };
+        foreach ((string path, Type type) in parts)
+        {
+            int slash = path.LastIndexOf('/');
+            new GameObject(path.Substring(slash + 1), type).transform.SetParent(slash < 0 ? popup.transform : popup.transform.Find(path.Substring(0, slash)));
+        }
+        InviteMessagePanel panel = popup.AddComponent<InviteMessagePanel>();
+
+        panel.ResetPanel(false);
+        panel.SetMsgData(new ChatMessageData());
+        for (int i = 0; i < 60; i++)
+        {
+            EngineLoop.Frame();
+        }
+
+        Assert.InRange(panel.ProgressImage.fillAmount, 0.1f, 0.3f);
+    }
+
+    [Fact]
+    public void EveryLanguageOfTheTeamMessagesTakesThePlayerName()
+    {
+        foreach (string key in new[] { "%s同意了您的入队申请", "请求加入%s队伍", "您邀请了%s加入队伍" })
+        {
+            Mass.StaticData.Lang.LangItem item = Mass.StaticData.Lang.Lang.Data[key];
+            Assert.All(typeof(Mass.StaticData.Lang.LangItem).GetFields(), field => Assert.Contains("%s", (string)field.GetValue(item)));
+        }
     }
 
     [Fact]
