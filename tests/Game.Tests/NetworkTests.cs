@@ -228,27 +228,16 @@ public class NetworkTests
         GameServer server = new GameServer();
         Start(server);
 
-        server.Send(3, BitConverter.GetBytes(1234u));
+        // Sent in two parts, the ping is waited for.
+        server.Send([3, 0xFC]);
+        Frames();
+        server.Send(BitConverter.GetBytes(1234u));
         Frames();
         Assert.Equal("connected", Calls());
 
         server.Dispose();
         Frames();
         Assert.Equal("connected,disconnected", Calls());
-    }
-
-    [Fact]
-    public void APingSplitAcrossReadsIsWaitedFor()
-    {
-        using GameServer server = new GameServer();
-        Start(server);
-
-        server.Send([3, 0xFC]);
-        Frames();
-        server.Send(BitConverter.GetBytes(1234u));
-        Frames();
-
-        Assert.Equal("connected", Calls());
     }
 
     [Fact]
