@@ -245,12 +245,12 @@ public class NetworkTests
     {
         using GameServer server = new GameServer();
         Start(server);
-        Task sending = Task.Run(() => server.Send(2, [.. BitConverter.GetBytes(300000u), .. new byte[300000]]));
-        for (int i = 0; i < 20 && !sending.IsCompleted; i++)
+        Task.Run(() => server.Send(2, [.. BitConverter.GetBytes(300000u), .. new byte[300000]]));
+        // The buffer fills over as many reads as the socket hands it.
+        for (int i = 0; i < 20 && Calls() == "connected"; i++)
         {
             Frames();
         }
-        Frames();
 
         Assert.Equal("connected,disconnected", Calls());
     }
