@@ -40,6 +40,7 @@ namespace Mass
         public void SetMsgData(ChatMessageData data)
         {
             MsgData = data;
+            IsUsing = true;
             SetPanelContent();
             // A panel freed by ResetPanel counts down again for its new invite.
             startCountTime = true;

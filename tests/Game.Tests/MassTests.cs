@@ -327,9 +327,10 @@ public class MassTests : IDisposable
     }
 
     [Fact]
-    public void AnInvitePopUpReusedAfterAResetCountsDownAgain()
+    public void AnInvitePopUpReusedAfterAResetCountsDownAgainAndIgnoreFreesIt()
     {
         GameObject popup = new GameObject("InviteMessagePanel", typeof(Animator));
+        popup.transform.SetParent(new GameObject("MessageHintPanel", typeof(MessageHintPanel)).transform);
         (string, Type)[] parts =
         {
             ("bg", typeof(RectTransform)), ("bg/progress", typeof(RectTransform)), ("bg/progress/progressfilled", typeof(Image)),
@@ -350,6 +351,8 @@ public class MassTests : IDisposable
         }
 
         Assert.InRange(panel.ProgressImage.fillAmount, 0.1f, 0.3f);
+        MassRun.Click(popup.transform, "bg/btn_no");
+        Assert.Null(panel.MsgData);
     }
 
     [Fact]
