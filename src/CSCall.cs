@@ -71,7 +71,7 @@ public class CSCall
         // Custom levels live under persistentDataPath/CustomLevels/<name>; SetHome, CheckHome and
         // this method must build the same path.
         wrapper.path = Application.persistentDataPath + "/CustomLevels/" +level_name;
-        wrapper.MapType = 1;
+        wrapper.MapType = (byte)MapType.CustomLocal;
         GameManager.Instance.LoadMapCourotine(wrapper, true);
     }
 
