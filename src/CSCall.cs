@@ -54,10 +54,10 @@ public class CSCall
     /// </summary>
     public static void ReleaseAllUnused()
     {
-        var cfgNode = GameComponentManager.GetComponent<ObjectPoolComponent>();
-        if (cfgNode != null)
+        var objectPool = GameComponentManager.GetComponent<ObjectPoolComponent>();
+        if (objectPool != null)
         {
-            cfgNode.ReleaseAllUnused();
+            objectPool.ReleaseAllUnused();
         }
     }
 
