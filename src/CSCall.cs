@@ -335,8 +335,7 @@ public class CSCall
     /// <returns></returns>
     public static string GetSdkInfo()
     {
-        string stauthJson = BrivoRix.Unity3d.SdkU3d.getPropStr("SAUTH_JSON");
-        return  stauthJson;
+        return BrivoRix.Unity3d.SdkU3d.getPropStr("SAUTH_JSON");
     }
     
     public static void LoadImage(Texture2D texture2D,byte[] data)

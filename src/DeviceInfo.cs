@@ -26,10 +26,9 @@ public class DeviceInfo
             if (-1 == s_notchScreen)
             {
 
-                var isNotch = false;
                 // The check needs Android classes; on other platforms it throws inside its own try
                 // and the result is cached as false.
-                isNotch = CheckIfNotchScreen();
+                var isNotch = CheckIfNotchScreen();
                 s_notchScreen = isNotch ? 1 : 0;
             }
             return 1 == s_notchScreen;
