@@ -184,10 +184,10 @@ public class DeviceInfo
                 // falls back to screen shape.
                 if (!isNotch) //通过长宽方向 -机型做特殊判断 哦
                 {
-                    var blowerMakers = brand.ToLower();
-                    if (blowerMakers.Contains("huawei") || blowerMakers.Contains("honor")
-                        || blowerMakers.Contains("vivo") || blowerMakers.Contains("miui")
-                        || blowerMakers.Contains("xiaomi") || blowerMakers.Contains("oppo"))
+                    var lowerBrand = brand.ToLower();
+                    if (lowerBrand.Contains("huawei") || lowerBrand.Contains("honor")
+                        || lowerBrand.Contains("vivo") || lowerBrand.Contains("miui")
+                        || lowerBrand.Contains("xiaomi") || lowerBrand.Contains("oppo"))
                     {
                         //上面的都肯定就一定有通过上面的回去获取
                     }
