@@ -70,13 +70,13 @@ public class LevelOperationHandler : MonoBehaviour
 
     public void ExecuteAll()
     {
-        var tmp = command_stack.ToArray();
+        var commands = command_stack.ToArray();
         // ToArray lists the stack in pop order, newest first, so walking it from the end replays
-        // the edits oldest first. With three edits A, B, C pushed in that order, tmp is [C, B, A]
+        // the edits oldest first. With three edits A, B, C pushed in that order, commands is [C, B, A]
         // and they run A, B, C.
         for (int i = command_stack.Count - 1; i >= 0; i--)
         {
-            Execute(tmp[i]);
+            Execute(commands[i]);
         }
     }
 
