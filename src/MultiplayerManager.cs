@@ -309,9 +309,9 @@ public class MultiplayerManager : MonoBehaviour
         Vector3 force = Vector3.zero;
         force.y = fy / 100.0f;
         force.z = fz / 100.0f;
-        float multiplier = (float)tmultiplier / 10.0f;
+        float multiplier = tmultiplier / 10.0f;
 
-        if ((byte)type == (byte)ObjectDestructionType.Terrain)
+        if (type == ObjectDestructionType.Terrain)
         {
             pos.x = posx;
             pos.y = posy;
@@ -613,19 +613,19 @@ public class MultiplayerManager : MonoBehaviour
         eularAngles.y = eay;
         eularAngles.z = eaz;
         var type = (SpawnableObjectType)(byte)objtype;
-        var syncPosition = (bool)HasFlag(type, SpawnableObjectType.ShallSyncPosition);
+        var syncPosition = HasFlag(type, SpawnableObjectType.ShallSyncPosition);
         ushort syncObjectNetworkIndex = 0;
 
         if (syncPosition)
             syncObjectNetworkIndex = syncindex;
 
-        var isWeapon = (bool)HasFlag(type, SpawnableObjectType.Weapon);
+        var isWeapon = HasFlag(type, SpawnableObjectType.Weapon);
         ushort weaponNetworkIndex = 0;
 
         if (isWeapon)
             weaponNetworkIndex = weaponspawnindex;
 
-        var isDestructable = (bool)HasFlag(type, SpawnableObjectType.Destructible);
+        var isDestructable = HasFlag(type, SpawnableObjectType.Destructible);
         ushort destructibleNetworkIndex = 0;
 
         if (isDestructable)
@@ -721,7 +721,7 @@ public class MultiplayerManager : MonoBehaviour
 
         weapon = weapon.transform.GetComponent<Weapon>().weaponDrop;
         var dropped = Instantiate(weapon, pos, Quaternion.LookRotation(rotXZ));
-        OnWeaponSpawned(dropped.GetComponent<WeaponPickUp>(), (ushort)spawnIndex, (ushort)syncIndex);
+        OnWeaponSpawned(dropped.GetComponent<WeaponPickUp>(), spawnIndex, syncIndex);
 
         if(dropped)
         {
@@ -1518,8 +1518,8 @@ public class MultiplayerManager : MonoBehaviour
                     using (var writer = new BinaryWriter(mem))
                     {
                         //Client Index
-                        writer.Write((byte)i);
-                        writer.Write((ulong)newClient.m_SteamID);
+                        writer.Write(i);
+                        writer.Write(newClient.m_SteamID);
                     }
                 }
 
@@ -1772,7 +1772,7 @@ public class MultiplayerManager : MonoBehaviour
 
     public void OnPlayerTalked(byte[] data, int channel, ushort id)
     {
-        var user = mConnectedClients[(int)id].ClientID;
+        var user = mConnectedClients[id].ClientID;
         SendMessageToAllClients(data, P2PPackageHandler.MsgType.PlayerTalked,false,user.m_SteamID, EP2PSend.k_EP2PSendReliable, channel);
     }
 
@@ -2132,7 +2132,7 @@ public class MultiplayerManager : MonoBehaviour
                 if (prefixDataLength > 0)
                     writer.Write(prefixData);
 
-                writer.Write((byte)mGameManager.lastMapNumber.MapType);
+                writer.Write(mGameManager.lastMapNumber.MapType);
                 writer.Write(mGameManager.lastMapNumber.mapId);
 
                 writer.Write(mGameManager.lastMapNumber.path.Length);
@@ -2176,7 +2176,7 @@ public class MultiplayerManager : MonoBehaviour
                     var wep = w.Value;
                     if (wep == mDefaultWeaponPickUp || wep == null)
                     {
-                        writer.Write((ushort)(ushort.MaxValue));
+                        writer.Write(ushort.MaxValue);
                         continue;
                     }
 
