@@ -1017,7 +1017,7 @@ public class MultiplayerManager : MonoBehaviour
         ClearSyncableObjects();
         ClearMapDataObjects();
 
-        var lastRound = isend == 1 ? true : false;
+        var lastRound = isend == 1;
 
         var map = new MapWrapper();
         map.MapType = maptype;
