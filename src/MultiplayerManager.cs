@@ -448,21 +448,18 @@ public class MultiplayerManager : MonoBehaviour
         pos.x = posx;
         pos.y = posy;
 
-        var spawnIndex = spawnindex;
-        var sycIndex = syncindex;
-
         //Fetch This Ground Weapon from previewww here
         var exists = mTempPreSpawnedWeapons.TryGetValue(pos, out var w);
 
         if (exists)
         {
-            Debug.Log("Initint (预放置） Ground weapon with index: " + sycIndex);
-            OnWeaponSpawned(w, spawnIndex, sycIndex);
+            Debug.Log("Initint (预放置） Ground weapon with index: " + syncindex);
+            OnWeaponSpawned(w, spawnindex, syncindex);
         }
         else
         {
             Debug.LogWarning("Could Not Find GroundWeapon With Position（在该位置下没找到预放置的武器）: " + pos);
-            StartCoroutine(WaitToGetWeapon(pos, spawnIndex, syncindex));
+            StartCoroutine(WaitToGetWeapon(pos, spawnindex, syncindex));
         }
     }
 
