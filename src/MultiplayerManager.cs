@@ -558,20 +558,20 @@ public class MultiplayerManager : MonoBehaviour
     {
         if (IsServer)
         {
-            var success = mSpawnedWeapons.TryGetValue(weaponSpawnID, out var mWeaponPickUp);
+            var success = mSpawnedWeapons.TryGetValue(weaponSpawnID, out var weaponPickUp);
 
             if (success)
             {
-                if (mWeaponPickUp == mDefaultWeaponPickUp) return;
+                if (weaponPickUp == mDefaultWeaponPickUp) return;
 
                 var playerObj = m_Players[Index].gameObject;
                 var fighter = playerObj.GetComponent<Fighting>();
-                fighter.PickUpWeapon(mWeaponPickUp.id, mWeaponPickUp.gameObject);
+                fighter.PickUpWeapon(weaponPickUp.id, weaponPickUp.gameObject);
 
-                if (mWeaponPickUp.sendTheMovementAbility != -1)
-                    fighter.SetMovementAbility(mWeaponPickUp.sendTheMovementAbility);
+                if (weaponPickUp.sendTheMovementAbility != -1)
+                    fighter.SetMovementAbility(weaponPickUp.sendTheMovementAbility);
 
-                if (!mWeaponPickUp.unEnding) Destroy(mWeaponPickUp.gameObject);
+                if (!weaponPickUp.unEnding) Destroy(weaponPickUp.gameObject);
 
                 fighter.GetComponent<CharacterStats>().weaponsPickedUp++;
 
@@ -957,8 +957,8 @@ public class MultiplayerManager : MonoBehaviour
     {
         var sel = FindObjectOfType<LevelSelection>();
         sel.MakeNewWorkshopLevelCycle();
-        var mapsCrazy = sel.GetAllCustomMapsActive();
-        var max = (ushort)mapsCrazy.Length;
+        var maps = sel.GetAllCustomMapsActive();
+        var max = (ushort)maps.Length;
         if (max > 0)
         {
             var data = new byte[sizeof(ushort) + max * sizeof(ulong)];
@@ -970,7 +970,7 @@ public class MultiplayerManager : MonoBehaviour
                     for (var i = 0; i < max; i++)
                     {
                         //We Want all maps, including downvoted ones
-                        write.Write(mapsCrazy[i].MapID);
+                        write.Write(maps[i].MapID);
                     }
                 }
             }
@@ -1195,10 +1195,10 @@ public class MultiplayerManager : MonoBehaviour
         StartCoroutine(TimeOutAfterSecondsIfNotAccepted(5.0f));
     }
 
-    private IEnumerator TimeOutAfterSecondsIfNotAccepted(float v)
+    private IEnumerator TimeOutAfterSecondsIfNotAccepted(float seconds)
     {
         var time = Time.time;
-        var maxOut = time + v;
+        var maxOut = time + seconds;
         time = 1.0f;
         while (Time.time < maxOut)
         {
@@ -1221,10 +1221,10 @@ public class MultiplayerManager : MonoBehaviour
             mMatchmakingHandler.TryReconnect();
     }
 
-    private IEnumerator TimeOutAfterSecondsIfNotInitialized(float v)
+    private IEnumerator TimeOutAfterSecondsIfNotInitialized(float seconds)
     {
         var time = Time.time;
-        var maxOut = time + v;
+        var maxOut = time + seconds;
         while (Time.time < maxOut)
         {
             if (mHasBeenInitializedFromServer) break;
@@ -1969,7 +1969,7 @@ public class MultiplayerManager : MonoBehaviour
 
         Debug.Log("Recieving index request by User: " + playerSteamIDLong + " For: " + playersToRegister + " Players!");
 
-        var CSteamID = new CSteamID(playerSteamIDLong);
+        var clientID = new CSteamID(playerSteamIDLong);
 
         //Server has determined Players:
         var currentConnectedPlayers = GetConnectedPlayers();
@@ -1977,7 +1977,7 @@ public class MultiplayerManager : MonoBehaviour
         {
             Debug.LogError("Client Is Trying To Join With Too Many Players! Refusing Client Init");
             var refuse = new byte[1];
-            mPacketHandler.SendP2PPacketToUser(CSteamID, refuse, P2PPackageHandler.MsgType.Success);
+            mPacketHandler.SendP2PPacketToUser(clientID, refuse, P2PPackageHandler.MsgType.Success);
             return;
         }
 
@@ -1986,22 +1986,22 @@ public class MultiplayerManager : MonoBehaviour
         //If More than 1 player, different logic // Notice usage of guest
         if (playersToRegister > 1)
         {
-            AddClientToList(CSteamID, false);
+            AddClientToList(clientID, false);
             for (byte i = 1; i < playersToRegister; i++)
                 if (i == playersToRegister - 1)
                 {
                     Debug.Log("Added last player with callback!");
-                    AddClientToList(CSteamID, true, true);
+                    AddClientToList(clientID, true, true);
                 }
                 else
                 {
                     Debug.Log("Added Player: " + (i + 1) + " No Callback");
-                    AddClientToList(CSteamID, false, true);
+                    AddClientToList(clientID, false, true);
                 }
         }
         else
         {
-            AddClientToList(CSteamID);
+            AddClientToList(clientID);
         }
     }
 
@@ -2092,9 +2092,9 @@ public class MultiplayerManager : MonoBehaviour
 
         var sessionState = new P2PSessionState_t();
         SteamNetworking.GetP2PSessionState(clientID, out sessionState);
-        var namer = connectedClient.PlayerName;
+        var playerName = connectedClient.PlayerName;
 
-        Debug.Log("Connection State For: " + namer + " Connected: " + sessionState.m_bConnectionActive + " Relay: " + sessionState.m_bUsingRelay);
+        Debug.Log("Connection State For: " + playerName + " Connected: " + sessionState.m_bConnectionActive + " Relay: " + sessionState.m_bUsingRelay);
 
         PingAllUsers();
     }
@@ -2137,9 +2137,9 @@ public class MultiplayerManager : MonoBehaviour
                 //Write Wins And IDS
                 for (byte i = 0; i < mConnectedClients.Length; i++)
                 {
-                    var cString = mConnectedClients[i] == null ? mUnassignedID : mConnectedClients[i].ClientID;
-                    writer.Write(cString.m_SteamID);
-                    if (cString != mUnassignedID)
+                    var clientID = mConnectedClients[i] == null ? mUnassignedID : mConnectedClients[i].ClientID;
+                    writer.Write(clientID.m_SteamID);
+                    if (clientID != mUnassignedID)
                     {
 
                         //A slot whose fighter is not spawned yet sends zeros: the client reads stats for every slot
@@ -2384,9 +2384,9 @@ public class MultiplayerManager : MonoBehaviour
     {
         if (IsServer) return;
 
-        var responseIndex = (KickResponse)data[0];
+        var response = (KickResponse)data[0];
 
-        Debug.Log("Kicked From Lobby Due To: " + responseIndex);
+        Debug.Log("Kicked From Lobby Due To: " + response);
         mMatchmakingHandler.Disconnect(true);
     }
 
@@ -2519,24 +2519,24 @@ public class MultiplayerManager : MonoBehaviour
         {
             Debug.Log("Error Creating server..." + param.m_eResult);
             //Fail Scene
-            ConnectionErrorType connClient;
+            ConnectionErrorType errorType;
             switch (param.m_eResult)
             {
                 case EResult.k_EResultNoConnection:
-                    connClient = ConnectionErrorType.NoConnection;
+                    errorType = ConnectionErrorType.NoConnection;
                     break;
                 case EResult.k_EResultTimeout:
-                    connClient = ConnectionErrorType.TimeOut;
+                    errorType = ConnectionErrorType.TimeOut;
                     break;
                 case EResult.k_EResultFail:
-                    connClient = ConnectionErrorType.Unknown;
+                    errorType = ConnectionErrorType.Unknown;
                     break;
                 default:
-                    connClient = ConnectionErrorType.Unknown;
+                    errorType = ConnectionErrorType.Unknown;
                     break;
             }
 
-            FindObjectOfType<LoadingScreenManager>().LoadThenFail(connClient, string.Empty);
+            FindObjectOfType<LoadingScreenManager>().LoadThenFail(errorType, string.Empty);
         }
     }
 
