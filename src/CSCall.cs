@@ -80,12 +80,12 @@ public class CSCall
     /// </summary>
     public static void UnLoadLevel()
     {
-        GameObject object_tmp=WorkshopLevelManager.current_map_parent;
-        if (object_tmp != null)
+        GameObject map_parent=WorkshopLevelManager.current_map_parent;
+        if (map_parent != null)
         {
             // Only the level's root object is destroyed here; ClearLevel goes through
             // WorkshopLevelManager.DestoryMap instead.
-            UnityEngine.Object.DestroyObject(object_tmp);
+            UnityEngine.Object.DestroyObject(map_parent);
         }
     }
 
@@ -102,10 +102,10 @@ public class CSCall
     /// <param name="state"></param>
     public static void SetCurLevelState(bool state)
     {
-        GameObject object_tmp = WorkshopLevelManager.current_map_parent;
-        if (object_tmp != null)
+        GameObject map_parent = WorkshopLevelManager.current_map_parent;
+        if (map_parent != null)
         {
-            object_tmp.SetActive(state);
+            map_parent.SetActive(state);
         }
     }
     
