@@ -314,9 +314,7 @@ public class SDKManager : MonoBehaviour
 	//返回是否有公告
 	public bool SDKHasNotification()
 	{
-		bool hasNotice = false;
-        hasNotice = SdkU3d.ntHasNotification();
-		return hasNotice;
+		return SdkU3d.ntHasNotification();
 	}
 
 	public void SDKOpenGMView()
