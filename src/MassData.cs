@@ -1,1 +1,0 @@
-using Mass.StaticData.Flag;
