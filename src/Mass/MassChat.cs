@@ -53,7 +53,7 @@ namespace Mass
 			chat_data.senderName = sender_name;
 			// send_time is whole seconds since 1970 UTC; for example, 86400 becomes 1970-01-02
 			// 00:00 UTC.
-			chat_data.time = epoch_start_.AddSeconds((double)send_time);
+			chat_data.time = epoch_start_.AddSeconds(send_time);
 
 			// Conversations are keyed by the other party: the sender for incoming messages and the
 			// recipient for our own.
