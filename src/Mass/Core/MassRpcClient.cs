@@ -107,9 +107,8 @@ namespace Mass.Core
             // Only the first server is used; an empty list throws here.
             MassServer mass_host = mass_servers_[0];
             IPAddress address = IPAddress.Parse(mass_host.host);
-            IPEndPoint endPoint = new IPEndPoint(address, mass_host.port);
 
-            return endPoint;
+            return new IPEndPoint(address, mass_host.port);
         }
 
         public void Poll()
