@@ -102,8 +102,8 @@ namespace Mass
             MassLogger.LogDebug("Nation: " + data_.nation);
             if (null != data_.nation && StaticData.Flag.Flag.Data.ContainsKey(data_.nation))
             {
-                var head_texture = MassTool.CreateTextureByPath(string.Format(ImgFmt.NationFmt, StaticData.Flag.Flag.Data[data_.nation].icon));
-                flag_img.sprite = Sprite.Create(head_texture, new Rect(0, 0, head_texture.width, head_texture.height),
+                var flag_texture = MassTool.CreateTextureByPath(string.Format(ImgFmt.NationFmt, StaticData.Flag.Flag.Data[data_.nation].icon));
+                flag_img.sprite = Sprite.Create(flag_texture, new Rect(0, 0, flag_texture.width, flag_texture.height),
                     new Vector2(0.5f, 0.5f), 100);
             }
         }
