@@ -285,11 +285,11 @@ namespace Mass.Unity.UI
             if (conversation_scroll_item_.Count > 0)
             {
                 var prev_instance = conversation_scroll_item_[conversation_scroll_item_.Count - 1];
-                var prev_trans_height = prev_instance.GetComponent<RectTransform>();
+                var prev_trans = prev_instance.GetComponent<RectTransform>();
                 // Stacks downward: each bubble sits one own height below the previous bubble's y.
                 // Example: previous at -120, new height 60, so new y is -180. The first bubble
                 // sits at y 0.
-                new_y = prev_trans_height.localPosition.y - trans.rect.height;
+                new_y = prev_trans.localPosition.y - trans.rect.height;
             }
 
             instance.SetActive(true);
