@@ -588,12 +588,11 @@ namespace Lua
                     return 0;
                 }
 
-                int param_index = i;
                 char arg_type = param_info[i - 2];
                 switch (arg_type)
                 {
                     case 'b':               // bool
-                        if (Lua.lua_isboolean(L, param_index))
+                        if (Lua.lua_isboolean(L, i))
                         {
                             bool value = Lua.lua_toboolean(L, i);
                             msg_writer.Write(value);
@@ -606,11 +605,11 @@ namespace Lua
                         break;
 
                     case 'c':               // char
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
                             // Writing a char through BinaryWriter encodes it as UTF-8, so values
                             // of 128 and above take more than one byte.
-                            char value = (char)Lua.lua_tonumber(L, param_index);
+                            char value = (char)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -621,12 +620,12 @@ namespace Lua
                         break;
 
                     case 'C':               // uchar
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
                             // Casting a double to an integer type truncates the fraction. Values
                             // outside the type's range come out unspecified rather than raising an
                             // error.
-                            byte value = (byte)Lua.lua_tonumber(L, param_index);
+                            byte value = (byte)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -637,9 +636,9 @@ namespace Lua
                         break;
 
                     case 'h':               // short
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
-                            short value = (short)Lua.lua_tonumber(L, param_index);
+                            short value = (short)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -650,9 +649,9 @@ namespace Lua
                         break;
 
                     case 'H':               // ushort
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
-                            ushort value = (ushort)Lua.lua_tonumber(L, param_index);
+                            ushort value = (ushort)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -663,9 +662,9 @@ namespace Lua
                         break;
 
                     case 'i':               // int
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
-                            int value = (int)Lua.lua_tonumber(L, param_index);
+                            int value = (int)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -676,9 +675,9 @@ namespace Lua
                         break;
 
                     case 'I':               // uint
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
-                            uint value = (uint)Lua.lua_tonumber(L, param_index);
+                            uint value = (uint)Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -689,9 +688,9 @@ namespace Lua
                         break;
 
                     case 'd':               // double
-                        if (Lua.lua_isnumber(L, param_index))
+                        if (Lua.lua_isnumber(L, i))
                         {
-                            double value = Lua.lua_tonumber(L, param_index);
+                            double value = Lua.lua_tonumber(L, i);
                             msg_writer.Write(value);
                         }
                         else
@@ -702,9 +701,9 @@ namespace Lua
                         break;
 
                     case 's':               // string <= 255
-                        if (Lua.lua_isstring(L, param_index))
+                        if (Lua.lua_isstring(L, i))
                         {
-                            String value = Lua.lua_tostring(L, param_index);
+                            String value = Lua.lua_tostring(L, i);
                             byte[] data = Encoding.UTF8.GetBytes(value);
                             // The limit applies to the UTF-8 byte count, not the character count,
                             // because the length prefix is a single byte.
@@ -724,9 +723,9 @@ namespace Lua
                         break;
 
                     case 'S':
-                        if (Lua.lua_isstring(L, param_index))
+                        if (Lua.lua_isstring(L, i))
                         {
-                            String value = Lua.lua_tostring(L, param_index);
+                            String value = Lua.lua_tostring(L, i);
                             byte[] data = Encoding.UTF8.GetBytes(value);
                             if (data.Length > 65535)
                             {
