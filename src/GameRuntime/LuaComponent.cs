@@ -56,10 +56,7 @@ namespace GameRuntime
             if (lua_env_ == null)
             {
                 lua_env_ = new XLua.LuaEnv();
-                if (GameEntry.Base.EditorResourceMode)
-                {
-                }
-                else
+                if (!GameEntry.Base.EditorResourceMode)
                 {
                     // The custom loader is added only outside editor mode, where scripts come from
                     // bundles.
