@@ -232,8 +232,8 @@ namespace GameRuntime
             // Search paths are tried in order, and the first asset with bytes wins.
             for (int i = 0; i < lua_search_path_.Length; i++)
             {
-                string f_name = lua_search_path_[i];
-                string path = string.Format("{0}{1}.lua.bytes", f_name, new_file_name);
+                string search_path = lua_search_path_[i];
+                string path = string.Format("{0}{1}.lua.bytes", search_path, new_file_name);
                 TextAsset bin = GameEntry.Resource.LoadAssetSync(path) as TextAsset;
                 if (bin != null)
                 {
@@ -274,9 +274,9 @@ namespace GameRuntime
 
                 // Update Modules
                 {
-                    LuaEnv next_env = GameEntry.Lua.GetLuaEnv();
+                    LuaEnv lua_env = GameEntry.Lua.GetLuaEnv();
                     {
-                        ILuaModuleUpdate lua_module_update = next_env.Global.Get<ILuaModuleUpdate>("ModuleManager");
+                        ILuaModuleUpdate lua_module_update = lua_env.Global.Get<ILuaModuleUpdate>("ModuleManager");
                         // Both scaled and unscaled delta times are passed, so Lua modules can
                         // ignore Time.timeScale when they need to.
                         lua_module_update.Update(Time.deltaTime, Time.unscaledDeltaTime);

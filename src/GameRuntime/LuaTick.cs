@@ -25,9 +25,9 @@ namespace GameRuntime
         {
             // The Lua global is looked up on every tick, so a TickSystem table replaced at runtime
             // is picked up without re-registering.
-            LuaEnv next_env = GameEntry.Lua.GetLuaEnv();
+            LuaEnv lua_env = GameEntry.Lua.GetLuaEnv();
             { 
-                ILuaTickManager lua_tick_manager = next_env.Global.Get<ILuaTickManager>("TickSystem");
+                ILuaTickManager lua_tick_manager = lua_env.Global.Get<ILuaTickManager>("TickSystem");
                 lua_tick_manager.OnTick(func_id_);
             }
         }
