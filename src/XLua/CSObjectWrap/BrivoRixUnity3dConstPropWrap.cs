@@ -19,10 +19,6 @@ namespace XLua.CSObjectWrap
         private static LuaCSFunction createInstanceFunction;
     
         
-        public BrivoRixUnity3dConstPropWrap()
-		{
-		}
-        
         public static void __Register(RealStatePtr L)
         {
 			ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);

@@ -11,10 +11,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class DGTweenImplWrap
     {
-        public DGTweenImplWrap()
-        {
-        }
-
         [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
         private static int __CreateInstance(RealStatePtr L)
         {

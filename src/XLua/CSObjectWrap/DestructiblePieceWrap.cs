@@ -12,10 +12,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class DestructiblePieceWrap
     {
-        public DestructiblePieceWrap()
-        {
-        }
-
         [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
 
         private static int __CreateInstance(RealStatePtr L)

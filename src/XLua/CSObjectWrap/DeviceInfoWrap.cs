@@ -10,10 +10,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class DeviceInfoWrap
     {
-        public DeviceInfoWrap()
-        {
-        }
-
         [MonoPInvokeCallbackAttribute(typeof(LuaDLL.lua_CSFunction))]
 
         private static int __CreateInstance(RealStatePtr L)

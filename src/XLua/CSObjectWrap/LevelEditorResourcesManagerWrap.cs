@@ -4,10 +4,6 @@ namespace XLua.CSObjectWrap
 
     public class LevelEditorResourcesManagerWrap
     {
-        public LevelEditorResourcesManagerWrap()
-        {
-        }
-
         public static void __Register(IntPtr L)
         {
             ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
