@@ -16,8 +16,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class BrivoRixUnity3dConstPropWrap 
     {
-        private static LuaCSFunction createInstanceFunction;
-    
         
         public static void __Register(RealStatePtr L)
         {
