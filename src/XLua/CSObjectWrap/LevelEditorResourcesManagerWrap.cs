@@ -16,49 +16,49 @@ namespace XLua.CSObjectWrap
             // In the order shown, index -3 takes instance methods, -2 field getters and -1 field
             // setters. A name registered under the wrong index would reach scripts in the wrong
             // role, for example as a property instead of a callable method.
-            Utils.RegisterFunc(L, -3, "getFontRes", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_getFontRes));
-            Utils.RegisterFunc(L, -3, "InitWeaponCategory", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_InitWeaponCategory));
-            Utils.RegisterFunc(L, -3, "RecordWeaponPrefixId", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponPrefixId));
-            Utils.RegisterFunc(L, -3, "RecordWeaponCanUse", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponCanUse));
-            Utils.RegisterFunc(L, -3, "RecordWeaponRecoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_RecordWeaponRecoil));
-            Utils.RegisterFunc(L, -3, "LoadPrefabs", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_LoadPrefabs));
-            Utils.RegisterFunc(L, -3, "Destruct", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_Destruct));
-            Utils.RegisterFunc(L, -3, "GetNumberOfThemes", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetNumberOfThemes));
-            Utils.RegisterFunc(L, -3, "GetThemeName", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetThemeName));
-            Utils.RegisterFunc(L, -3, "GetThemeMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetThemeMaterial));
-            Utils.RegisterFunc(L, -3, "AddNewGround", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_AddNewGround));
-            Utils.RegisterFunc(L, -3, "UpdateGroundMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_UpdateGroundMaterial));
-            Utils.RegisterFunc(L, -3, "UpdateThemeMaterial", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_UpdateThemeMaterial));
-            Utils.RegisterFunc(L, -3, "GetRandomVegetationProps", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetRandomVegetationProps));
-            Utils.RegisterFunc(L, -3, "GetGroundObject", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetGroundObject));
-            Utils.RegisterFunc(L, -3, "GetBackground", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetBackground));
-            Utils.RegisterFunc(L, -3, "GetObjectByName", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetObjectByName));
-            Utils.RegisterFunc(L, -3, "GetObjectById", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetObjectById));
-            Utils.RegisterFunc(L, -3, "GetBossObjectById", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GetBossObjectById));
-            Utils.RegisterFunc(L, -3, "GenerateRandomThemeProps", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._m_GenerateRandomThemeProps));
+            Utils.RegisterFunc(L, -3, "getFontRes", _m_getFontRes);
+            Utils.RegisterFunc(L, -3, "InitWeaponCategory", _m_InitWeaponCategory);
+            Utils.RegisterFunc(L, -3, "RecordWeaponPrefixId", _m_RecordWeaponPrefixId);
+            Utils.RegisterFunc(L, -3, "RecordWeaponCanUse", _m_RecordWeaponCanUse);
+            Utils.RegisterFunc(L, -3, "RecordWeaponRecoil", _m_RecordWeaponRecoil);
+            Utils.RegisterFunc(L, -3, "LoadPrefabs", _m_LoadPrefabs);
+            Utils.RegisterFunc(L, -3, "Destruct", _m_Destruct);
+            Utils.RegisterFunc(L, -3, "GetNumberOfThemes", _m_GetNumberOfThemes);
+            Utils.RegisterFunc(L, -3, "GetThemeName", _m_GetThemeName);
+            Utils.RegisterFunc(L, -3, "GetThemeMaterial", _m_GetThemeMaterial);
+            Utils.RegisterFunc(L, -3, "AddNewGround", _m_AddNewGround);
+            Utils.RegisterFunc(L, -3, "UpdateGroundMaterial", _m_UpdateGroundMaterial);
+            Utils.RegisterFunc(L, -3, "UpdateThemeMaterial", _m_UpdateThemeMaterial);
+            Utils.RegisterFunc(L, -3, "GetRandomVegetationProps", _m_GetRandomVegetationProps);
+            Utils.RegisterFunc(L, -3, "GetGroundObject", _m_GetGroundObject);
+            Utils.RegisterFunc(L, -3, "GetBackground", _m_GetBackground);
+            Utils.RegisterFunc(L, -3, "GetObjectByName", _m_GetObjectByName);
+            Utils.RegisterFunc(L, -3, "GetObjectById", _m_GetObjectById);
+            Utils.RegisterFunc(L, -3, "GetBossObjectById", _m_GetBossObjectById);
+            Utils.RegisterFunc(L, -3, "GenerateRandomThemeProps", _m_GenerateRandomThemeProps);
             // NetworkSpawnableObjects is registered only as a getter, with no setter below, so
             // scripts can read it but not assign it. The other six fields have both a getter and a
             // setter.
-            Utils.RegisterFunc(L, -2, "NetworkSpawnableObjects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_NetworkSpawnableObjects));
-            Utils.RegisterFunc(L, -2, "Place_objects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_Place_objects));
-            Utils.RegisterFunc(L, -2, "allWeaponList", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_allWeaponList));
-            Utils.RegisterFunc(L, -2, "resInited", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_resInited));
-            Utils.RegisterFunc(L, -2, "weapon_path_to_prefix_id", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_path_to_prefix_id));
-            Utils.RegisterFunc(L, -2, "weapon_can_use", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_can_use));
-            Utils.RegisterFunc(L, -2, "weapon_recoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_weapon_recoil));
-            Utils.RegisterFunc(L, -1, "Place_objects", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_Place_objects));
-            Utils.RegisterFunc(L, -1, "allWeaponList", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_allWeaponList));
-            Utils.RegisterFunc(L, -1, "resInited", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_resInited));
-            Utils.RegisterFunc(L, -1, "weapon_path_to_prefix_id", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_path_to_prefix_id));
-            Utils.RegisterFunc(L, -1, "weapon_can_use", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_can_use));
-            Utils.RegisterFunc(L, -1, "weapon_recoil", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._s_set_weapon_recoil));
+            Utils.RegisterFunc(L, -2, "NetworkSpawnableObjects", _g_get_NetworkSpawnableObjects);
+            Utils.RegisterFunc(L, -2, "Place_objects", _g_get_Place_objects);
+            Utils.RegisterFunc(L, -2, "allWeaponList", _g_get_allWeaponList);
+            Utils.RegisterFunc(L, -2, "resInited", _g_get_resInited);
+            Utils.RegisterFunc(L, -2, "weapon_path_to_prefix_id", _g_get_weapon_path_to_prefix_id);
+            Utils.RegisterFunc(L, -2, "weapon_can_use", _g_get_weapon_can_use);
+            Utils.RegisterFunc(L, -2, "weapon_recoil", _g_get_weapon_recoil);
+            Utils.RegisterFunc(L, -1, "Place_objects", _s_set_Place_objects);
+            Utils.RegisterFunc(L, -1, "allWeaponList", _s_set_allWeaponList);
+            Utils.RegisterFunc(L, -1, "resInited", _s_set_resInited);
+            Utils.RegisterFunc(L, -1, "weapon_path_to_prefix_id", _s_set_weapon_path_to_prefix_id);
+            Utils.RegisterFunc(L, -1, "weapon_can_use", _s_set_weapon_can_use);
+            Utils.RegisterFunc(L, -1, "weapon_recoil", _s_set_weapon_recoil);
             Utils.EndObjectRegister(type, L, objectTranslator, null, null, 
                 null, null, null);
             // The class-level counts are one field, one static getter and no static setters. They
             // match the single Instance registration below, which leaves Instance read-only from
             // scripts.
-            Utils.BeginClassRegister(type, L, new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap.__CreateInstance), 1, 1, 0);
-            Utils.RegisterFunc(L, -2, "Instance", new LuaDLL.lua_CSFunction(LevelEditorResourcesManagerWrap._g_get_Instance));
+            Utils.BeginClassRegister(type, L, __CreateInstance, 1, 1, 0);
+            Utils.RegisterFunc(L, -2, "Instance", _g_get_Instance);
             Utils.EndClassRegister(type, L, objectTranslator);
         }
 
