@@ -22,14 +22,14 @@ namespace XLua.CSObjectWrap
             // The 8 must equal the number of getters registered below; a setter count of 0 keeps
             // every entry read-only from scripts.
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 8, 0);
-            Utils.RegisterFunc(L, -2, "Base", _g_get_Base);
-            Utils.RegisterFunc(L, -2, "Download", _g_get_Download);
-            Utils.RegisterFunc(L, -2, "Event", _g_get_Event);
-            Utils.RegisterFunc(L, -2, "Lua", _g_get_Lua);
-            Utils.RegisterFunc(L, -2, "ObjectPool", _g_get_ObjectPool);
-            Utils.RegisterFunc(L, -2, "Resource", _g_get_Resource);
-            Utils.RegisterFunc(L, -2, "Procedure", _g_get_Procedure);
-            Utils.RegisterFunc(L, -2, "Mass", _g_get_Mass);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Base", _g_get_Base);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Download", _g_get_Download);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Event", _g_get_Event);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Lua", _g_get_Lua);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "ObjectPool", _g_get_ObjectPool);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Resource", _g_get_Resource);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Procedure", _g_get_Procedure);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Mass", _g_get_Mass);
             Utils.EndClassRegister(type, L, translator);
         }
 

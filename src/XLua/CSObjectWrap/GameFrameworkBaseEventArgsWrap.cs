@@ -13,8 +13,8 @@ namespace XLua.CSObjectWrap
             // One method and one getter on instances and no setters; these counts must match the
             // RegisterFunc calls, which use the method table at -3 and the getter table at -2.
             Utils.BeginObjectRegister(type, L, translator, 0, 1, 1, 0, -1);
-            Utils.RegisterFunc(L, -3, "Clear", _m_Clear);
-            Utils.RegisterFunc(L, -2, "ID", _g_get_ID);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Clear", _m_Clear);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "ID", _g_get_ID);
             Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);

@@ -29,45 +29,45 @@ namespace XLua.CSObjectWrap
 			// Indices -4, -2 and -1 are relative to the top of the stack as BeginClassRegister
 			// left it: -4 takes static functions, events and constants, -2 the getters and -1 the
 			// setters. Pushing anything before EndClassRegister would shift all three.
-			Utils.RegisterFunc(L, -4, "Reload", _m_Reload_xlua_st_);
-			Utils.RegisterFunc(L, -4, "ClearInputState", _m_ClearInputState_xlua_st_);
-			Utils.RegisterFunc(L, -4, "AddDeviceManager", _m_AddDeviceManager_xlua_st_);
-			Utils.RegisterFunc(L, -4, "AttachDevice", _m_AttachDevice_xlua_st_);
-			Utils.RegisterFunc(L, -4, "DetachDevice", _m_DetachDevice_xlua_st_);
-			Utils.RegisterFunc(L, -4, "HideDevicesWithProfile", _m_HideDevicesWithProfile_xlua_st_);
-			Utils.RegisterFunc(L, -4, "AnyButtonIsPressed", _m_AnyButtonIsPressed_xlua_st_);
-			Utils.RegisterFunc(L, -4, "OnSetup", _e_OnSetup);
-			Utils.RegisterFunc(L, -4, "OnUpdate", _e_OnUpdate);
-			Utils.RegisterFunc(L, -4, "OnReset", _e_OnReset);
-			Utils.RegisterFunc(L, -4, "OnDeviceAttached", _e_OnDeviceAttached);
-			Utils.RegisterFunc(L, -4, "OnDeviceDetached", _e_OnDeviceDetached);
-			Utils.RegisterFunc(L, -4, "OnActiveDeviceChanged", _e_OnActiveDeviceChanged);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "Reload", _m_Reload_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "ClearInputState", _m_ClearInputState_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "AddDeviceManager", _m_AddDeviceManager_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "AttachDevice", _m_AttachDevice_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "DetachDevice", _m_DetachDevice_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "HideDevicesWithProfile", _m_HideDevicesWithProfile_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "AnyButtonIsPressed", _m_AnyButtonIsPressed_xlua_st_);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnSetup", _e_OnSetup);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnUpdate", _e_OnUpdate);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnReset", _e_OnReset);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnDeviceAttached", _e_OnDeviceAttached);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnDeviceDetached", _e_OnDeviceDetached);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "OnActiveDeviceChanged", _e_OnActiveDeviceChanged);
 			// Version is read once, here at registration, and stored as a plain value, so Lua
 			// keeps seeing that value even if InputManager.Version changes afterwards.
-			Utils.RegisterObject(L, translator, -4, "Version", InControl.InputManager.Version);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Version", InControl.InputManager.Version);
             
-			Utils.RegisterFunc(L, -2, "CommandWasPressed", _g_get_CommandWasPressed);
-            Utils.RegisterFunc(L, -2, "InvertYAxis", _g_get_InvertYAxis);
-            Utils.RegisterFunc(L, -2, "IsSetup", _g_get_IsSetup);
-            Utils.RegisterFunc(L, -2, "AnyKeyIsPressed", _g_get_AnyKeyIsPressed);
-            Utils.RegisterFunc(L, -2, "ActiveDevice", _g_get_ActiveDevice);
-            Utils.RegisterFunc(L, -2, "Enabled", _g_get_Enabled);
-            Utils.RegisterFunc(L, -2, "SuspendInBackground", _g_get_SuspendInBackground);
-            Utils.RegisterFunc(L, -2, "EnableNativeInput", _g_get_EnableNativeInput);
-            Utils.RegisterFunc(L, -2, "EnableXInput", _g_get_EnableXInput);
-            Utils.RegisterFunc(L, -2, "XInputUpdateRate", _g_get_XInputUpdateRate);
-            Utils.RegisterFunc(L, -2, "XInputBufferSize", _g_get_XInputBufferSize);
-            Utils.RegisterFunc(L, -2, "NativeInputEnableXInput", _g_get_NativeInputEnableXInput);
-            Utils.RegisterFunc(L, -2, "NativeInputPreventSleep", _g_get_NativeInputPreventSleep);
-            Utils.RegisterFunc(L, -2, "NativeInputUpdateRate", _g_get_NativeInputUpdateRate);
-            Utils.RegisterFunc(L, -2, "EnableICade", _g_get_EnableICade);
-            Utils.RegisterFunc(L, -2, "Devices", _g_get_Devices);
+			Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "CommandWasPressed", _g_get_CommandWasPressed);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "InvertYAxis", _g_get_InvertYAxis);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "IsSetup", _g_get_IsSetup);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "AnyKeyIsPressed", _g_get_AnyKeyIsPressed);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "ActiveDevice", _g_get_ActiveDevice);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Enabled", _g_get_Enabled);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "SuspendInBackground", _g_get_SuspendInBackground);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "EnableNativeInput", _g_get_EnableNativeInput);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "EnableXInput", _g_get_EnableXInput);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "XInputUpdateRate", _g_get_XInputUpdateRate);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "XInputBufferSize", _g_get_XInputBufferSize);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "NativeInputEnableXInput", _g_get_NativeInputEnableXInput);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "NativeInputPreventSleep", _g_get_NativeInputPreventSleep);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "NativeInputUpdateRate", _g_get_NativeInputUpdateRate);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "EnableICade", _g_get_EnableICade);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Devices", _g_get_Devices);
             
 			// Only InvertYAxis, Enabled and Devices get setters, so these three are writable from
 			// Lua. Every other property registered above is read-only there.
-			Utils.RegisterFunc(L, -1, "InvertYAxis", _s_set_InvertYAxis);
-            Utils.RegisterFunc(L, -1, "Enabled", _s_set_Enabled);
-            Utils.RegisterFunc(L, -1, "Devices", _s_set_Devices);
+			Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "InvertYAxis", _s_set_InvertYAxis);
+            Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "Enabled", _s_set_Enabled);
+            Utils.RegisterFunc(L, Utils.CLS_SETTER_IDX, "Devices", _s_set_Devices);
             
 			Utils.EndClassRegister(type, L, translator);
         }

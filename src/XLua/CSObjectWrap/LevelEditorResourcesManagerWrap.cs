@@ -16,49 +16,49 @@ namespace XLua.CSObjectWrap
             // In the order shown, index -3 takes instance methods, -2 field getters and -1 field
             // setters. A name registered under the wrong index would reach scripts in the wrong
             // role, for example as a property instead of a callable method.
-            Utils.RegisterFunc(L, -3, "getFontRes", _m_getFontRes);
-            Utils.RegisterFunc(L, -3, "InitWeaponCategory", _m_InitWeaponCategory);
-            Utils.RegisterFunc(L, -3, "RecordWeaponPrefixId", _m_RecordWeaponPrefixId);
-            Utils.RegisterFunc(L, -3, "RecordWeaponCanUse", _m_RecordWeaponCanUse);
-            Utils.RegisterFunc(L, -3, "RecordWeaponRecoil", _m_RecordWeaponRecoil);
-            Utils.RegisterFunc(L, -3, "LoadPrefabs", _m_LoadPrefabs);
-            Utils.RegisterFunc(L, -3, "Destruct", _m_Destruct);
-            Utils.RegisterFunc(L, -3, "GetNumberOfThemes", _m_GetNumberOfThemes);
-            Utils.RegisterFunc(L, -3, "GetThemeName", _m_GetThemeName);
-            Utils.RegisterFunc(L, -3, "GetThemeMaterial", _m_GetThemeMaterial);
-            Utils.RegisterFunc(L, -3, "AddNewGround", _m_AddNewGround);
-            Utils.RegisterFunc(L, -3, "UpdateGroundMaterial", _m_UpdateGroundMaterial);
-            Utils.RegisterFunc(L, -3, "UpdateThemeMaterial", _m_UpdateThemeMaterial);
-            Utils.RegisterFunc(L, -3, "GetRandomVegetationProps", _m_GetRandomVegetationProps);
-            Utils.RegisterFunc(L, -3, "GetGroundObject", _m_GetGroundObject);
-            Utils.RegisterFunc(L, -3, "GetBackground", _m_GetBackground);
-            Utils.RegisterFunc(L, -3, "GetObjectByName", _m_GetObjectByName);
-            Utils.RegisterFunc(L, -3, "GetObjectById", _m_GetObjectById);
-            Utils.RegisterFunc(L, -3, "GetBossObjectById", _m_GetBossObjectById);
-            Utils.RegisterFunc(L, -3, "GenerateRandomThemeProps", _m_GenerateRandomThemeProps);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "getFontRes", _m_getFontRes);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "InitWeaponCategory", _m_InitWeaponCategory);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "RecordWeaponPrefixId", _m_RecordWeaponPrefixId);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "RecordWeaponCanUse", _m_RecordWeaponCanUse);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "RecordWeaponRecoil", _m_RecordWeaponRecoil);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "LoadPrefabs", _m_LoadPrefabs);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Destruct", _m_Destruct);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetNumberOfThemes", _m_GetNumberOfThemes);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetThemeName", _m_GetThemeName);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetThemeMaterial", _m_GetThemeMaterial);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddNewGround", _m_AddNewGround);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "UpdateGroundMaterial", _m_UpdateGroundMaterial);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "UpdateThemeMaterial", _m_UpdateThemeMaterial);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetRandomVegetationProps", _m_GetRandomVegetationProps);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetGroundObject", _m_GetGroundObject);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetBackground", _m_GetBackground);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetObjectByName", _m_GetObjectByName);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetObjectById", _m_GetObjectById);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetBossObjectById", _m_GetBossObjectById);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "GenerateRandomThemeProps", _m_GenerateRandomThemeProps);
             // NetworkSpawnableObjects is registered only as a getter, with no setter below, so
             // scripts can read it but not assign it. The other six fields have both a getter and a
             // setter.
-            Utils.RegisterFunc(L, -2, "NetworkSpawnableObjects", _g_get_NetworkSpawnableObjects);
-            Utils.RegisterFunc(L, -2, "Place_objects", _g_get_Place_objects);
-            Utils.RegisterFunc(L, -2, "allWeaponList", _g_get_allWeaponList);
-            Utils.RegisterFunc(L, -2, "resInited", _g_get_resInited);
-            Utils.RegisterFunc(L, -2, "weapon_path_to_prefix_id", _g_get_weapon_path_to_prefix_id);
-            Utils.RegisterFunc(L, -2, "weapon_can_use", _g_get_weapon_can_use);
-            Utils.RegisterFunc(L, -2, "weapon_recoil", _g_get_weapon_recoil);
-            Utils.RegisterFunc(L, -1, "Place_objects", _s_set_Place_objects);
-            Utils.RegisterFunc(L, -1, "allWeaponList", _s_set_allWeaponList);
-            Utils.RegisterFunc(L, -1, "resInited", _s_set_resInited);
-            Utils.RegisterFunc(L, -1, "weapon_path_to_prefix_id", _s_set_weapon_path_to_prefix_id);
-            Utils.RegisterFunc(L, -1, "weapon_can_use", _s_set_weapon_can_use);
-            Utils.RegisterFunc(L, -1, "weapon_recoil", _s_set_weapon_recoil);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "NetworkSpawnableObjects", _g_get_NetworkSpawnableObjects);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Place_objects", _g_get_Place_objects);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "allWeaponList", _g_get_allWeaponList);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "resInited", _g_get_resInited);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "weapon_path_to_prefix_id", _g_get_weapon_path_to_prefix_id);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "weapon_can_use", _g_get_weapon_can_use);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "weapon_recoil", _g_get_weapon_recoil);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Place_objects", _s_set_Place_objects);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "allWeaponList", _s_set_allWeaponList);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "resInited", _s_set_resInited);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "weapon_path_to_prefix_id", _s_set_weapon_path_to_prefix_id);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "weapon_can_use", _s_set_weapon_can_use);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "weapon_recoil", _s_set_weapon_recoil);
             Utils.EndObjectRegister(type, L, objectTranslator, null, null, 
                 null, null, null);
             // The class-level counts are one field, one static getter and no static setters. They
             // match the single Instance registration below, which leaves Instance read-only from
             // scripts.
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 1, 0);
-            Utils.RegisterFunc(L, -2, "Instance", _g_get_Instance);
+            Utils.RegisterFunc(L, Utils.CLS_GETTER_IDX, "Instance", _g_get_Instance);
             Utils.EndClassRegister(type, L, objectTranslator);
         }
 
