@@ -105,10 +105,10 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
                 // A slot-1 value that is not a ResourcesManager fails this cast, and the catch
                 // turns that into a script error.
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                string text = LuaDLL.Lua.lua_tostring(L, 2);
-                Action<object> @delegate = objectTranslator.GetDelegate<Action<object>>(L, 3);
-                fastGetCSObj.getFontRes(text, @delegate);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                string name = LuaDLL.Lua.lua_tostring(L, 2);
+                Action<object> callback = objectTranslator.GetDelegate<Action<object>>(L, 3);
+                resourcesManager.getFontRes(name, callback);
                 return 0;
             }
             catch (Exception exception)
@@ -127,10 +127,10 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int num = LuaDLL.Lua.xlua_tointeger(L, 2);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int category = LuaDLL.Lua.xlua_tointeger(L, 2);
                 System.Collections.Generic.List<string> list = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 3, typeof(System.Collections.Generic.List<string>));
-                fastGetCSObj.InitWeaponCategory(num, list);
+                resourcesManager.InitWeaponCategory(category, list);
                 return 0;
             }
             catch (Exception exception)
@@ -149,9 +149,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 System.Collections.Generic.Dictionary<string, int> dictionary = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
-                fastGetCSObj.RecordWeaponPrefixId(dictionary);
+                resourcesManager.RecordWeaponPrefixId(dictionary);
                 return 0;
             }
             catch (Exception exception)
@@ -166,9 +166,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 System.Collections.Generic.Dictionary<string, int> dictionary = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
-                fastGetCSObj.RecordWeaponCanUse(dictionary);
+                resourcesManager.RecordWeaponCanUse(dictionary);
                 return 0;
             }
             catch (Exception exception)
@@ -183,9 +183,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 System.Collections.Generic.Dictionary<string, float> dictionary = (System.Collections.Generic.Dictionary<string, float>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, float>));
-                fastGetCSObj.RecordWeaponRecoil(dictionary);
+                resourcesManager.RecordWeaponRecoil(dictionary);
                 return 0;
             }
             catch (Exception exception)
@@ -207,8 +207,8 @@ namespace XLua.CSObjectWrap
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
                 LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int cOUNT = LuaDLL.Lua.lua_gettop(L);
-                if (cOUNT == 3 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2) && objectTranslator.Assignable<Action>(L, 3))
+                int paramCount = LuaDLL.Lua.lua_gettop(L);
+                if (paramCount == 3 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2) && objectTranslator.Assignable<Action>(L, 3))
                 {
                     System.Collections.Generic.List<string> list = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.List<string>));
                     Action action = objectTranslator.GetDelegate<Action>(L, 3);
@@ -216,19 +216,19 @@ namespace XLua.CSObjectWrap
                     return 0;
                 }
 
-                if (cOUNT == 2 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2))
+                if (paramCount == 2 && objectTranslator.Assignable<System.Collections.Generic.List<string>>(L, 2))
                 {
-                    System.Collections.Generic.List<string> list2 = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.List<string>));
+                    System.Collections.Generic.List<string> list = (System.Collections.Generic.List<string>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.List<string>));
                     // Passing null here is how the list-only form tells LoadPrefabs that no
                     // completion callback was given.
-                    resourcesManager.LoadPrefabs(list2, null);
+                    resourcesManager.LoadPrefabs(list, null);
                     return 0;
                 }
 
                 // Nil is accepted in both string slots, and lua_tostring then gives null. Name and
                 // dir can therefore reach LoadPrefabs as null, and that case is left to
                 // LoadPrefabs to handle.
-                if (cOUNT == 5 && 
+                if (paramCount == 5 && 
                     (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && 
                     (LuaDLL.Lua.lua_isnil(L, 3) || LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TSTRING) && 
                     (objectTranslator.Assignable<Action<UnityEngine.GameObject>>(L, 4) && objectTranslator.Assignable<Action>(L, 5)))
@@ -257,8 +257,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                fastGetCSObj.Destruct();
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                resourcesManager.Destruct();
                 return 0;
             }
             catch (Exception exception)
@@ -273,8 +273,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int numberOfThemes = fastGetCSObj.GetNumberOfThemes();
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int numberOfThemes = resourcesManager.GetNumberOfThemes();
                 LuaDLL.Lua.xlua_pushinteger(L, numberOfThemes);
                 return 1;
             }
@@ -291,11 +291,11 @@ namespace XLua.CSObjectWrap
             {
 
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 // The index is passed through as given, and no range check happens at this layer.
                 // An out-of-range index is left to GetThemeName.
                 int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
-                string value = fastGetCSObj.GetThemeName(idx);
+                string value = resourcesManager.GetThemeName(idx);
                 LuaDLL.Lua.lua_pushstring(L, value);
                 return 1;
             }
@@ -316,21 +316,21 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int cOUNT = LuaDLL.Lua.lua_gettop(L);
-                if (cOUNT == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int paramCount = LuaDLL.Lua.lua_gettop(L);
+                if (paramCount == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
                 {
                     int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
-                    UnityEngine.Material value = fastGetCSObj.GetThemeMaterial(idx);
+                    UnityEngine.Material value = resourcesManager.GetThemeMaterial(idx);
                     objectTranslator.Push(L, value);
                     return 1;
                 }
-                if (cOUNT == 1)
+                if (paramCount == 1)
                 {
                     // -1 is the value the no-index form hands to GetThemeMaterial. Any change to
                     // what GetThemeMaterial does with -1 changes what this form returns.
-                    UnityEngine.Material value2 = fastGetCSObj.GetThemeMaterial(-1);
-                    objectTranslator.Push(L, value2);
+                    UnityEngine.Material value = resourcesManager.GetThemeMaterial(-1);
+                    objectTranslator.Push(L, value);
                     return 1;
                 }
             }
@@ -347,11 +347,11 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 // GetObject converts slot 2 to a GameObject. A value of some other type fails the
                 // cast and becomes a script error, not a call with a wrong object.
                 UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
-                UnityEngine.GameObject value = fastGetCSObj.AddNewGround(go);
+                UnityEngine.GameObject value = resourcesManager.AddNewGround(go);
                 objectTranslator.Push(L, value);
                 return 1;
             }
@@ -367,9 +367,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
-                fastGetCSObj.UpdateGroundMaterial(go);
+                resourcesManager.UpdateGroundMaterial(go);
                 return 0;
             }
             catch (Exception exception)
@@ -384,9 +384,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
-                fastGetCSObj.UpdateThemeMaterial(go);
+                resourcesManager.UpdateThemeMaterial(go);
                 return 0;
             }
             catch (Exception exception)
@@ -406,20 +406,20 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int cOUNT = LuaDLL.Lua.lua_gettop(L);
-                if (cOUNT == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int paramCount = LuaDLL.Lua.lua_gettop(L);
+                if (paramCount == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
                 {
-                    int num = LuaDLL.Lua.xlua_tointeger(L, 2);
-                    UnityEngine.GameObject[] randomVegetationProps = fastGetCSObj.GetRandomVegetationProps(num);
+                    int seed = LuaDLL.Lua.xlua_tointeger(L, 2);
+                    UnityEngine.GameObject[] randomVegetationProps = resourcesManager.GetRandomVegetationProps(seed);
                     objectTranslator.Push(L, randomVegetationProps);
                     return 1;
                 }
 
-                if (cOUNT == 1)
+                if (paramCount == 1)
                 {
-                    UnityEngine.GameObject[] randomVegetationProps2 = fastGetCSObj.GetRandomVegetationProps(-1);
-                    objectTranslator.Push(L, randomVegetationProps2);
+                    UnityEngine.GameObject[] randomVegetationProps = resourcesManager.GetRandomVegetationProps(-1);
+                    objectTranslator.Push(L, randomVegetationProps);
                     return 1;
                 }
             }
@@ -440,8 +440,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                UnityEngine.GameObject groundObject = fastGetCSObj.GetGroundObject();
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                UnityEngine.GameObject groundObject = resourcesManager.GetGroundObject();
                 objectTranslator.Push(L, groundObject);
                 return 1;
             }
@@ -461,9 +461,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
-                UnityEngine.GameObject background = fastGetCSObj.GetBackground(idx);
+                UnityEngine.GameObject background = resourcesManager.GetBackground(idx);
                 objectTranslator.Push(L, background);
                 return 1;
             }
@@ -485,24 +485,24 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int cOUNT = LuaDLL.Lua.lua_gettop(L);
-                if (cOUNT == 3 && 
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int paramCount = LuaDLL.Lua.lua_gettop(L);
+                if (paramCount == 3 && 
                     (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING) && 
                     LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN)
                 {
                     string path = LuaDLL.Lua.lua_tostring(L, 2);
                     bool fromBoss = LuaDLL.Lua.lua_toboolean(L, 3);
-                    UnityEngine.GameObject objectByName = fastGetCSObj.GetObjectByName(path, fromBoss);
+                    UnityEngine.GameObject objectByName = resourcesManager.GetObjectByName(path, fromBoss);
                     objectTranslator.Push(L, objectByName);
                     return 1;
                 }
 
-                if (cOUNT == 2 && (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING))
+                if (paramCount == 2 && (LuaDLL.Lua.lua_isnil(L, 2) || LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TSTRING))
                 {
-                    string path2 = LuaDLL.Lua.lua_tostring(L, 2);
-                    UnityEngine.GameObject objectByName2 = fastGetCSObj.GetObjectByName(path2, false);
-                    objectTranslator.Push(L, objectByName2);
+                    string path = LuaDLL.Lua.lua_tostring(L, 2);
+                    UnityEngine.GameObject objectByName = resourcesManager.GetObjectByName(path, false);
+                    objectTranslator.Push(L, objectByName);
                     return 1;
                 }
             }
@@ -524,9 +524,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
-                UnityEngine.GameObject objectById = fastGetCSObj.GetObjectById(idx);
+                UnityEngine.GameObject objectById = resourcesManager.GetObjectById(idx);
                 objectTranslator.Push(L, objectById);
                 return 1;
             }
@@ -546,9 +546,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 int idx = LuaDLL.Lua.xlua_tointeger(L, 2);
-                UnityEngine.GameObject bossObjectById = fastGetCSObj.GetBossObjectById(idx);
+                UnityEngine.GameObject bossObjectById = resourcesManager.GetBossObjectById(idx);
                 objectTranslator.Push(L, bossObjectById);
                 return 1;
             }
@@ -569,27 +569,27 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                int cOUNT = LuaDLL.Lua.lua_gettop(L);
-                if (cOUNT == 4 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && 
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                int paramCount = LuaDLL.Lua.lua_gettop(L);
+                if (paramCount == 4 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && 
                     LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TNUMBER && LuaDLL.Lua.lua_type(L, 4) == LuaTypes.LUA_TNUMBER)
                 {
                     UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
                     int n = LuaDLL.Lua.xlua_tointeger(L, 3);
                     int themduration = LuaDLL.Lua.xlua_tointeger(L, 4);
-                    UnityEngine.GameObject[] value = fastGetCSObj.GenerateRandomThemeProps(go, n, themduration);
+                    UnityEngine.GameObject[] value = resourcesManager.GenerateRandomThemeProps(go, n, themduration);
                     objectTranslator.Push(L, value);
                     return 1;
                 }
 
-                if (cOUNT == 3 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)
+                if (paramCount == 3 && objectTranslator.Assignable<UnityEngine.GameObject>(L, 2) && LuaDLL.Lua.lua_type(L, 3) == LuaTypes.LUA_TNUMBER)
                 {
-                    UnityEngine.GameObject go2 = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
-                    int n2 = LuaDLL.Lua.xlua_tointeger(L, 3);
+                    UnityEngine.GameObject go = (UnityEngine.GameObject)objectTranslator.GetObject(L, 2, typeof(UnityEngine.GameObject));
+                    int n = LuaDLL.Lua.xlua_tointeger(L, 3);
                     // -1 is what the three-value form passes for themduration, so omitting the
                     // argument and passing -1 explicitly behave the same.
-                    UnityEngine.GameObject[] value2 = fastGetCSObj.GenerateRandomThemeProps(go2, n2, -1);
-                    objectTranslator.Push(L, value2);
+                    UnityEngine.GameObject[] value = resourcesManager.GenerateRandomThemeProps(go, n, -1);
+                    objectTranslator.Push(L, value);
                     return 1;
                 }
 
@@ -612,8 +612,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.NetworkSpawnableObjects);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.NetworkSpawnableObjects);
             }
             catch (Exception exception)
             {
@@ -649,8 +649,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.Place_objects);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.Place_objects);
             }
             catch (Exception exception)
             {
@@ -666,8 +666,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.allWeaponList);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.allWeaponList);
             }
             catch (Exception exception)
             {
@@ -683,9 +683,9 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 // resInited is pushed as a Lua boolean rather than through the object translator.
-                LuaDLL.Lua.lua_pushboolean(L, fastGetCSObj.resInited);
+                LuaDLL.Lua.lua_pushboolean(L, resourcesManager.resInited);
             }
             catch (Exception exception)
             {
@@ -701,8 +701,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.weapon_path_to_prefix_id);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.weapon_path_to_prefix_id);
             }
             catch (Exception exception)
             {
@@ -718,8 +718,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.weapon_can_use);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.weapon_can_use);
             }
             catch (Exception exception)
             {
@@ -735,8 +735,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                objectTranslator.Push(L, fastGetCSObj.weapon_recoil);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                objectTranslator.Push(L, resourcesManager.weapon_recoil);
             }
             catch (Exception exception)
             {
@@ -756,8 +756,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                fastGetCSObj.Place_objects = (System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>));
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                resourcesManager.Place_objects = (System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, UnityEngine.GameObject>));
             }
             catch (Exception exception)
             {
@@ -773,10 +773,10 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 // The value must convert to a dictionary from int to a list of strings. Anything
                 // else fails the cast and leaves the field unchanged.
-                fastGetCSObj.allWeaponList = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>));
+                resourcesManager.allWeaponList = (System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string>>));
             }
             catch (Exception exception)
             {
@@ -792,10 +792,10 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
                 // Lua truthiness applies here: only nil and false give false. A script that
                 // assigns 0 to resInited therefore sets it to true.
-                fastGetCSObj.resInited = LuaDLL.Lua.lua_toboolean(L, 2);
+                resourcesManager.resInited = LuaDLL.Lua.lua_toboolean(L, 2);
             }
             catch (Exception exception)
             {
@@ -811,8 +811,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                fastGetCSObj.weapon_path_to_prefix_id = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                resourcesManager.weapon_path_to_prefix_id = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
             }
             catch (Exception exception)
             {
@@ -828,8 +828,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                fastGetCSObj.weapon_can_use = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                resourcesManager.weapon_can_use = (System.Collections.Generic.Dictionary<string, int>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, int>));
             }
             catch (Exception exception)
             {
@@ -845,8 +845,8 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator objectTranslator = ObjectTranslatorPool.Instance.Find(L);
-                LevelEditor.ResourcesManager fastGetCSObj = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
-                fastGetCSObj.weapon_recoil = (System.Collections.Generic.Dictionary<string, float>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, float>));
+                LevelEditor.ResourcesManager resourcesManager = (LevelEditor.ResourcesManager)objectTranslator.FastGetCSObj(L, 1);
+                resourcesManager.weapon_recoil = (System.Collections.Generic.Dictionary<string, float>)objectTranslator.GetObject(L, 2, typeof(System.Collections.Generic.Dictionary<string, float>));
             }
             catch (Exception exception)
             {
