@@ -64,10 +64,10 @@ namespace Network
 
             client_conn_.SetMsgHandlerSize(4);          
             // Ids 0, 1 and 2 match the ids SendRpcData uses for 1-, 2- and 4-byte length prefixes.
-            client_conn_.SetMsgHandler(0, OnSmallMessage);
-            client_conn_.SetMsgHandler(1, OnMiddleMessage);
-            client_conn_.SetMsgHandler(2, OnBiglMessage);
-            client_conn_.SetMsgHandler(3, OnGas2GacPing);
+            client_conn_.SetMsgHandler((int)NetworkMessage.NetMsg_Small_Message, OnSmallMessage);
+            client_conn_.SetMsgHandler((int)NetworkMessage.NetMsg_Middle_Message, OnMiddleMessage);
+            client_conn_.SetMsgHandler((int)NetworkMessage.NetMsg_Big_Message, OnBiglMessage);
+            client_conn_.SetMsgHandler((int)NetworkMessageGas2Gac.Gas2Gac_Ping, OnGas2GacPing);
 
         }
 
@@ -105,19 +105,19 @@ namespace Network
             {
                 write.Write((byte)(data.Length));
                 write.Write(data);
-                GetInstance().GetClientConn().Write(0, memStream.ToArray());
+                GetInstance().GetClientConn().Write((byte)NetworkMessage.NetMsg_Small_Message, memStream.ToArray());
             }
             else if (data.Length <= ushort.MaxValue)
             {
                 write.Write((ushort)(data.Length));
                 write.Write(data); 
-                GetInstance().GetClientConn().Write(1, memStream.ToArray());
+                GetInstance().GetClientConn().Write((byte)NetworkMessage.NetMsg_Middle_Message, memStream.ToArray());
             }
             else
             {
                 write.Write((uint)(data.Length));
                 write.Write(data);
-                GetInstance().GetClientConn().Write(2, memStream.ToArray());
+                GetInstance().GetClientConn().Write((byte)NetworkMessage.NetMsg_Big_Message, memStream.ToArray());
             }
         }
 
