@@ -34,7 +34,7 @@ namespace XLua.CSObjectWrap
 		    // The 140 is a size hint for the static table. Keep it roughly in step with the number
 		    // of RegisterObject calls below; a mismatch affects only preallocation, not lookup.
 		    Utils.BeginClassRegister(type, L, __CreateInstance, 140, 0, 0);
-			// -4 reaches the class table because BeginClassRegister leaves three more tables
+			// CLS_IDX (-4) reaches the class table because BeginClassRegister leaves three more tables
 			// pushed above it. Any extra push between here and EndClassRegister would shift that
 			// index, and the constants would land in the wrong table.
 			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "LANGUAGE_CODE", "LANGUAGE_CODE");
